@@ -1,0 +1,66 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace PrjPrinter
+{
+    /// <summary>
+    /// Print preview dialog whose stock toolstrip gets an Edit button that opens the layout editor.
+    /// </summary>
+    internal class CustomPrintPreviewDialog : PrintPreviewDialog
+    {
+        public event EventHandler PrintDocument;
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        public CustomPrintPreviewDialog()
+        {
+            // The key lookup does not depend on case, and the block is skipped if no such
+            // toolstrip exists.
+            if (this.Controls.ContainsKey("toolstrip1"))
+            {
+                ToolStrip toolstrip = (ToolStrip)this.Controls["toolstrip1"];
+                System.Windows.Forms.ToolStripButton btsave = new System.Windows.Forms.ToolStripButton();
+                btsave.Text = "Edit";
+                btsave.Click += new System.EventHandler(this.SaveDocument);
+                btsave.Visible = true;
+                toolstrip.Items.Add(btsave);
+                // The Edit button was appended last, so index 0 is the first button the stock
+                // toolstrip held.
+                toolstrip.Items.RemoveAt(0);
+            }
+        }
+
+        protected void PrintFile(object sender, EventArgs e)
+        {
+            System.Windows.MessageBox.Show("OK");
+        }
+
+        protected void SaveDocument(object sender, EventArgs e)
+        {
+            // Shown modally, so preview stays blocked until the editor closes.
+            FrmNewPrintProfile frm = new FrmNewPrintProfile();
+            
+            frm.ShowDialog();
+        }
+
+        protected virtual void OnPrintDocument()
+        {
+            // Null when nobody has subscribed.
+            if (this.PrintDocument != null)
+            {
+                this.PrintDocument(EventArgs.Empty, EventArgs.Empty);
+            }
+        }
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // CustomPrintPreviewDialog
+            // 
+            this.ClientSize = new System.Drawing.Size(777, 350);
+            this.Name = "CustomPrintPreviewDialog";
+            this.ResumeLayout(false);
+
+        }
+    }
+}

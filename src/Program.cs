@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+using GarreDor.Common;
+namespace PrjPrinter
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        /// 
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Expects two arguments: an integer company code, then the transaction year.
+            if (args.Length != 0)
+            {
+                GlobalVariables.companyCode = Int32.Parse(args[0].ToString());
+                GlobalVariables.TranYear = args[1].ToString();
+                // Fixed here for the session, whatever the machine's culture is.
+                GlobalVariables.DateFormat = "dd/MM/yyyy";
+
+            }
+            else
+            {
+                MessageBox.Show("Company Name not configured");
+                Application.Exit();
+                // No message loop runs yet, so this return is what stops the editor from opening.
+                return;
+            }
+           
+                Application.Run(new FrmNewPrintProfile());
+            
+
+
+        }
+    }
+}
