@@ -187,6 +187,9 @@ namespace PrjPrinter
  
         static ClsPrintPreView()
         {
+            // PDF fonts: Windows' own under Windows, elsewhere PDFsharp's built-in Segoe WP for every name.
+            PdfSharp.Fonts.GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
         }
         public ClsPrintPreView()
         {
@@ -266,6 +269,8 @@ namespace PrjPrinter
                                                          + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PageHeader"].ToString())))
                                                          + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PageFooter"].ToString())));
             }
+            // Page one's boxes (paper header and acknowledgement) are drawn only when IntpageNo is 1.
+            IntpageNo = 1;
             pdfAddNewpage();
             string filename = "";
             if(dtsalesHeader.Columns.Contains("FBillno"))
@@ -518,7 +523,7 @@ namespace PrjPrinter
                     Lgraph.DrawLine(pen, xpos1 + widthCopyAs, ypos1 + HeightCopyAs, xpos2 + widthCopyAs, ypos2 + HeightCopyAs);
                 }
             }
-            else
+            else if (StrPrintMode == "P")
             {
                 PdfSharp.Drawing.XPen pen1 = new PdfSharp.Drawing.XPen(PdfSharp.Drawing.XColors.Black);
                 pen1.Width = 1;
@@ -554,7 +559,7 @@ namespace PrjPrinter
                     Lgraph.DrawRectangle(pen, xpos1 + widthCopyAs, ypos1 + HeightCopyAs, width, height);
                 }
             }
-            else
+            else if (StrPrintMode == "P")
             {
                 PdfSharp.Drawing.XPen pen = new PdfSharp.Drawing.XPen(PdfSharp.Drawing.XColors.Black);
  
@@ -574,7 +579,7 @@ namespace PrjPrinter
             }
             // A supplied Img (a QR code) is drawn at its own pixel size, and width and height are
             // ignored. Otherwise the stream is decoded and stretched to width by height. PDF
-            // output turns the bitmap into a WPF BitmapSource first.
+            // output takes the bitmap saved as PNG.
             if (Img != null)
             {
                 if (StrPrintMode == "L")
@@ -586,10 +591,12 @@ namespace PrjPrinter
                         Lgraph.DrawImage(Img, xpos1 + widthCopyAs, ypos1 + HeightCopyAs, Img.Width, Img.Height);
                     }
                 }
-                else
+                else if (StrPrintMode == "P")
                 {
                     System.Drawing.Bitmap bmp = new Bitmap(Img);
-                    XImage img = XImage.FromBitmapSource((BitmapSource)CreateBitmapSourceFromBitmap(bmp));
+                    MemoryStream png = new MemoryStream();
+                    bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    XImage img = XImage.FromStream(png);
                    
                     Pgraph.DrawImage(img, xpos1, ypos1, Img.Width, Img.Height);
                 }
@@ -606,10 +613,12 @@ namespace PrjPrinter
                         Lgraph.DrawImage(System.Drawing.Image.FromStream(MStream), xpos1 + widthCopyAs, ypos1 + HeightCopyAs, width, height);
                     }
                 }
-                else
+                else if (StrPrintMode == "P")
                 {
                     System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(MStream, true, true);
-                    XImage img = XImage.FromBitmapSource((BitmapSource)CreateBitmapSourceFromBitmap(bmp));
+                    MemoryStream png = new MemoryStream();
+                    bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    XImage img = XImage.FromStream(png);
  
                     Pgraph.DrawImage(img, xpos1, ypos1, width, height);
                 }
@@ -1466,6 +1475,7 @@ namespace PrjPrinter
                     // print the running and total page counts.
                     if (result1["PPD_FieldName"].ToString() == "PrintCopyDesc" && strCopydesc != "")
                     {
+                        StrValue = "";
                         string[] splcopydesc = strCopydesc.Split(new char[] { ',' });
                         if (splcopydesc.Length >= (IntNoofCopy + 0) && IntNoofCopy > 0)
                         {
@@ -2295,31 +2305,31 @@ namespace PrjPrinter
             PdfSharp.Drawing.XFont StrFontstyle;
             if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 1 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Italic | PdfSharp.Drawing.XFontStyle.Underline);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Italic | PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 0 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Italic | PdfSharp.Drawing.XFontStyle.Underline);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Italic | PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 1 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 0 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 1 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 0)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Italic);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Italic);
             }
             else if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 0 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 0 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Underline);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 1 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 0 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 0)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Bold);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Bold);
             }
             else if (Int16.Parse(Row["PPD_FontBold"].ToString()) == 0 & Int16.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & Int16.Parse(Row["PPD_FontUnderLine"].ToString()) == 0)
             {
-                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyle.Italic);
+                StrFontstyle = new PdfSharp.Drawing.XFont(fhname, fhsize, PdfSharp.Drawing.XFontStyleEx.Italic);
             }
             else
             {
@@ -2628,12 +2638,9 @@ namespace PrjPrinter
                 }
                 else if (Row1["PPD_Section"].ToString() != "3")
                     continue;
-                // Rows without a QR code are expected to carry PPD_ImageData. An empty byte array
-                // draws a filled rectangle instead of an image.
-                if (Row1["PPD_ImageData"] != DBNull.Value)
-                {
-                    mStream = new System.IO.MemoryStream((byte[])Row1["PPD_ImageData"]);
-                }
+                // A box without PPD_ImageData, or with an empty one, draws a filled rectangle
+                // instead of an image.
+                mStream = new System.IO.MemoryStream(Row1["PPD_ImageData"] as byte[] ?? new byte[0]);
                 // A set PPD_FieldName turns the box into a QR code of that bill header column. Its
                 // size comes from the QRxdimension option (13 is passed as the default), and
                 // PPD_FieldAlaingMent is passed on.
@@ -2949,7 +2956,7 @@ namespace PrjPrinter
             string Curdirorg;
             try
             {
-                Curdirorg = System.IO.Directory.GetCurrentDirectory();
+                Curdirorg = System.Windows.Forms.Application.StartupPath;
                 if (!System.IO.Directory.Exists(System.IO.Path.Combine(Curdirorg, "DotMatrixBillPrint")))
                 {
                     System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Curdirorg, "DotMatrixBillPrint"));
@@ -3086,6 +3093,53 @@ namespace PrjPrinter
                 width = 2;
             }
             return width;
+        }
+        /// <summary>
+        /// Appends a band (paper header 1, paper footer 3, page header 4, page footer 5) to
+        /// StrDtPrintLine, padded to lines; the acknowledgement (6, 0 lines) is laid over the lines
+        /// from the top instead. A field goes to the line of its Y within the band at 4.3 mm a line
+        /// and to the column of its X as in SubDotMatrixDetails, valued from dtsalesHeader's row.
+        /// </summary>
+        private void SubDotMatrixHeader(DataTable Dtprintdetail, int lines, int section)
+        {
+            DataRow hr = dtprintheader.Rows[0];
+            int start = section == 6 ? 0 : StrDtPrintLine.Length;
+            Array.Resize(ref StrDtPrintLine, Math.Max(StrDtPrintLine.Length, start + lines));
+            // Bands lie from the top as paper header, page header, detail, page footer, paper footer.
+            double dblfoot = double.Parse(hr["PPH_PaperHeight"].ToString()) - double.Parse(hr["PPH_PaperFooter"].ToString());
+            double dbltop = section == 4 ? double.Parse(hr["PPH_PaperHeader"].ToString()) : section == 3 ? dblfoot : section == 5 ? dblfoot - double.Parse(hr["PPH_PageFooter"].ToString()) : 0;
+            foreach (DataRow row in Dtprintdetail.Rows)
+            {
+                int pos = Math.Max(0, Convert.ToInt32(GetSectionLine((GetMMValue(double.Parse(row["PPD_YPos"].ToString())) - dbltop).ToString())));
+                pos = start + (lines > 0 ? Math.Min(pos, lines - 1) : pos);
+                if (pos >= StrDtPrintLine.Length)
+                {
+                    Array.Resize(ref StrDtPrintLine, pos + 1);
+                }
+                // Page number, copy name and total pages ("<~T~>", uncut for Sub_Writefile) print as text.
+                DataRow drfield = row;
+                string name = row["PPD_FieldName"].ToString();
+                if (row["PPD_FieldType"].ToString() == "Field" && (name == "PageNo" || name == "TotalPageNo" || (name == "PrintCopyDesc" && strCopydesc != "")))
+                {
+                    string[] splcopydesc = strCopydesc.Split(',');
+                    drfield = Dtprintdetail.NewRow();
+                    drfield.ItemArray = row.ItemArray;
+                    drfield["PPD_FieldType"] = "Label";
+                    drfield["PPD_Skipprnt"] = "0";
+                    drfield["PPD_FieldText"] = name == "PageNo" ? IntpageNo.ToString() : name == "TotalPageNo" ? "<~T~>" : splcopydesc.Length >= IntNoofCopy && IntNoofCopy > 0 ? splcopydesc[IntNoofCopy - 1] : "";
+                    drfield["PPD_textlengh"] = name == "TotalPageNo" ? "0" : row["PPD_textlengh"];
+                }
+                if (!BlnFrontSpcDB)
+                {
+                    intSpcace = Convert.ToInt32(Convert.ToInt32(GetMMValue(double.Parse(row["PPD_Xpos"].ToString()))) / Getdivvalue(row)) - (StrDtPrintLine[pos] ?? "").Replace(Convert.ToChar(27) + "M", "").Length;
+                }
+                else
+                {
+                    intSpcace = int.Parse(row["PPD_FntSpace"].ToString());
+                }
+                strSpace = getspace(intSpcace, true);
+                StrDtPrintLine[pos] = StrDtPrintLine[pos] == null ? GetFont(SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]), drfield, true) : StrDtPrintLine[pos] + SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]);
+            }
         }
         /// <summary>
         /// Appends the text lines of one section to StrDtPrintLine. RtnCnt is the line count of
@@ -3670,6 +3724,8 @@ namespace PrjPrinter
             BlnPrintDtl = false;
             Topage = topage;
  
+            // Each copy DisplayInvoice prints on the same instance starts from the first row.
+            introwcnt = 0; intPrintedRecord = 0; intPrintedworddrop = 0; intworddroprowcnt = 0; intSnocnt = 0;
             SubDataLoad(IntSeqno, strprntfor, IntProfile,FrmDate,Tdate);
             if (dtsalesHeader.Rows.Count == 0)
             {

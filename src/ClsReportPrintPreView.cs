@@ -101,6 +101,11 @@ namespace PrjPrinter
         private int backwardsize = 0, backwardnew = 0;
 
       
+        static ClsReportPrintPreView()
+        {
+            PdfSharp.Fonts.GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
         /// <summary>
         /// Always replaces the static instance with a new object, so each job starts from clean
         /// state.
@@ -165,6 +170,8 @@ namespace PrjPrinter
             // must be set before the first page is opened.
             mmlaservalue = int.Parse(CurrentY("test", myFont).ToString());
             pdfpaperheight = 0;
+            // Page one's boxes (paper header and acknowledgement) are drawn only when IntpageNo is 1.
+            IntpageNo = 1;
             pdfAddNewpage();
             string pdfname = "";
             // The file name is the bill number, report ID and time stamp. If reading FBillno
@@ -173,14 +180,14 @@ namespace PrjPrinter
             {
                 try
                 {
-                    pdfname = dtsalesHeader.Rows[0]["FBillno"].ToString() + "_" + ReportID + "_" + DateTime.Now.ToString("ddMMyyyyHHMMss") + ".pdf";
+                    pdfname = dtsalesHeader.Rows[0]["FBillno"].ToString() + "_" + ReportID + "_" + DateTime.Now.ToString("ddMMyyyyHHmmss") + ".pdf";
                 }
-                catch { pdfname = strprntfor + "_" + ReportID + "_" + DateTime.Now.ToString("ddMMyyyyHHMMss") + ".pdf"; }
+                catch { pdfname = strprntfor + "_" + ReportID + "_" + DateTime.Now.ToString("ddMMyyyyHHmmss") + ".pdf"; }
                 
             }
             else
             {
-                pdfname = strprntfor + "_" + ReportID + "_" + DateTime.Now.ToString("ddMMyyyyHHMMss") + ".pdf";
+                pdfname = strprntfor + "_" + ReportID + "_" + DateTime.Now.ToString("ddMMyyyyHHmmss") + ".pdf";
 
             }
 
@@ -346,7 +353,7 @@ namespace PrjPrinter
                     Lgraph.DrawLine(myPen, xpos1 + widthCopyAs, ypos1 + HeightCopyAs, xpos2 + widthCopyAs, ypos2 + HeightCopyAs);
                 }
             }
-            else
+            else if (StrPrintMode == "P")
             {
                 PdfSharp.Drawing.XPen myPen = new PdfSharp.Drawing.XPen(PdfSharp.Drawing.XColors.Black);
                 myPen.Width = 1;
@@ -377,7 +384,7 @@ namespace PrjPrinter
                     Lgraph.DrawRectangle(myPen, xpos1 + widthCopyAs, ypos1 + HeightCopyAs, width, height);
                 }
             }
-            else
+            else if (StrPrintMode == "P")
             {
                 PdfSharp.Drawing.XPen myPen = new PdfSharp.Drawing.XPen(XColors.Black);
                 myPen.Width = 2;
@@ -398,11 +405,13 @@ namespace PrjPrinter
                     Lgraph.DrawImage(System.Drawing.Image.FromStream(MStream), xpos1 + widthCopyAs, ypos1 + HeightCopyAs, width, height);
                 }
             }
-            else
+            else if (StrPrintMode == "P")
             {
-                // PDFsharp takes the bitmap here through a WPF BitmapSource.
+                // PDFsharp takes the bitmap here saved as PNG.
                 System.Drawing.Bitmap bitmp = (System.Drawing.Bitmap)System.Drawing.Bitmap.FromStream(MStream, true, true);
-                PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromBitmapSource(CreateBitmapSourceFromBitmap(bitmp));
+                MemoryStream png = new MemoryStream();
+                bitmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(png);
                 Pgraph.DrawImage(img, xpos1, ypos1, width, height); 
             }
         }
@@ -2081,31 +2090,31 @@ namespace PrjPrinter
             PdfSharp.Drawing.XFont fnt;
             if (short.Parse(Row["PPD_FontBold"].ToString()) == 1 & short.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & short.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Italic | PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Italic | PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (short.Parse(Row["PPD_FontBold"].ToString()) == 0 & short.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & short.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Italic | PdfSharp.Drawing.XFontStyle.Underline);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Italic | PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (short.Parse(Row["PPD_FontBold"].ToString()) == 1 & short.Parse(Row["PPD_FontIntalic"].ToString()) == 0 & short.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (short.Parse(Row["PPD_FontBold"].ToString()) == 1 & short.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & short.Parse(Row["PPD_FontUnderLine"].ToString()) == 0)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Italic);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Italic);
             }
             else if (short.Parse(Row["PPD_FontBold"].ToString()) == 0 && short.Parse(Row["PPD_FontIntalic"].ToString()) == 0 && short.Parse(Row["PPD_FontUnderLine"].ToString()) == 1)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Underline);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Underline);
             }
             else if (short.Parse(Row["PPD_FontBold"].ToString()) == 1 & short.Parse(Row["PPD_FontIntalic"].ToString()) == 0 & short.Parse(Row["PPD_FontUnderLine"].ToString()) == 0)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Bold);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Bold);
             }
             else if (short.Parse(Row["PPD_FontBold"].ToString()) == 0 & short.Parse(Row["PPD_FontIntalic"].ToString()) == 1 & short.Parse(Row["PPD_FontUnderLine"].ToString()) == 0)
             {
-                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyle.Italic);
+                fnt = new PdfSharp.Drawing.XFont(strfontname, FSize, PdfSharp.Drawing.XFontStyleEx.Italic);
             }
             else
             {
@@ -2405,12 +2414,7 @@ namespace PrjPrinter
                     }
 
                 }
-                if (drBox["PPD_ImageData"] != System.DBNull.Value)
-                {
-                    imagedata = (System.Byte[])drBox["PPD_ImageData"];
-                    MStream = new MemoryStream(imagedata);
-                    
-                }
+                MStream = new MemoryStream(drBox["PPD_ImageData"] as byte[] ?? new byte[0]);
                 if (drBox["PPD_Section"].ToString() == "4")
                 {
                     if (MStream.Length == 0)
@@ -2717,7 +2721,7 @@ namespace PrjPrinter
             string bilprintFolder;
             try
             {
-                bilprintFolder = Directory.GetCurrentDirectory();
+                bilprintFolder = System.Windows.Forms.Application.StartupPath;
                 if (!Directory.Exists(Path.Combine(bilprintFolder, @"DotMatrixBillPrint")))
                 { 
                     Directory.CreateDirectory(Path.Combine(bilprintFolder, @"DotMatrixBillPrint")); 
@@ -2863,6 +2867,53 @@ namespace PrjPrinter
             return divcontant;
         }
 
+        /// <summary>
+        /// Appends a band (paper header 1, paper footer 3, page header 4, page footer 5) to
+        /// StrDtPrintLine, padded to lines; the acknowledgement (6, 0 lines) is laid over the lines
+        /// from the top instead. A field goes to the line of its Y within the band at 4.3 mm a line
+        /// and to the column of its X as in SubDotMatrixDetails, valued from dtsalesHeader's row.
+        /// </summary>
+        private void SubDotMatrixHeader(DataTable Dtprintdetail, int lines, int section)
+        {
+            DataRow hr = dtprintheader.Rows[0];
+            int start = section == 6 ? 0 : StrDtPrintLine.Length;
+            Array.Resize(ref StrDtPrintLine, Math.Max(StrDtPrintLine.Length, start + lines));
+            // Bands lie from the top as paper header, page header, detail, page footer, paper footer.
+            double dblfoot = double.Parse(hr["PPH_PaperHeight"].ToString()) - double.Parse(hr["PPH_PaperFooter"].ToString());
+            double dbltop = section == 4 ? double.Parse(hr["PPH_PaperHeader"].ToString()) : section == 3 ? dblfoot : section == 5 ? dblfoot - double.Parse(hr["PPH_PageFooter"].ToString()) : 0;
+            foreach (DataRow row in Dtprintdetail.Rows)
+            {
+                int pos = Math.Max(0, Convert.ToInt32(GetSectionLine((GetMMValue(double.Parse(row["PPD_YPos"].ToString())) - dbltop).ToString())));
+                pos = start + (lines > 0 ? Math.Min(pos, lines - 1) : pos);
+                if (pos >= StrDtPrintLine.Length)
+                {
+                    Array.Resize(ref StrDtPrintLine, pos + 1);
+                }
+                // Page number, copy name and total pages ("<~T~>", uncut for Sub_Writefile) print as text.
+                DataRow drfield = row;
+                string name = row["PPD_FieldName"].ToString();
+                if (row["PPD_FieldType"].ToString() == "Field" && (name == "PageNo" || name == "TotalPageNo" || (name == "PrintCopyDesc" && strCopydesc != "")))
+                {
+                    string[] splcopydesc = strCopydesc.Split(',');
+                    drfield = Dtprintdetail.NewRow();
+                    drfield.ItemArray = row.ItemArray;
+                    drfield["PPD_FieldType"] = "Label";
+                    drfield["PPD_Skipprnt"] = "0";
+                    drfield["PPD_FieldText"] = name == "PageNo" ? IntpageNo.ToString() : name == "TotalPageNo" ? "<~T~>" : splcopydesc.Length >= IntNoofCopy && IntNoofCopy > 0 ? splcopydesc[IntNoofCopy - 1] : "";
+                    drfield["PPD_textlengh"] = name == "TotalPageNo" ? "0" : row["PPD_textlengh"];
+                }
+                if (!BlnFrontSpcDB)
+                {
+                    intSpcace = Convert.ToInt32(Convert.ToInt32(GetMMValue(double.Parse(row["PPD_Xpos"].ToString()))) / Getdivvalue(row)) - (StrDtPrintLine[pos] ?? "").Replace(Convert.ToChar(27) + "M", "").Length;
+                }
+                else
+                {
+                    intSpcace = int.Parse(row["PPD_FntSpace"].ToString());
+                }
+                strSpace = getspace(intSpcace, true);
+                StrDtPrintLine[pos] = StrDtPrintLine[pos] == null ? GetFont(SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]), drfield, true) : StrDtPrintLine[pos] + SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]);
+            }
+        }
         /// <summary>
         /// Print Bill Details in Paper
         /// </summary>

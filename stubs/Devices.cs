@@ -76,13 +76,14 @@ namespace DotMatrix
                 document.DefaultPageSettings.Landscape = landscape;
                 document.PrintPage += (s, e) =>
                 {
-                    e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+                    // Points, not millimetres: libgdiplus places printed text in points whatever the page unit.
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
                     foreach (Item item in job[page])
                     {
                         FontStyle style = (item.Bold == 1 ? FontStyle.Bold : 0) | (item.Italic == 1 ? FontStyle.Italic : 0) | (item.Underline == 1 ? FontStyle.Underline : 0);
                         using (Font font = new Font(item.FontName == "" ? "Courier New" : item.FontName, item.FontSize, style))
                         using (Brush brush = new SolidBrush(item.Color == "" ? System.Drawing.Color.Black : System.Drawing.Color.FromArgb(CommonUtil.ConvertToInt(item.Color))))
-                            e.Graphics.DrawString(item.Text, font, brush, item.X, item.Y);
+                            e.Graphics.DrawString(item.Text, font, brush, item.X * 72 / 25.4f, item.Y * 72 / 25.4f);
                     }
                     e.HasMorePages = ++page < job.Count;
                 };

@@ -1,0 +1,299 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace PrjPrinter.Tests
+{
+    // The print engines on sales bill 1 of the sample (company 1, year 2026), each path called as the
+    // designer's DisplayInvoice, Savepdf and DisplayReport call it.
+    public class EngineTests
+    {
+        static readonly string[] BillValues = { "TAX INVOICE", "SB/101", "Anand Stores", "Basmati Rice 5kg", "Detergent Powder 1kg", "900.00", "Net Amount", "1535.50" };
+        // libgdiplus prints text at its place read as points (1/72 inch) instead of 1/100 inch, so
+        // on a printed page under Mono the paper footer falls below the sheet.
+        static readonly string[] PrintedValues = BillValues.Take(6).ToArray();
+
+        public EngineTests()
+        {
+            TestDb.Init();
+        }
+
+        // An A4 profile for sales bills as the designer saves it: a label, header, detail and footer
+        // fields, a line under the column titles, a box round them and a QR box of the IRN. rows 0
+        // takes the detail lines from the band's height.
+        static int NewProfile(int printerType, int winPrint, int rows = 0)
+        {
+            ClsPrintsave save = new ClsPrintsave();
+            save.StrPPH_ProfileName = "Engine test " + Guid.NewGuid().ToString("N");
+            save.StrPPH_ProfileFor = "S";
+            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
+            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
+            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
+            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint;
+            save.IntPPH_NoOfRows = rows; save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.StrPPH_Copydesc = "Original,Duplicate";
+            save.SavePrintHeaderData();
+            Item(save, 1, "Label", "", "TAX INVOICE", 300, 20, 20);
+            Item(save, 1, "Field", "Billno", "", 30, 60, 12);
+            Item(save, 1, "Field", "TotalPageNo", "", 200, 60, 3);
+            Item(save, 1, "Field", "Cus_Name", "", 30, 85, 30);
+            Item(save, 1, "Field", "PrintCopyDesc", "", 300, 85, 12);
+            Item(save, 4, "Label", "", "Item", 30, 160, 10);
+            Item(save, 4, "Label", "", "Amount", 400, 160, 10, 0, 2);
+            Item(save, 2, "Field", "Prod_Name", "", 30, 200, 25);
+            Item(save, 2, "Field", "Amount", "", 400, 200, 10, 0, 2);
+            Item(save, 3, "Label", "", "Net Amount", 400, 1030, 12);
+            Item(save, 3, "Field", "NetAmount", "", 550, 1030, 10, 0, 2);
+            Item(save, 1, "Box", "IRN", "", 650, 10, 80, 80, 1, "80");
+            Item(save, 4, "Box", "", "", 20, 155, 30, 720, 1, "", -1);
+            Item(save, 4, "Horizontal Line", "", "", 20, 185, 720, 1);
+            return save.IntPPH_ProfileID;
+        }
+
+        static void Item(ClsPrintsave save, int section, string type, string name, string text, int x, int y, int length,
+            int width = 0, int align = 1, string qrSize = "", int color = -16777216)
+        {
+            save.IntPPD_FieldIndex = 0;
+            save.IntPPD_ProfileID = save.IntPPH_ProfileID;
+            save.IntPPD_Section = section; save.StrPPD_FieldType = type; save.StrPPD_FieldName = name; save.StrPPD_FieldValue = text;
+            save.DblPPD_Xpos = x; save.DblPPD_YPos = y; save.IntPPD_textlengh = length; save.IntPPD_width = width;
+            save.IntPPD_Textalign = align; save.StrPPD_FieldAlaingMent = qrSize; save.strPPD_Colorcode = color.ToString();
+            save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
+            save.SavePrintDetailsData();
+        }
+
+        // The text a PDF shows, one string operator a line, and "[box]" for each rectangle (content
+        // streams read through PDFsharp).
+        static string PdfText(string path)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
+                Collect(ContentReader.ReadContent(page), sb);
+            return sb.ToString();
+        }
+
+        static void Collect(CObject item, StringBuilder sb)
+        {
+            if (item is CString)
+                sb.Append(((CString)item).Value);
+            else if (item is COperator && (((COperator)item).OpCode.Name == "Tj" || ((COperator)item).OpCode.Name == "TJ"))
+                Collect(((COperator)item).Operands, sb.Append('\n'));
+            else if (item is COperator && ((COperator)item).OpCode.Name == "re")
+                sb.Append("\n[box]");
+            else if (item is CSequence)
+                foreach (CObject child in (CSequence)item)
+                    Collect(child, sb);
+        }
+
+        // Runs print jobs to the CUPS queue PDF and returns the text of each PDF that cups-pdf writes
+        // to ~/PDF, in the order of the jobs.
+        static string[] PrintedOnPdfQueue(Action print, int jobs = 1)
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0];
+            print();
+            for (int i = 0; i < 120; i++, Thread.Sleep(500))
+            {
+                string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Except(before).ToArray() : new string[0];
+                try
+                {
+                    if (files.Length == jobs)
+                        return files.OrderBy(f => int.Parse(f.Substring(f.LastIndexOf('_') + 1).Replace(".pdf", ""))).Select(PdfText).ToArray();
+                }
+                catch (Exception) { }
+            }
+            throw new TimeoutException("no PDF from the PDF queue in " + folder);
+        }
+
+        // The page size DisplayInvoice and DisplayReport give an A4 portrait profile.
+        static PrintDocument A4Document()
+        {
+            PrintDocument document = new PrintDocument();
+            document.PrinterSettings.PrinterName = "PDF";
+            document.DefaultPageSettings.PaperSize = new PaperSize("Sample", 794, 1122) { RawKind = (int)PaperKind.A4 };
+            return document;
+        }
+
+        static void AssertHolds(string text, params string[] values)
+        {
+            foreach (string value in values)
+                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
+        }
+
+        [Fact]
+        public void SavepdfWritesThePdfOfTheBill()
+        {
+            int id = NewProfile(0, 0);
+            using (Bitmap bitmap = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                string path = ClsPrintPreView.Instance().Savepdf(id, 1, "S", g, 1, "2026", "", "");
+
+                Assert.Contains("SB-101_1_", path);
+                AssertHolds(PdfText(path), BillValues);
+                Assert.Contains("/Subtype/Image", File.ReadAllText(path)); // the QR code of the paper header
+            }
+        }
+
+        [Fact]
+        public void SubLaserprintPrintsTheBillOnThePdfQueue()
+        {
+            int id = NewProfile(0, 0);
+            ClsPrintPreView view = ClsPrintPreView.Instance();
+            string text = PrintedOnPdfQueue(() =>
+            {
+                using (PrintDocument document = A4Document())
+                {
+                    document.PrintPage += (s, e) => view.SubLaserprint(e.Graphics, id, 1, e, "S", 1, 1, "2026", "", "", true, 0, 0);
+                    document.Print();
+                }
+            })[0];
+
+            AssertHolds(text, PrintedValues);
+        }
+
+        [Fact]
+        public void SubDotMatrixSpoolsTheBillLinesAtTheirPlaces()
+        {
+            int id = NewProfile(1, 0);
+            string printer = "DMP" + Guid.NewGuid().ToString("N");
+            ClsPrintPreView view = ClsPrintPreView.Instance();
+
+            view.SubDotMatrix(printer, id, 1, "S", 1, "2026", "", "", true, 1, 0, 0);
+            File.Delete(view.StrPPH_fileName);
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", printer)).Single());
+            string[] text = lines.Select(l => new string(l.Where(c => c >= ' ').ToArray())).ToArray();
+            // Paper header: 40 mm at 4.3 mm a line, fields on the line and column of their place (X mm / 2).
+            Assert.Equal(10, Array.FindIndex(text, l => l.Contains("Item")));
+            Assert.Equal("    SB/101" + new string(' ', 15) + "1", text[4].TrimEnd());
+            Assert.Matches(@"^    Anand Stores\s+Original$", text[5].TrimEnd());
+            Assert.Contains("TAX INVOICE", text[1]);
+            // Detail rows follow the page header; the paper footer closes the page.
+            Assert.StartsWith("    Basmati Rice 5kg", text[11]);
+            Assert.Contains("Detergent Powder 1kg", text[13]);
+            Assert.Matches(@"Net Amount\s+1535.50", text[63]);
+            Assert.Equal(69, lines.Length);
+        }
+
+        // Two detail rows a page, so the bill runs onto a second page; three copies on one instance as
+        // DisplayInvoice prints them, each named from the profile's "Original,Duplicate".
+        [Fact]
+        public void WinDotMatrixPrintsEveryCopyOfTheBillOnThePdfQueue()
+        {
+            int id = NewProfile(1, 1, 2);
+            ClsPrintPreView view = ClsPrintPreView.Instance();
+            string[] copies = PrintedOnPdfQueue(() =>
+            {
+                using (Bitmap bitmap = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    for (int attempt = 0; attempt < 3; attempt++)
+                        view.WinDotMatrix(id, 1, "S", g, 1, "2026", "", "", "PDF", 297, 210, false, attempt + 1, 0, 0);
+            }, 3);
+
+            foreach (string text in copies)
+                AssertHolds(text, BillValues);
+            Assert.Contains("Original", copies[0]);
+            Assert.Contains("Duplicate", copies[1]);
+            Assert.Equal(1, System.Text.RegularExpressions.Regex.Matches(copies[2], "Anand Stores").Count);
+        }
+
+        // A report's caller tables: a header row and three detail rows.
+        static DataTable[] ReportTables()
+        {
+            DataTable header = new DataTable();
+            foreach (string column in new[] { "Billno", "Cus_Name", "NetAmount", "IRN" })
+                header.Columns.Add(column);
+            header.Rows.Add("R/2026", "Stock report", "77.25", "");
+            DataTable detail = new DataTable();
+            foreach (string column in new[] { "Sno", "Prod_Name", "Amount" })
+                detail.Columns.Add(column);
+            detail.Rows.Add("1", "Opening stock", "50.00");
+            detail.Rows.Add("2", "Receipts", "27.25");
+            detail.Rows.Add("3", "Closing stock", "77.25");
+            return new[] { header, detail };
+        }
+
+        [Fact]
+        public void ReportSubLaserprintPrintsTheCallersTablesOnThePdfQueue()
+        {
+            int id = NewProfile(0, 0);
+            DataTable[] tables = ReportTables();
+            ClsReportPrintPreView view = ClsReportPrintPreView.Instance();
+
+            string text = PrintedOnPdfQueue(() =>
+            {
+                using (PrintDocument document = A4Document())
+                {
+                    document.PrintPage += (s, e) => view.SubLaserprint(e.Graphics, id, 5001, e, "S", 1, "2026", tables[0], tables[1], true, 0, 0);
+                    document.Print();
+                }
+            })[0];
+
+            AssertHolds(text, "TAX INVOICE", "R/2026", "Stock report", "Opening stock", "Receipts", "27.25");
+        }
+
+        // Two detail rows a page, so the report runs onto a second page, as DisplayReport prints a
+        // profile that is not laser.
+        [Fact]
+        public void ReportWinDotMatrixPrintsTheCallersTablesOnThePdfQueue()
+        {
+            int id = NewProfile(1, 1, 2);
+            DataTable[] tables = ReportTables();
+            string text = PrintedOnPdfQueue(() =>
+            {
+                using (Bitmap bitmap = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                    ClsReportPrintPreView.Instance().WinDotMatrix(id, 5001, "S", g, 1, "2026", tables[0], tables[1], "PDF", 297, 210, false, 1, 0, 0);
+            })[0];
+
+            AssertHolds(text, "TAX INVOICE", "R/2026", "Stock report", "Opening stock", "Receipts", "Closing stock", "Net Amount", "77.25");
+        }
+
+        [Fact]
+        public void ReportSubDotMatrixSpoolsTheCallersTables()
+        {
+            int id = NewProfile(1, 0);
+            string printer = "DMP" + Guid.NewGuid().ToString("N");
+            DataTable[] tables = ReportTables();
+            ClsReportPrintPreView view = ClsReportPrintPreView.Instance();
+
+            view.SubDotMatrix(printer, id, 5001, "S", 1, "2026", tables[0], tables[1], true, 0, 0);
+            File.Delete(view.StrPPH_fileName);
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", printer)).Single());
+            Assert.Contains("R/2026", lines[4]);
+            Assert.Contains("Opening stock", lines[11]);
+            Assert.Matches(@"Net Amount\s+77.25", lines[63]);
+        }
+
+        // The report's PDF is named <print for>_<report>_<ddMMyyyyHHmmss> and has the paper header's box
+        // (section 1) as well as the page header's.
+        [Fact]
+        public void ReportSavepdfWritesTheCallersTablesIntoATimeStampedPdf()
+        {
+            int id = NewProfile(0, 0);
+            DataTable[] tables = ReportTables();
+            using (Bitmap bitmap = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                string path = ClsReportPrintPreView.Instance().Savepdf(id, 5001, "S", g, 1, "2026", tables[0], tables[1]);
+
+                DateTime stamp = DateTime.ParseExact(path.Substring(path.LastIndexOf("S_5001_") + 7, 14), "ddMMyyyyHHmmss", System.Globalization.CultureInfo.InvariantCulture);
+                Assert.InRange((DateTime.Now - stamp).TotalMinutes, 0, 1);
+                string text = PdfText(path);
+                AssertHolds(text, "TAX INVOICE", "R/2026", "Stock report", "Opening stock", "Receipts", "27.25", "77.25");
+                Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(text, @"\[box\]").Count);
+            }
+        }
+    }
+}
