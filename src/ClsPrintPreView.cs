@@ -461,7 +461,7 @@ namespace PrjPrinter
                 }
                 catch { brush = BlackBrush; }
             
-                Lgraph.DrawString(Getformat(StrDrawstring, row, 0), GetFontStyle(row), brush, xpos, ypos, GetTextalign(row));
+                Lgraph.DrawString(Getformat(StrDrawstring, row, 0), GetFontStyle(row), brush, TextAt(Lgraph, xpos, ypos), GetTextalign(row));
                 // The second copy is drawn at the offset set in SubDataLoad. Its PrintCopyDesc
                 // label is entry IntNoofCopy of the comma list (counting from 0), one after the
                 // first copy's label. Example: "Original,Duplicate,Triplicate" with IntNoofCopy 1
@@ -477,7 +477,7 @@ namespace PrjPrinter
                             StrDrawstring = splcopydesc[(IntNoofCopy + 1) - 1];
                         }
                     }
-                    Lgraph.DrawString(Getformat(StrDrawstring, row, 0), GetFontStyle(row), brush, xpos + widthCopyAs, ypos + HeightCopyAs, GetTextalign(row));
+                    Lgraph.DrawString(Getformat(StrDrawstring, row, 0), GetFontStyle(row), brush, TextAt(Lgraph, xpos + widthCopyAs, ypos + HeightCopyAs), GetTextalign(row));
                 }
             }
             else if (StrPrintMode == "WD")

@@ -310,7 +310,7 @@ namespace PrjPrinter
             if (!FromPageValidate()) return;
             if (StrPrintMode == "L")
             {
-                Lgraph.DrawString(Getformat(StrDrawstring, row), GetFontStyle(row), BlackBrush, xpos, ypos, GetTextalign(row));
+                Lgraph.DrawString(Getformat(StrDrawstring, row), GetFontStyle(row), BlackBrush, TextAt(Lgraph, xpos, ypos), GetTextalign(row));
                 // In mode "L" a second copy is drawn at the copy offset. PDF and "WD" output draw
                 // one copy only.
                 if (IntCopyAs != 0)
@@ -326,7 +326,7 @@ namespace PrjPrinter
                             StrDrawstring = strarr[(IntNoofCopy + 1) - 1];
                         }
                     }
-                    Lgraph.DrawString(Getformat(StrDrawstring, row), GetFontStyle(row), BlackBrush, xpos + widthCopyAs, ypos + HeightCopyAs, GetTextalign(row));
+                    Lgraph.DrawString(Getformat(StrDrawstring, row), GetFontStyle(row), BlackBrush, TextAt(Lgraph, xpos + widthCopyAs, ypos + HeightCopyAs), GetTextalign(row));
                 }
             }
             else if (StrPrintMode == "WD")

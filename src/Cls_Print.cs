@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient ;
 using System.Data;
+using System.Drawing;
 using GarreDor.Common;
 using System.Windows.Forms;
 using System.Drawing .Printing;
@@ -125,6 +126,15 @@ namespace PrjPrinter
         }
 
         #region Mm Convertion
+        /// <summary>
+        /// Where text is drawn on a printer page. Under Mono, libgdiplus places a printed text's
+        /// origin in points while shapes keep the page unit, so the origin is scaled to match.
+        /// </summary>
+        public static PointF TextAt(Graphics g, float x, float y)
+        {
+            float k = Type.GetType("Mono.Runtime") != null && g.PageUnit == GraphicsUnit.Display && g.DpiX != 96 ? 0.72f : 1f;
+            return new PointF(x * k, y * k);
+        }
         public double GetMMValue(double PixelValue)
         {
             return PixelValue * mmvalue;
