@@ -150,6 +150,8 @@ namespace PrjPrinter
                     + "; select max(PPH_ProfileID) from PrePrint_Header where PPH_ProfileName=@PPH_ProfileName", prms, 0));
             else
                 new DatabaseUtil().ExecuteStatement(Update("PrePrint_Header", HeaderMap) + " where PPH_ProfileID=@PPH_ProfileID", prms);
+            // The printer chosen with the profile is this machine's printer for it, which printing reads back.
+            new Cls_Print().UpdatePrinter(StrPPH_PrinterName, IntPPH_ProfileID);
         }
 
         /// <summary>

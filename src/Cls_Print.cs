@@ -135,6 +135,17 @@ namespace PrjPrinter
             float k = Type.GetType("Mono.Runtime") != null && g.PageUnit == GraphicsUnit.Display && g.DpiX != 96 ? 0.72f : 1f;
             return new PointF(x * k, y * k);
         }
+        /// <summary>
+        /// Opens a file or folder with the program the desktop associates with it. Mono's shell
+        /// execute only runs programs, so there the path goes to xdg-open.
+        /// </summary>
+        public static void OpenFile(string StrPath)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + StrPath.Trim('"').Replace('\\', '/') + "\"");
+            else
+                System.Diagnostics.Process.Start(StrPath);
+        }
         public double GetMMValue(double PixelValue)
         {
             return PixelValue * mmvalue;

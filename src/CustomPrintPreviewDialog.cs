@@ -28,6 +28,17 @@ namespace PrjPrinter
                 // toolstrip held.
                 toolstrip.Items.RemoveAt(0);
             }
+            else if (this.Controls.Count > 0 && this.Controls[0] is ToolBar)
+            {
+                // Mono's dialog has an unnamed ToolBar in place of the ToolStrip. Its print button
+                // (first) does nothing there, so the Edit button takes its place; the end of the
+                // bar lies under Mono's own Close button. Text beside the icons keeps "Edit" legible.
+                ToolBar toolbar = (ToolBar)this.Controls[0];
+                ToolBarButton btedit = new ToolBarButton("Edit");
+                toolbar.Buttons[0] = btedit;
+                toolbar.TextAlign = ToolBarTextAlign.Right;
+                toolbar.ButtonClick += (s, e) => { if (e.Button == btedit) this.SaveDocument(s, e); };
+            }
         }
 
         protected void PrintFile(object sender, EventArgs e)

@@ -39,7 +39,7 @@ namespace PrjPrinter
                 // it.
                 if (Blnview)
                 {
-                    System.Diagnostics.Process.Start(finfilename);
+                    Cls_Print.OpenFile(finfilename);
                 }
             }
             else

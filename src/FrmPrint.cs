@@ -1054,7 +1054,7 @@ namespace PrjPrinter
                     if (result3 == DialogResult.Yes)
                     {
                         string strpath = "\"" + strPdfOutput + "\"";
-                        Process.Start(strpath);
+                        Cls_Print.OpenFile(strpath);
                     }
                 }
             }
@@ -1786,7 +1786,7 @@ namespace PrjPrinter
                     if (result3 == DialogResult.Yes)
                     {
                         string strpath = "\"" + strPdfOutput + "\"";
-                        Process.Start(strpath);
+                        Cls_Print.OpenFile(strpath);
                     }
                 }
             }
@@ -2018,7 +2018,7 @@ namespace PrjPrinter
                     if (result3 == DialogResult.Yes)
                     {
                         string strpath = "\"" + strPdfOutput + "\"";
-                        Process.Start(strpath);
+                        Cls_Print.OpenFile(strpath);
                     }
                 }
             }

@@ -14,7 +14,9 @@ namespace PrjPrinter
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            // Under Mono, GDI text (TextRenderer) is measured shorter than it is drawn, so auto-sized
+            // labels on the canvas lose their text; GDI+ text rendering is used there instead.
+            Application.SetCompatibleTextRenderingDefault(Type.GetType("Mono.Runtime") != null);
             // Expects two arguments: an integer company code, then the transaction year.
             if (args.Length != 0)
             {

@@ -393,7 +393,7 @@ namespace PrjPrinter
                 var prop = TypeDescriptor.GetProperties(GetType())["Inputtext"];
                 ReadOnlyAttribute attributeToChange = (ReadOnlyAttribute)prop.Attributes[typeof(ReadOnlyAttribute)];
                 // Input is editable only for InputBox types; Field labels show it as read-only.
-                FieldInfo fi = attributeToChange.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic); if (Cnttype == Controltype.InputBox)
+                FieldInfo fi = attributeToChange.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic) ?? attributeToChange.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic); if (Cnttype == Controltype.InputBox)
                 {
                     fi.SetValue(attributeToChange, false);
 
@@ -423,9 +423,9 @@ namespace PrjPrinter
                 var prop = TypeDescriptor.GetProperties(GetType())["IntFrontSpace"];
 
                 BrowsableAttribute battributeToChange = (BrowsableAttribute)prop.Attributes[typeof(BrowsableAttribute)];
-                // This toggles BrowsableAttribute's private field by a case-insensitive name, so
-                // these grid rows change for every instance of the type.
-                FieldInfo bfi = battributeToChange.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+                // This toggles BrowsableAttribute's private field by a case-insensitive name (under
+                // Mono, its backing field), so these grid rows change for every instance of the type.
+                FieldInfo bfi = battributeToChange.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic) ?? battributeToChange.GetType().GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
                 // Front Space is shown only in DotMatrix mode when manual spacing is set to 1.
                 if (printmode == printmode.DotMatrix && Intmanualsapace == 1)
                 {
@@ -439,7 +439,7 @@ namespace PrjPrinter
                 var prop1 = TypeDescriptor.GetProperties(GetType())["FontSize"];
 
                 BrowsableAttribute battributeToChange1 = (BrowsableAttribute)prop1.Attributes[typeof(BrowsableAttribute)];
-                FieldInfo bfi1 = battributeToChange1.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo bfi1 = battributeToChange1.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic) ?? battributeToChange1.GetType().GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (printmode == printmode.DotMatrix)
                 {
                     bfi1.SetValue(battributeToChange1, false);
@@ -452,7 +452,7 @@ namespace PrjPrinter
                 var prop2 = TypeDescriptor.GetProperties(GetType())["Bold"];
 
                 BrowsableAttribute battributeToChange2 = (BrowsableAttribute)prop2.Attributes[typeof(BrowsableAttribute)];
-                FieldInfo bfi2 = battributeToChange2.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo bfi2 = battributeToChange2.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic) ?? battributeToChange2.GetType().GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (printmode == printmode.DotMatrix)
                 {
                     bfi2.SetValue(battributeToChange2, false);
@@ -465,7 +465,7 @@ namespace PrjPrinter
                 var prop3 = TypeDescriptor.GetProperties(GetType())["UnderLine"];
 
                 BrowsableAttribute battributeToChange3 = (BrowsableAttribute)prop3.Attributes[typeof(BrowsableAttribute)];
-                FieldInfo bfi3 = battributeToChange3.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo bfi3 = battributeToChange3.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic) ?? battributeToChange3.GetType().GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (printmode == printmode.DotMatrix)
                 {
                     bfi3.SetValue(battributeToChange3, false);
@@ -478,7 +478,7 @@ namespace PrjPrinter
                 var prop4 = TypeDescriptor.GetProperties(GetType())["Italic"];
 
                 BrowsableAttribute battributeToChange4 = (BrowsableAttribute)prop4.Attributes[typeof(BrowsableAttribute)];
-                FieldInfo bfi4 = battributeToChange4.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo bfi4 = battributeToChange4.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic) ?? battributeToChange4.GetType().GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (printmode == printmode.DotMatrix)
                 {
                     bfi4.SetValue(battributeToChange4, false);
@@ -491,7 +491,7 @@ namespace PrjPrinter
 
                 var prop5 = TypeDescriptor.GetProperties(GetType())["FColor"];
                 BrowsableAttribute battributeToChange5 = (BrowsableAttribute)prop5.Attributes[typeof(BrowsableAttribute)];
-                FieldInfo bfi5 = battributeToChange5.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo bfi5 = battributeToChange5.GetType().GetField("Browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic) ?? battributeToChange5.GetType().GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
                 // This is the reverse of the font rows: Color is shown only in DotMatrix mode.
                 if (printmode == printmode.DotMatrix)
                 {

@@ -1,0 +1,423 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using GarreDor.Common;
+using NPOI.HSSF.UserModel;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace PrjPrinter.Tests
+{
+    // The print dialog as a sales screen opens it for the sample bills (seqno 1, whose customer has a mail
+    // address and a mobile; seqno 2, whose customer has neither), each job through the dialog's buttons.
+    public class FrmPrintTests
+    {
+        static readonly string PdfQueue = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        static readonly string ExportFolder = Path.GetFullPath(Path.Combine(Environment.CurrentDirectory, "../Export"));
+        static readonly string Outbox = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Outbox");
+        static readonly string[] Bills = { "1", "2" }, Companies = { "1", "1" }, Years = { "2026", "2026" };
+
+        // Every test has its own profile, told apart in the PDFs, mails and queue by this text.
+        readonly string mark = "Mark" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        readonly int id;
+
+        public FrmPrintTests()
+        {
+            TestDb.Init();
+            id = NewProfile();
+        }
+
+        static List<KeyValuePair> Prms(params object[] nameValue)
+        {
+            List<KeyValuePair> prms = new List<KeyValuePair>();
+            for (int i = 0; i < nameValue.Length; i += 2)
+                prms.Add(new KeyValuePair((string)nameValue[i], nameValue[i + 1]));
+            return prms;
+        }
+
+        // An A4 laser profile for sales bills with copy descriptions, mail and WhatsApp templates, and the
+        // queue PDF stored as this machine's printer for it.
+        int NewProfile()
+        {
+            ClsPrintsave save = new ClsPrintsave();
+            save.StrPPH_ProfileName = "Print dialog test " + mark;
+            save.StrPPH_ProfileFor = "S";
+            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
+            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
+            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
+            save.IntPPH_PaperModel = 1; save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P";
+            save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_PrinterName = "PDF";
+            save.SavePrintHeaderData();
+            Item(save, 1, "Label", "", mark, 30, 20, 20);
+            Item(save, 1, "Field", "Billno", "", 30, 60, 12);
+            Item(save, 1, "Field", "Cus_Name", "", 30, 85, 30);
+            Item(save, 1, "Field", "PrintCopyDesc", "", 300, 85, 12);
+            Item(save, 2, "Field", "Prod_Name", "", 30, 200, 25);
+            Item(save, 2, "Field", "Amount", "", 400, 200, 10);
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_mailsubjects=@subject, PPH_mailbody=@body, PPH_whatsappcontent=@whatsapp where PPH_ProfileID=@id",
+                Prms("@subject", "Bill <<Billno>> " + mark, "@body", "Dear <<Cus_Name>>, bill <<Billno>> is attached.", "@whatsapp", "Bill <<Billno>> " + mark, "@id", save.IntPPH_ProfileID));
+            return save.IntPPH_ProfileID;
+        }
+
+        static void Item(ClsPrintsave save, int section, string type, string name, string text, int x, int y, int length)
+        {
+            save.IntPPD_FieldIndex = 0;
+            save.IntPPD_ProfileID = save.IntPPH_ProfileID;
+            save.IntPPD_Section = section; save.StrPPD_FieldType = type; save.StrPPD_FieldName = name; save.StrPPD_FieldValue = text;
+            save.DblPPD_Xpos = x; save.DblPPD_YPos = y; save.IntPPD_textlengh = length; save.IntPPD_Textalign = 1;
+            save.StrPPD_FieldAlaingMent = ""; save.strPPD_Colorcode = "-16777216";
+            save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
+            save.SavePrintDetailsData();
+        }
+
+        FrmPrint Bill(int seqno)
+        {
+            return Shown(new FrmPrint("S", seqno, null, null, null, "", "", false, "", id));
+        }
+
+        FrmPrint List()
+        {
+            return Shown(new FrmPrint("S", 0, Bills, Companies, Years, "", "", false, "", id));
+        }
+
+        static FrmPrint Shown(FrmPrint form)
+        {
+            form.Show();
+            return form;
+        }
+
+        static T Ctl<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        static void Click(Form form, string button)
+        {
+            Ctl<Button>(form, button).PerformClick();
+        }
+
+        static void SetPrinted(int seqno, int printed)
+        {
+            new DatabaseUtil().ExecuteStatement("update sales_header set sh_isprinted=@printed where sh_seqno=@seqno and sh_companyID=1 and sh_tranyear='2026'",
+                Prms("@printed", printed, "@seqno", seqno));
+        }
+
+        static string Printed(int seqno)
+        {
+            return Cls_Print.Instance().isprinted(seqno.ToString(), 1);
+        }
+
+        // Runs a job while a timer answers the modal windows it opens: a message box is recorded by its
+        // text and answered No; any other window is recorded by its type and handed to onWindow, or closed.
+        static List<string> Answering(Action job, Action<Form> onWindow = null)
+        {
+            List<string> seen = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        FieldInfo text = window.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        seen.Add(text != null ? (string)text.GetValue(window) : window.GetType().Name);
+                        if (text == null && onWindow != null)
+                            onWindow(window);
+                        else
+                        {
+                            window.DialogResult = DialogResult.No;
+                            window.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                job();
+            }
+            return seen;
+        }
+
+        // Runs a print job and returns the text of each PDF of this test's profile that the queue PDF
+        // writes to ~/PDF.
+        string[] OnPdfQueue(int jobs, Action print)
+        {
+            string[] before = Directory.Exists(PdfQueue) ? Directory.GetFiles(PdfQueue, "*.pdf") : new string[0];
+            print();
+            for (int i = 0; i < 120; i++, Thread.Sleep(500))
+            {
+                try
+                {
+                    string[] texts = Directory.GetFiles(PdfQueue, "*.pdf").Except(before).Select(PdfText).Where(t => t.Contains(mark)).ToArray();
+                    if (texts.Length == jobs)
+                        return texts;
+                }
+                catch (Exception) { }
+            }
+            throw new TimeoutException("no PDF of the profile in " + PdfQueue);
+        }
+
+        static string PdfText(string path)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
+                Collect(ContentReader.ReadContent(page), sb);
+            return sb.ToString();
+        }
+
+        static void Collect(CObject item, StringBuilder sb)
+        {
+            if (item is CString)
+                sb.Append(((CString)item).Value);
+            else if (item is COperator && (((COperator)item).OpCode.Name == "Tj" || ((COperator)item).OpCode.Name == "TJ"))
+                Collect(((COperator)item).Operands, sb.Append('\n'));
+            else if (item is CSequence)
+                foreach (CObject child in (CSequence)item)
+                    Collect(child, sb);
+        }
+
+        // The files a job writes to the export folder, by name pattern (a file of the same bill written in
+        // the same second is written over, so they are told by time).
+        static string[] Exported(string pattern, Action job)
+        {
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            job();
+            return Directory.GetFiles(ExportFolder, pattern).Where(f => File.GetLastWriteTimeUtc(f) >= start).Select(Path.GetFileName).OrderBy(f => f).ToArray();
+        }
+
+        // The .eml files in the mail pickup folder whose text holds this test's mark.
+        string[] Mails()
+        {
+            return Directory.Exists(Outbox) ? Directory.GetFiles(Outbox, "*.eml").Select(File.ReadAllText).Where(t => t.Contains(mark)).ToArray() : new string[0];
+        }
+
+        static void AssertHolds(string text, params string[] values)
+        {
+            foreach (string value in values)
+                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
+        }
+
+        [Fact]
+        public void PrintSendsTheBillToTheQueueAndMarksItPrinted()
+        {
+            SetPrinted(1, 0);
+            FrmPrint form = Bill(1);
+            string[] pdfs = OnPdfQueue(1, () => Click(form, "CmdPrint"));
+            AssertHolds(pdfs[0], "SB/101", "Anand Stores", "Basmati Rice 5kg", "Detergent Powder 1kg", "Original");
+            Assert.True(form.ISPrinted);
+            Assert.True(form.IsDisposed);
+            Assert.Equal("1", Printed(1));
+        }
+
+        [Fact]
+        public void CopiesPrintEachCopyUnderItsDescription()
+        {
+            FrmPrint form = Bill(1);
+            Ctl<TextBox>(form, "txtNoOfcopy").Text = "2";
+            string[] pdfs = OnPdfQueue(2, () => Click(form, "CmdPrint"));
+            Assert.Equal(2, form.NoOfCopy);
+            Assert.Single(pdfs, p => p.Contains("Original"));
+            Assert.Single(pdfs, p => p.Contains("Duplicate"));
+        }
+
+        [Fact]
+        public void MoreSettingsPrintTheChosenCopyAndPagesOnTheChosenPrinter()
+        {
+            FrmPrint form = Bill(1);
+            Click(form, "BtnMoreSetting");
+            ComboBox copies = Ctl<ComboBox>(form, "Cbocopydesc");
+            Assert.Equal(new[] { "All", "Original", "Duplicate" }, copies.Items.Cast<object>().Select(c => c.ToString()));
+            Assert.Equal("PDF", Ctl<ComboBox>(form, "PrinterName").Text);
+            copies.SelectedIndex = 2;
+            Ctl<TextBox>(form, "txtfrmpage").Text = "1";
+            Ctl<TextBox>(form, "txttopage").Text = "1";
+            string pdf = OnPdfQueue(1, () => Click(form, "CmdPrint")).Single();
+            AssertHolds(pdf, "SB/101", "Duplicate");
+            Assert.DoesNotContain("Original", pdf);
+        }
+
+        [Fact]
+        public void APageRangeEndingBeforeItStartsIsRefusedAndTheDialogStaysOpen()
+        {
+            SetPrinted(1, 0);
+            FrmPrint form = Bill(1);
+            Click(form, "BtnMoreSetting");
+            Ctl<TextBox>(form, "txtfrmpage").Text = "2";
+            Ctl<TextBox>(form, "txttopage").Text = "1";
+            List<string> seen = Answering(() => Click(form, "CmdPrint"));
+            Assert.Equal(new[] { "To Page be Greater than From Page" }, seen);
+            Assert.False(form.ISPrinted);
+            Assert.True(form.Visible);
+            Assert.Equal("0", Printed(1));
+            form.Close();
+        }
+
+        [Fact]
+        public void PrintOfAListPrintsEveryBillAndMarksThemPrinted()
+        {
+            SetPrinted(1, 0);
+            SetPrinted(2, 0);
+            FrmPrint form = List();
+            string[] pdfs = OnPdfQueue(2, () => Click(form, "CmdPrint"));
+            Assert.Single(pdfs, p => p.Contains("SB/101") && p.Contains("Basmati Rice 5kg"));
+            Assert.Single(pdfs, p => p.Contains("CS/102") && p.Contains("Sugar 1kg"));
+            Assert.True(form.ISPrinted);
+            Assert.Equal("1", Printed(1));
+            Assert.Equal("1", Printed(2));
+        }
+
+        [Fact]
+        public void PreviewShowsTheBillWithoutMarkingItPrinted()
+        {
+            SetPrinted(1, 0);
+            FrmPrint form = Bill(1);
+            List<string> seen = Answering(() => Click(form, "CmdPreView"));
+            Assert.Equal(new[] { "CustomPrintPreviewDialog" }, seen);
+            Assert.True(form.IsDisposed);
+            Assert.False(form.ISPrinted);
+            Assert.Equal("0", Printed(1));
+        }
+
+        [Fact]
+        public void PdfSavesTheBillInTheExportFolder()
+        {
+            FrmPrint form = Bill(1);
+            // The button opens the file with the shell's viewer, and Mono throws when the machine has none.
+            Exception opening = null;
+            string[] files = Exported("*.pdf", () => opening = Record.Exception(() => Click(form, "CmdPdf")));
+            Assert.True(opening == null || opening is Win32Exception, opening?.ToString());
+            string file = files.Single(f => PdfText(Path.Combine(ExportFolder, f)).Contains(mark));
+            Assert.StartsWith("SB-101_1_", file);
+            AssertHolds(PdfText(Path.Combine(ExportFolder, file)), "Anand Stores", "Basmati Rice 5kg");
+            form.Dispose();
+        }
+
+        [Fact]
+        public void PdfOfAListSavesOneFilePerBill()
+        {
+            FrmPrint form = List();
+            List<string> seen = null;
+            string[] files = Exported("*.pdf", () => seen = Answering(() => Click(form, "CmdPdf")));
+            files = files.Where(f => PdfText(Path.Combine(ExportFolder, f)).Contains(mark)).ToArray();
+            Assert.Equal(2, files.Length);
+            Assert.StartsWith("CS-102_2_", files[0]);
+            Assert.StartsWith("SB-101_1_", files[1]);
+            Assert.StartsWith("PDF exported Successfully", Assert.Single(seen));
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void CsvOfAListWritesOneFilePerBill()
+        {
+            foreach (string old in new[] { "Sales Bill_SB-101.csv", "Sales Bill_CS-102.csv" })
+                File.Delete(Path.Combine(ExportFolder, old));
+            FrmPrint form = List();
+            List<string> seen = Answering(() => Click(form, "BtnCvs"));
+            Assert.StartsWith("CSV  exported Successfully", Assert.Single(seen));
+            string[] lines = File.ReadAllLines(Path.Combine(ExportFolder, "Sales Bill_SB-101.csv"));
+            Assert.Equal("Billno,BillDate,Cus_Name,Sno,Prod_Name,Qty,Rate,Amount", lines[0]);
+            Assert.Equal("SB/101,02/04/2026,Anand Stores,1,Basmati Rice 5kg,2.00,450.00,900.00", lines[1]);
+            Assert.Equal(4, lines.Length);
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(ExportFolder, "Sales Bill_CS-102.csv")).Length);
+        }
+
+        [Fact]
+        public void ExcelOfAListWritesOneWorkbookPerBill()
+        {
+            foreach (string old in new[] { "Sales Bill_SB-101.xls", "Sales Bill_CS-102.xls" })
+                File.Delete(Path.Combine(ExportFolder, old));
+            FrmPrint form = List();
+            List<string> seen = Answering(() => Click(form, "Blnexcel"));
+            Assert.StartsWith("Excel  exported Successfully", Assert.Single(seen));
+            foreach (string bill in new[] { "SB-101", "CS-102" })
+                using (FileStream stream = File.OpenRead(Path.Combine(ExportFolder, "Sales Bill_" + bill + ".xls")))
+                {
+                    HSSFWorkbook book = new HSSFWorkbook(stream);
+                    Assert.Equal("Sales Bill", book.GetSheetName(0));
+                    Assert.Equal(bill.Replace('-', '/'), book.GetSheetAt(0).GetRow(1).GetCell(0).StringCellValue);
+                }
+        }
+
+        [Fact]
+        public void MailSendsTheBillPdfToTheCustomer()
+        {
+            FrmPrint form = Bill(1);
+            Click(form, "BtnEmail");
+            string mail = Assert.Single(Mails());
+            AssertHolds(mail, "To: anand@example.com", "Subject: Bill SB/101 " + mark, "Dear Anand Stores, bill SB/101 is attached.",
+                "application/pdf", "filename=SB-101_1_");
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void MailForACustomerWithoutAddressSaysEmailNotFound()
+        {
+            FrmPrint form = Bill(2);
+            List<string> seen = Answering(() => Click(form, "BtnEmail"));
+            Assert.Equal(new[] { "Email Not Found" }, seen);
+            Assert.Empty(Mails());
+        }
+
+        [Fact]
+        public void MailWindowSendsTheMessageAsEdited()
+        {
+            FrmPrint form = Bill(1);
+            ToolStripMenuItem open = (ToolStripMenuItem)typeof(FrmPrint).GetField("openMailWindowToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            string[] fields = null;
+            List<string> seen = Answering(() => open.PerformClick(), window =>
+            {
+                TextBox[] boxes = window.Controls.OfType<TextBox>().ToArray();
+                fields = boxes.Select(b => b.Text).ToArray();
+                boxes.Last().Text = "Edited " + mark;
+                window.Controls.OfType<Button>().Single(b => b.Text == "Send").PerformClick();
+            });
+            Assert.Equal(new[] { "MailComposer" }, seen);
+            Assert.Equal(new[] { "anand@example.com", "Bill SB/101 " + mark, "Dear Anand Stores, bill SB/101 is attached." }, fields);
+            AssertHolds(Assert.Single(Mails()), "To: anand@example.com", "Edited " + mark, "filename=SB-101_1_");
+        }
+
+        [Fact]
+        public void WhatsappQueuesTheBillForTheCustomersMobile()
+        {
+            FrmPrint form = Bill(1);
+            form.BillWhatsapp();
+            DataTable queued = new DatabaseUtil().ExecuteQuery("select wq_mobile, wq_message, wq_attachments, wq_source from whatsapp_queue where wq_message like @mark",
+                Prms("@mark", "%" + mark + "%"));
+            DataRow row = Assert.Single(queued.Rows.Cast<DataRow>());
+            Assert.Equal("9876543210", row["wq_mobile"]);
+            Assert.Equal("Bill SB/101 " + mark + "\nThank you for shopping with us.", row["wq_message"]);
+            Assert.Contains("SB-101_1_", row["wq_attachments"].ToString());
+            Assert.True(File.Exists(row["wq_attachments"].ToString()));
+            Assert.Equal("Bill Print", row["wq_source"]);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ReportModePrintsTheCallersTables()
+        {
+            DataTable header = new DataTable();
+            header.Columns.Add("Billno");
+            header.Columns.Add("Cus_Name");
+            header.Rows.Add("R-77", "Report Customer");
+            DataTable detail = new DataTable();
+            detail.Columns.Add("Sno", typeof(int));
+            detail.Columns.Add("Prod_Name");
+            detail.Columns.Add("Amount", typeof(decimal));
+            detail.Rows.Add(1, "Report line one", 12.5m);
+            detail.Rows.Add(2, "Report line two", 7m);
+            FrmPrint form = new FrmPrint("S", 7, header, detail, false) { SelectedProfileID = id };
+            Shown(form);
+            Assert.False(Ctl<TextBox>(form, "txtNoOfcopy").Enabled);
+            string pdf = OnPdfQueue(1, () => Click(form, "CmdPrint")).Single();
+            AssertHolds(pdf, "R-77", "Report Customer", "Report line one", "Report line two");
+            Assert.True(form.ISPrinted);
+        }
+    }
+}
