@@ -54,6 +54,15 @@ namespace PrjPrinter
             frm.ShowDialog();
         }
 
+        // Mono's preview leaves its own print controller on the document, so a later Print() of it
+        // would only render another preview; the standard controller is put back, as .NET does.
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (this.Document != null)
+                this.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
+            base.OnFormClosed(e);
+        }
+
         protected virtual void OnPrintDocument()
         {
             // Null when nobody has subscribed.

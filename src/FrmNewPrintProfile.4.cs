@@ -117,7 +117,9 @@ namespace PrjPrinter
             // searches for children.
             temp.Parent = PicMain;
             temp.DotMatrixfnt = dd.FntName;
-            temp.BorderStyle = BorderStyle.FixedSingle;
+            // Lines keep the None set above, as they load; a border leaves a 2 px line no client area to click.
+            if (temp.FieldType != "Horizontal Line" && temp.FieldType != "Vertical Line")
+                temp.BorderStyle = BorderStyle.FixedSingle;
             temp.ID = 0;
             Font fnt = new Font("Arial", 9);
             temp.Font = fnt;

@@ -1,0 +1,311 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using GarreDor.Common;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace PrjPrinter.Tests
+{
+    // The designer's profile jobs (header, open, export/import, child profiles, preview, print and PDF of a
+    // sample bill), each through the form's toolbar and panel buttons as a user clicks them.
+    public class DesignerProfileTests : IDisposable
+    {
+        static readonly string PdfQueue = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        readonly string mark = "Mark" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        readonly FrmNewPrintProfile form = new FrmNewPrintProfile();
+
+        public DesignerProfileTests()
+        {
+            TestDb.Init();
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        // A sales-bill profile on the queue PDF: a label with this test's mark, the bill number and
+        // customer in the paper header, the product in the detail band.
+        int NewProfile(int printerType = 0, int winPrint = 0)
+        {
+            ClsPrintsave save = new ClsPrintsave();
+            save.StrPPH_ProfileName = "Designer test " + mark;
+            save.StrPPH_ProfileFor = "S";
+            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
+            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
+            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
+            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint;
+            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.StrPPH_PrinterName = "PDF";
+            save.SavePrintHeaderData();
+            object[][] items = { new object[] { 1, "Label", "", mark, 30, 20 }, new object[] { 1, "Field", "Billno", "", 30, 60 },
+                new object[] { 1, "Field", "Cus_Name", "", 30, 85 }, new object[] { 2, "Field", "Prod_Name", "", 30, 200 } };
+            foreach (object[] item in items)
+            {
+                save.IntPPD_FieldIndex = 0; save.IntPPD_ProfileID = save.IntPPH_ProfileID;
+                save.IntPPD_Section = (int)item[0]; save.StrPPD_FieldType = (string)item[1]; save.StrPPD_FieldName = (string)item[2]; save.StrPPD_FieldValue = (string)item[3];
+                save.DblPPD_Xpos = (int)item[4]; save.DblPPD_YPos = (int)item[5]; save.IntPPD_textlengh = 25; save.IntPPD_Textalign = 1;
+                save.StrPPD_FieldAlaingMent = ""; save.strPPD_Colorcode = "-16777216"; save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
+                save.SavePrintDetailsData();
+            }
+            return save.IntPPH_ProfileID;
+        }
+
+        DataTable Saved()
+        {
+            return new DatabaseUtil().ExecuteQuery("select * from PrePrint_Header where PPH_ProfileName=@name order by PPH_ProfileID",
+                new List<KeyValuePair> { new KeyValuePair("@name", "Designer test " + mark) });
+        }
+
+        T F<T>(string name)
+        {
+            return (T)typeof(FrmNewPrintProfile).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        void Click(string name)
+        {
+            object item = F<object>(name);
+            if (item is ToolStripItem)
+                ((ToolStripItem)item).PerformClick();
+            else
+                ((Button)item).PerformClick();
+        }
+
+        // Open, pick the profile, View: the profile shows read-only.
+        void Open(int id)
+        {
+            Click("TSPOpenProfile");
+            F<ComboBox>("cmdViewProfileFor").SelectedValue = "S";
+            F<ComboBox>("CmbProfile").SelectedValue = id;
+            Click("CmdView");
+        }
+
+        // Runs a job while a timer answers each modal window it opens once: a message box is recorded by
+        // its text and answered Yes, any other window by its type and handed to onWindow, or closed with OK.
+        internal static List<string> Answering(Action job, Action<Form> onWindow = null)
+        {
+            List<string> seen = new List<string>();
+            HashSet<Form> done = new HashSet<Form>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f.Modal && done.Add(f)).ToList())
+                    {
+                        FieldInfo text = window.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        seen.Add(text != null ? (string)text.GetValue(window) : window.GetType().Name);
+                        if (text == null && onWindow != null)
+                        {
+                            onWindow(window);
+                            continue;
+                        }
+                        window.DialogResult = text != null ? DialogResult.Yes : DialogResult.OK;
+                        window.Close();
+                    }
+                };
+                timer.Start();
+                job();
+            }
+            return seen;
+        }
+
+        static string PdfText(string path)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
+                Collect(ContentReader.ReadContent(page), sb);
+            return sb.ToString();
+        }
+
+        static void Collect(CObject item, StringBuilder sb)
+        {
+            if (item is CString)
+                sb.Append(((CString)item).Value);
+            else if (item is COperator)
+                Collect(((COperator)item).Operands, sb.Append('\n'));
+            else if (item is CSequence)
+                foreach (CObject child in (CSequence)item)
+                    Collect(child, sb);
+        }
+
+        // Runs a job and returns the text of the first new file in the folder that holds this test's
+        // mark (files come in from the print queue or the spool a moment after the job).
+        string Written(string folder, Func<string, string> read, Action job)
+        {
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            job();
+            for (int i = 0; i < 120; i++, Thread.Sleep(500))
+            {
+                try
+                {
+                    string text = Directory.GetFiles(folder).Where(f => File.GetLastWriteTimeUtc(f) >= start).Select(read).FirstOrDefault(t => t.Contains(mark));
+                    if (text != null)
+                        return text;
+                }
+                catch (Exception) { }
+            }
+            throw new TimeoutException("no file of the profile in " + folder);
+        }
+
+        static void AssertHolds(string text, params string[] values)
+        {
+            foreach (string value in values)
+                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
+        }
+
+        [Fact]
+        public void NewProfileSavesItsHeaderOnlyWithANamePrinterAndSectionsFittingThePaper()
+        {
+            Click("TSBNewProfile");
+            List<string> seen = Answering(() =>
+            {
+                Click("Cmdsave");
+                F<TextBox>("TxtprofileName").Text = "Designer test " + mark;
+                Click("Cmdsave");
+                F<ComboBox>("PrinterName").SelectedValue = "PDF";
+                F<TextBox>("txtpaperHeight").Text = "297"; F<TextBox>("txtpaperwidth").Text = "210";
+                F<TextBox>("txtpaperHeader").Text = "40"; F<TextBox>("txtpageheader").Text = "10"; F<TextBox>("txtpagedetails").Text = "200";
+                F<TextBox>("txtpagefooter").Text = "17"; F<TextBox>("txtpaperfooter").Text = "50";
+                Click("Cmdsave");
+            });
+            Assert.Equal(new[] { "Enter the Profile Name", "Select the Default Printer", "Paper Height and Session Height mismatch..." }, seen);
+            Assert.Empty(Saved().Rows);
+
+            F<TextBox>("txtpaperfooter").Text = "30";
+            F<CheckBox>("ChkActive").Checked = true;
+            Click("Cmdsave");
+            DataRow row = Saved().Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "S", "297", "30", "1" }, new[] { "PPH_ProfileFor", "PPH_PaperHeight", "PPH_PaperFooter", "PPH_Active" }.Select(c => row[c].ToString()));
+            Assert.Equal("PDF", new Cls_Print().GetPrnHeader(Convert.ToInt32(row["PPH_ProfileID"])).Rows[0]["PPS_PrinterName"]);
+            Assert.Equal("STATUS : ACTIVE", F<ToolStripStatusLabel>("TSSStatus").Text);
+            Assert.True(F<Panel>("PanFieldSelection").Visible);
+        }
+
+        [Fact]
+        public void ViewShowsTheProfileReadOnlyAndEditUnlocksItAfterABackup()
+        {
+            int id = NewProfile();
+            Open(id);
+            PictureBox canvas = F<PictureBox>("PicMain");
+            Assert.Equal(4, canvas.Controls.Count);
+            Assert.False(canvas.Enabled);
+            Assert.True(F<Button>("BtnEdit").Visible);
+            Assert.Equal("Sales Bill :Designer test " + mark + "[ " + id + " ]", F<ToolStripStatusLabel>("tbllabprofilename").Text);
+
+            string backups = Path.GetFullPath("../Export/PrintProfile");
+            string backup = Written(backups, File.ReadAllText, () => Click("BtnEdit"));
+            Assert.Contains("<PPH_ProfileName>Designer test " + mark + "</PPH_ProfileName>", backup, StringComparison.OrdinalIgnoreCase);
+            Assert.True(canvas.Enabled);
+            Assert.True(F<ToolStripButton>("TSBEditProfile").Enabled);
+            Assert.True(F<Panel>("PanFieldSelection").Visible);
+        }
+
+        [Fact]
+        public void ExportWritesTheProfileImportMakesASecondOneAndXmlViewOpens()
+        {
+            int id = NewProfile();
+            Open(id);
+            string folder = Path.Combine(Path.GetTempPath(), mark);
+            Directory.CreateDirectory(folder);
+            F<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = folder;
+            string file = folder + "//Designer test " + mark + ".xml";
+            // DialogForm: the window of Mono's folder browser.
+            Assert.Equal(new[] { "Do you want to Export is Profile....?", "DialogForm", "Exported successfully\nPath : " + file }, Answering(() => Click("TSBexport")));
+            Assert.True(File.Exists(file));
+
+            OpenFileDialog open = F<OpenFileDialog>("openFileDialog1");
+            Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
+            Assert.Equal("imported successfully\nProfile Name :  Designer test " + mark, Answering(() => Click("TSBimport"), window =>
+            {
+                ((ComboBox)part("fileNameComboBox")).Text = file;
+                ((Button)part("openSaveButton")).PerformClick();
+            }).Last());
+            DataTable copies = Saved();
+            Assert.Equal(2, copies.Rows.Count);
+            Assert.Equal(4, new Cls_Print().GetDSPrnDetails(Convert.ToInt32(copies.Rows[1]["PPH_ProfileID"]), 0).Tables[0].Rows.Count);
+
+            Click("TSBXMlpreview");
+            Application.OpenForms.OfType<FrmPreView>().Single().Close();
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ChildProfileButtonOfTheHeaderOpensTheChildProfilesOfTheProfile()
+        {
+            Open(NewProfile());
+            Click("BtnEdit");
+            Click("TSBEditProfile");
+            Click("BtnAddchildProfile");
+            FrmChildProfile child = Application.OpenForms.OfType<FrmChildProfile>().Single();
+            Assert.Equal("Child Profile - Designer test " + mark, child.Text);
+            child.Close();
+        }
+
+        [Fact]
+        public void PreviewShowsTheBillAndItsEditButtonOpensTheDesigner()
+        {
+            Open(NewProfile());
+            F<ToolStripTextBox>("TSTSeqno").Text = "101";
+            // The timer does not tick inside its own tick, so Edit runs from the preview's message loop.
+            List<string> seen = Answering(() => Click("TSBPreView"), window =>
+            {
+                ToolBar bar = window.Controls[0] as ToolBar;
+                if (bar == null)
+                    window.Close();
+                else
+                    window.BeginInvoke(new Action(() =>
+                    {
+                        typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+                        window.Close();
+                    }));
+            });
+            Assert.Equal(new[] { "CustomPrintPreviewDialog", "FrmNewPrintProfile" }, seen);
+        }
+
+        [Fact]
+        public void PrintAfterAPreviewSendsTheBillToThePdfQueue()
+        {
+            Open(NewProfile());
+            F<ToolStripTextBox>("TSTSeqno").Text = "101";
+            Answering(() => Click("TSBPreView"));
+            AssertHolds(Written(PdfQueue, PdfText, () => Click("TSBprint")), "SB/101", "Anand Stores", "Basmati Rice 5kg");
+        }
+
+        [Fact]
+        public void DotMatrixPrintSpoolsTheBillForThePrinter()
+        {
+            Open(NewProfile(1, 0));
+            F<ToolStripTextBox>("TSTSeqno").Text = "101";
+            string spool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", "PDF");
+            Directory.CreateDirectory(spool);
+            AssertHolds(Written(spool, File.ReadAllText, () => Click("TSBprint")), "SB/101", "Anand Stores", "Basmati Rice 5kg");
+        }
+
+        [Fact]
+        public void WindowsDotMatrixPrintSendsTheBillToThePdfQueue()
+        {
+            Open(NewProfile(1, 1));
+            F<ToolStripTextBox>("TSTSeqno").Text = "101";
+            AssertHolds(Written(PdfQueue, PdfText, () => Click("TSBprint")), "SB/101", "Anand Stores", "Basmati Rice 5kg");
+        }
+
+        [Fact]
+        public void PdfSavesTheBillInTheExportFolder()
+        {
+            Open(NewProfile());
+            F<ToolStripTextBox>("TSTSeqno").Text = "101";
+            string export = Path.GetFullPath("../Export");
+            AssertHolds(Written(export, f => Path.GetFileName(f).StartsWith("SB-101_1_") ? PdfText(f) : "", () => Click("tspdf")), "SB/101", "Anand Stores");
+        }
+    }
+}
