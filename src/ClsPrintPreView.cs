@@ -187,9 +187,6 @@ namespace PrjPrinter
  
         static ClsPrintPreView()
         {
-            // PDF fonts: Windows' own under Windows, elsewhere PDFsharp's built-in Segoe WP for every name.
-            PdfSharp.Fonts.GlobalFontSettings.UseWindowsFontsUnderWindows = true;
-            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
         }
         public ClsPrintPreView()
         {
@@ -594,9 +591,7 @@ namespace PrjPrinter
                 else if (StrPrintMode == "P")
                 {
                     System.Drawing.Bitmap bmp = new Bitmap(Img);
-                    MemoryStream png = new MemoryStream();
-                    bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                    XImage img = XImage.FromStream(png);
+                    XImage img = GetXImage(bmp);
                    
                     Pgraph.DrawImage(img, xpos1, ypos1, Img.Width, Img.Height);
                 }
@@ -616,25 +611,11 @@ namespace PrjPrinter
                 else if (StrPrintMode == "P")
                 {
                     System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(MStream, true, true);
-                    MemoryStream png = new MemoryStream();
-                    bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                    XImage img = XImage.FromStream(png);
+                    XImage img = GetXImage(bmp);
  
                     Pgraph.DrawImage(img, xpos1, ypos1, width, height);
                 }
             }
-        }
-        /// <summary>
-        /// Turns a GDI+ bitmap into a WPF BitmapSource, the form that XImage.FromBitmapSource
-        /// takes. Throws ArgumentNullException for null.
-        /// </summary>
-        public static BitmapSource CreateBitmapSourceFromBitmap(Bitmap bitmap)
-        {
-            if (bitmap == null)
-            {
-                throw new ArgumentNullException("bitmap");
-            }
-            return Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
         /// <summary>
         /// Returns a new table in which each group of GroupByColumnName is preceded by a heading

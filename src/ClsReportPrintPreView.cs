@@ -101,11 +101,6 @@ namespace PrjPrinter
         private int backwardsize = 0, backwardnew = 0;
 
       
-        static ClsReportPrintPreView()
-        {
-            PdfSharp.Fonts.GlobalFontSettings.UseWindowsFontsUnderWindows = true;
-            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
-        }
         /// <summary>
         /// Always replaces the static instance with a new object, so each job starts from clean
         /// state.
@@ -409,26 +404,9 @@ namespace PrjPrinter
             {
                 // PDFsharp takes the bitmap here saved as PNG.
                 System.Drawing.Bitmap bitmp = (System.Drawing.Bitmap)System.Drawing.Bitmap.FromStream(MStream, true, true);
-                MemoryStream png = new MemoryStream();
-                bitmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromStream(png);
+                PdfSharp.Drawing.XImage img = GetXImage(bitmp);
                 Pgraph.DrawImage(img, xpos1, ypos1, width, height); 
             }
-        }
-
-        public static System.Windows.Media.Imaging.BitmapSource CreateBitmapSourceFromBitmap(System.Drawing.Bitmap bitmap)
-        {
-            if (bitmap == null)
-                throw new ArgumentNullException("bitmap");
-
-
-            // Converts through a GDI bitmap handle. Throws ArgumentNullException for a null
-            // bitmap.
-            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                bitmap.GetHbitmap(),
-                IntPtr.Zero,
-                Int32Rect.Empty,
-                System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
         }
 
         private DataTable Groupby(DataTable Dtable, string GroupByColumnName,string GroupTotal)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient ;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using GarreDor.Common;
 using System.Windows.Forms;
 using System.Drawing .Printing;
@@ -118,6 +119,15 @@ namespace PrjPrinter
 
             return instance;
         }
+        // Mono (libgdiplus) differs from .NET in printing and in opening files.
+        internal static readonly bool BlnMono = Type.GetType("Mono.Runtime") != null;
+
+        static Cls_Print()
+        {
+            // PDF fonts: Windows' own under Windows, elsewhere PDFsharp's built-in Segoe WP for every name.
+            PdfSharp.Fonts.GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+        }
         public Cls_Print()
         {
             // Millimetres per pixel, used by all four conversions. For example, 100 pixels ×
@@ -132,7 +142,7 @@ namespace PrjPrinter
         /// </summary>
         public static PointF TextAt(Graphics g, float x, float y)
         {
-            float k = Type.GetType("Mono.Runtime") != null && g.PageUnit == GraphicsUnit.Display && g.DpiX != 96 ? 0.72f : 1f;
+            float k = BlnMono && g.PageUnit == GraphicsUnit.Display && g.DpiX != 96 ? 0.72f : 1f;
             return new PointF(x * k, y * k);
         }
         /// <summary>
@@ -141,10 +151,19 @@ namespace PrjPrinter
         /// </summary>
         public static void OpenFile(string StrPath)
         {
-            if (Type.GetType("Mono.Runtime") != null)
+            if (BlnMono)
                 System.Diagnostics.Process.Start("xdg-open", "\"" + StrPath.Trim('"').Replace('\\', '/') + "\"");
             else
                 System.Diagnostics.Process.Start(StrPath);
+        }
+        /// <summary>
+        /// A bitmap as PDFsharp takes it: saved as PNG and read back.
+        /// </summary>
+        public static PdfSharp.Drawing.XImage GetXImage(Image Img)
+        {
+            MemoryStream png = new MemoryStream();
+            Img.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            return PdfSharp.Drawing.XImage.FromStream(png);
         }
         public double GetMMValue(double PixelValue)
         {

@@ -16,7 +16,7 @@ namespace PrjPrinter
             Application.EnableVisualStyles();
             // Under Mono, GDI text (TextRenderer) is measured shorter than it is drawn, so auto-sized
             // labels on the canvas lose their text; GDI+ text rendering is used there instead.
-            Application.SetCompatibleTextRenderingDefault(Type.GetType("Mono.Runtime") != null);
+            Application.SetCompatibleTextRenderingDefault(Cls_Print.BlnMono);
             // Expects two arguments: an integer company code, then the transaction year.
             if (args.Length != 0)
             {
