@@ -8,11 +8,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GarreDor.Common;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Content;
-using PdfSharp.Pdf.Content.Objects;
-using PdfSharp.Pdf.IO;
 using Xunit;
+using static PrjPrinter.Tests.TestDb;
 
 namespace PrjPrinter.Tests
 {
@@ -119,25 +116,6 @@ namespace PrjPrinter.Tests
             return seen;
         }
 
-        static string PdfText(string path)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
-                Collect(ContentReader.ReadContent(page), sb);
-            return sb.ToString();
-        }
-
-        static void Collect(CObject item, StringBuilder sb)
-        {
-            if (item is CString)
-                sb.Append(((CString)item).Value);
-            else if (item is COperator)
-                Collect(((COperator)item).Operands, sb.Append('\n'));
-            else if (item is CSequence)
-                foreach (CObject child in (CSequence)item)
-                    Collect(child, sb);
-        }
-
         // Runs a job and returns the text of the first new file in the folder that holds this test's
         // mark (files come in from the print queue or the spool a moment after the job).
         string Written(string folder, Func<string, string> read, Action job)
@@ -155,12 +133,6 @@ namespace PrjPrinter.Tests
                 catch (Exception) { }
             }
             throw new TimeoutException("no file of the profile in " + folder);
-        }
-
-        static void AssertHolds(string text, params string[] values)
-        {
-            foreach (string value in values)
-                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
         }
 
         [Fact]

@@ -6,11 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Content;
-using PdfSharp.Pdf.Content.Objects;
-using PdfSharp.Pdf.IO;
 using Xunit;
+using static PrjPrinter.Tests.TestDb;
 
 namespace PrjPrinter.Tests
 {
@@ -71,29 +68,6 @@ namespace PrjPrinter.Tests
             save.SavePrintDetailsData();
         }
 
-        // The text a PDF shows, one string operator a line, and "[box]" for each rectangle (content
-        // streams read through PDFsharp).
-        static string PdfText(string path)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
-                Collect(ContentReader.ReadContent(page), sb);
-            return sb.ToString();
-        }
-
-        static void Collect(CObject item, StringBuilder sb)
-        {
-            if (item is CString)
-                sb.Append(((CString)item).Value);
-            else if (item is COperator && (((COperator)item).OpCode.Name == "Tj" || ((COperator)item).OpCode.Name == "TJ"))
-                Collect(((COperator)item).Operands, sb.Append('\n'));
-            else if (item is COperator && ((COperator)item).OpCode.Name == "re")
-                sb.Append("\n[box]");
-            else if (item is CSequence)
-                foreach (CObject child in (CSequence)item)
-                    Collect(child, sb);
-        }
-
         // Runs print jobs to the CUPS queue PDF and returns the text of each PDF that cups-pdf writes
         // to ~/PDF, in the order of the jobs.
         static string[] PrintedOnPdfQueue(Action print, int jobs = 1)
@@ -121,12 +95,6 @@ namespace PrjPrinter.Tests
             document.PrinterSettings.PrinterName = "PDF";
             document.DefaultPageSettings.PaperSize = new PaperSize("Sample", 794, 1122) { RawKind = (int)PaperKind.A4 };
             return document;
-        }
-
-        static void AssertHolds(string text, params string[] values)
-        {
-            foreach (string value in values)
-                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
         }
 
         [Fact]

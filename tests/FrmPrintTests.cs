@@ -10,11 +10,8 @@ using System.Threading;
 using System.Windows.Forms;
 using GarreDor.Common;
 using NPOI.HSSF.UserModel;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.Content;
-using PdfSharp.Pdf.Content.Objects;
-using PdfSharp.Pdf.IO;
 using Xunit;
+using static PrjPrinter.Tests.TestDb;
 
 namespace PrjPrinter.Tests
 {
@@ -164,25 +161,6 @@ namespace PrjPrinter.Tests
             throw new TimeoutException("no PDF of the profile in " + PdfQueue);
         }
 
-        static string PdfText(string path)
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
-                Collect(ContentReader.ReadContent(page), sb);
-            return sb.ToString();
-        }
-
-        static void Collect(CObject item, StringBuilder sb)
-        {
-            if (item is CString)
-                sb.Append(((CString)item).Value);
-            else if (item is COperator && (((COperator)item).OpCode.Name == "Tj" || ((COperator)item).OpCode.Name == "TJ"))
-                Collect(((COperator)item).Operands, sb.Append('\n'));
-            else if (item is CSequence)
-                foreach (CObject child in (CSequence)item)
-                    Collect(child, sb);
-        }
-
         // The files a job writes to the export folder, by name pattern (a file of the same bill written in
         // the same second is written over, so they are told by time).
         static string[] Exported(string pattern, Action job)
@@ -196,12 +174,6 @@ namespace PrjPrinter.Tests
         string[] Mails()
         {
             return Directory.Exists(Outbox) ? Directory.GetFiles(Outbox, "*.eml").Select(File.ReadAllText).Where(t => t.Contains(mark)).ToArray() : new string[0];
-        }
-
-        static void AssertHolds(string text, params string[] values)
-        {
-            foreach (string value in values)
-                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
         }
 
         [Fact]

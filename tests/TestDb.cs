@@ -1,4 +1,9 @@
+using System.Text;
 using GarreDor.Common;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,5 +22,34 @@ namespace PrjPrinter.Tests
         }
 
         public static void Init() { }
+
+        // The text a PDF shows, one string operator a line, and "[box]" for each rectangle (content
+        // streams read through PDFsharp).
+        internal static string PdfText(string path)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
+                Collect(ContentReader.ReadContent(page), sb);
+            return sb.ToString();
+        }
+
+        static void Collect(CObject item, StringBuilder sb)
+        {
+            if (item is CString)
+                sb.Append(((CString)item).Value);
+            else if (item is COperator && (((COperator)item).OpCode.Name == "Tj" || ((COperator)item).OpCode.Name == "TJ"))
+                Collect(((COperator)item).Operands, sb.Append('\n'));
+            else if (item is COperator && ((COperator)item).OpCode.Name == "re")
+                sb.Append("\n[box]");
+            else if (item is CSequence)
+                foreach (CObject child in (CSequence)item)
+                    Collect(child, sb);
+        }
+
+        internal static void AssertHolds(string text, params string[] values)
+        {
+            foreach (string value in values)
+                Assert.True(text.Contains(value), "missing " + value + " in:\n" + text);
+        }
     }
 }
