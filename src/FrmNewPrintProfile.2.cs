@@ -351,7 +351,7 @@ namespace PrjPrinter
             }
             FillPaperSize();
             // The paper size list was just refilled, so the saved size is selected again.
-            CboSize.SelectedValue = ObjPrntSave.IntPPH_rawkind.ToString();
+            CboSize.SelectedValue = ObjPrntSave.IntPPH_rawkind;
         }
         private void CmbPrinterType_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -582,6 +582,19 @@ namespace PrjPrinter
 
 
 
+
+        /// <summary>
+        /// Ctrl or Alt with an arrow is left to FrmNewPrintProfile_KeyDown, as Windows does. Mono
+        /// would take it to move the focus to the next control.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if ((keyData & (Keys.Control | Keys.Alt)) != 0 && (keyData & Keys.KeyCode) >= Keys.Left && (keyData & Keys.KeyCode) <= Keys.Down)
+            {
+                return false;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
 
         private void FrmNewPrintProfile_KeyDown(object sender, KeyEventArgs e)
         {

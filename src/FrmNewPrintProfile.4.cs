@@ -325,6 +325,8 @@ namespace PrjPrinter
         {
             PrnLabel objCurrent = sender as PrnLabel;
             this.ActiveControl = null;
+            // Mono keeps the focus where it was, even in a hidden list, so the canvas takes it.
+            PicMain.Focus();
             int maxlabel = -1;
 
             // ModifierKeys must equal Control exactly, so Ctrl+Shift or Ctrl+Alt falls through to

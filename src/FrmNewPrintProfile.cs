@@ -214,6 +214,8 @@ namespace PrjPrinter
             // the designed height, so a 600-high panel is capped at 530.
             panel1.MaximumSize = new Size(0, panel1.Height - 70);
             BtnEdit.Click += new EventHandler(BtnEdit_Click);
+            // A handle drag ends outside the item, so the resize is saved as a mouse leave would.
+            SelectBox.Resized += new EventHandler(Ctrl_MouseLeave);
         }
 
         private void FillPrinterName()
@@ -365,7 +367,7 @@ namespace PrjPrinter
             int IntRowKind = ObjPrntSave.IntPPH_rawkind;
             if (!string.IsNullOrEmpty(IntRowKind.ToString()))
             {
-                CboSize.SelectedValue = ObjPrntSave.IntPPH_rawkind.ToString();
+                CboSize.SelectedValue = ObjPrntSave.IntPPH_rawkind;
             }
             // "L" selects landscape at index 1. Any other value, including empty, selects index 0.
             if (ObjPrntSave.StrPPH_orientation == "L")
@@ -462,6 +464,9 @@ namespace PrjPrinter
                 foreach (Control ctl in PicMain.Controls)
                 { PicMain.Controls.Remove(ctl); }
             } while (PicMain.Controls.Count != 0);
+            // The selection goes with the controls, so no key release saves it into the new profile.
+            dd.ObjCurrent = null;
+            Array.Resize(ref _Labels, 0);
             // A blank bitmap the size of PicMain replaces the previous profile's drawing.
             System.Drawing.Bitmap flag = new Bitmap(PicMain.Width, PicMain.Height);
             PicMain.Image = (Image)flag;

@@ -19,6 +19,11 @@ namespace PrjPrinter
         Point pntStart;
         Rectangle rctStart;
 
+        /// <summary>
+        /// Raised with the resized item when a handle is released, so the form can save it.
+        /// </summary>
+        public event EventHandler Resized;
+
         public PickBox()
         {
             Cursor[] cursors = { Cursors.SizeNWSE, Cursors.SizeNS, Cursors.SizeNESW, Cursors.SizeWE, Cursors.SizeNWSE, Cursors.SizeNS, Cursors.SizeNESW, Cursors.SizeWE };
@@ -28,6 +33,7 @@ namespace PrjPrinter
                 lblHandles[i] = new Label { Size = new Size(BoxSize, BoxSize), BackColor = Color.Black, Cursor = cursors[i], Visible = false };
                 lblHandles[i].MouseDown += Handle_MouseDown;
                 lblHandles[i].MouseMove += Handle_MouseMove;
+                lblHandles[i].MouseUp += (sender, e) => Resized?.Invoke(ctlCurrent, e);
             }
         }
 

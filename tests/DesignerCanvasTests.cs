@@ -209,8 +209,7 @@ namespace PrjPrinter.Tests
             Cursor.Position = handle.PointToScreen(new Point(3, 3));
             Mouse(handle, 3, 3, "MouseDown");
             Cursor.Position += new Size(30, 20);
-            Mouse(handle, 33, 23, "MouseMove");
-            Raise(frame, EventArgs.Empty, "MouseLeave");
+            Mouse(handle, 33, 23, "MouseMove", "MouseUp");
             Assert.Equal("Box 2 200,300 70/80", Rows()[2]);
 
             WithCtrl(() => { Click(bill); Click(label); });
@@ -227,6 +226,17 @@ namespace PrjPrinter.Tests
             Menu(bill, "removeToolStripMenuItem");
             Assert.Equal(new[] { "Label 1 122,51 10 Text", "Box 2 200,300 70/80" }, Rows());
             Assert.Equal(2, Canvas.Controls.OfType<PrnLabel>().Count());
+        }
+
+        [Fact]
+        public void NewDropsTheSelectionSoAKeyReleaseLeavesTheItemInItsProfile()
+        {
+            int field = NewItem(1, "Field", "Cus_Name", 100, 40);
+            Open();
+            Click(Item(field));
+            Tool("TSBNewProfile");
+            Press(Keys.A);
+            Assert.Equal(id, Row(field)["PPD_ProfileID"]);
         }
 
         [Fact]

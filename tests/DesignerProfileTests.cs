@@ -44,6 +44,7 @@ namespace PrjPrinter.Tests
             save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
             save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint;
             save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.StrPPH_PrinterName = "PDF";
+            save.IntPPH_rawkind = 9;
             save.SavePrintHeaderData();
             object[][] items = { new object[] { 1, "Label", "", mark, 30, 20 }, new object[] { 1, "Field", "Billno", "", 30, 60 },
                 new object[] { 1, "Field", "Cus_Name", "", 30, 85 }, new object[] { 2, "Field", "Prod_Name", "", 30, 200 } };
@@ -209,6 +210,17 @@ namespace PrjPrinter.Tests
             Click("TSBXMlpreview");
             Application.OpenForms.OfType<FrmPreView>().Single().Close();
             Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void EditingTheHeaderShowsItsPaperSizeAndSaveKeepsIt()
+        {
+            Open(NewProfile());
+            Click("BtnEdit");
+            Click("TSBEditProfile");
+            Assert.Equal(9, F<ComboBox>("CboSize").SelectedValue);
+            Click("Cmdsave");
+            Assert.Equal(9, Saved().Rows[0]["PPH_RawKind"]);
         }
 
         [Fact]
