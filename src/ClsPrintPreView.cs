@@ -1631,7 +1631,7 @@ namespace PrjPrinter
                     {
                         if (intPrintedRecord != (dtsales.Rows.Count + Nextdetailcnt))
                         {
-                            if (curprintline > 0)
+                            if (curprintline >= 0)
                             {
                                 // curprintline is the index of the row just finished, so the next
                                 // page resumes one past it.
@@ -1668,7 +1668,7 @@ namespace PrjPrinter
  
                         if (intPrintedRecord != (dtsales.Rows.Count + Nextdetailcnt))
                         {
-                            if (curprintline > 0)
+                            if (curprintline >= 0)
                             {
                                 introwcnt = curprintline + 1;
                             }
@@ -1727,7 +1727,7 @@ namespace PrjPrinter
                     }
                     else if (StrPrintMode == "WD")
                     {
-                        if (curprintline > 0)
+                        if (curprintline >= 0)
                         {
                             introwcnt = curprintline + 1;
                         }
@@ -1753,7 +1753,7 @@ namespace PrjPrinter
                     }
                     else
                     {
-                        if (curprintline > 0)
+                        if (curprintline >= 0)
                         {
                             introwcnt = curprintline + 1;
                         }
@@ -1837,7 +1837,8 @@ namespace PrjPrinter
             {
                 // Asks for two free lines, so a section title is drawn only when its first row
                 // fits below it. Otherwise the page breaks and the title opens the next page.
-                if (PrintNextpageVaidate(e, dtsales, StrHeader,2,worddrop,Nextdetailcnt, 0, 0))
+                // A row index of -1 tells the break that no row of the section is printed yet.
+                if (PrintNextpageVaidate(e, dtsales, StrHeader,2,worddrop,Nextdetailcnt, -1, 0))
                 {
                     return;
                 }

@@ -1240,7 +1240,7 @@ namespace PrjPrinter
                         // The resume points are stored before the recursive call, because
                         // SubLaserPageDetail starts from introwcnt. Example: a break after row
                         // index 7 resumes at row 8.
-                        if (curprintline > 0)
+                        if (curprintline >= 0)
                         {
                             introwcnt = curprintline + 1;
                         }
@@ -1266,7 +1266,7 @@ namespace PrjPrinter
                     }
                     else if (StrPrintMode == "P" && intPrintedRecord != dtsales.Rows.Count + Nextdetailcnt)
                     {
-                        if (curprintline > 0)
+                        if (curprintline >= 0)
                         {
                             introwcnt = curprintline + 1;
                         }
@@ -1317,7 +1317,7 @@ namespace PrjPrinter
                     }
                     else if (StrPrintMode == "WD")
                     {
-                        if (curprintline > 0)
+                        if (curprintline >= 0)
                         {
                             introwcnt = curprintline + 1;
                         }
@@ -1340,7 +1340,7 @@ namespace PrjPrinter
                     }
                     else if (StrPrintMode == "P")
                     {
-                        if (curprintline > 0)
+                        if (curprintline >= 0)
                         {
                             introwcnt = curprintline + 1;
                         }
@@ -1465,10 +1465,11 @@ namespace PrjPrinter
             }
 
             // An extra section starts with a title line. The break check reserves 2 lines so the
-            // title is not left alone at the bottom of a page.
+            // title is not left alone at the bottom of a page. A row index of -1 tells the break
+            // that no row of the section is printed yet.
             if (StrHeader != "")
             {
-                if (PrintNextpageVaidate(e, dtsales, StrHeader, 2, worddrop, Nextdetailcnt))
+                if (PrintNextpageVaidate(e, dtsales, StrHeader, 2, worddrop, Nextdetailcnt, -1))
                 {
                     return;
                 }

@@ -186,7 +186,7 @@ namespace PrjPrinter
                             // company decides the profile.
                             foreach (var item in foundRows)
                             {
-                                CmbProfile.SelectedValue = item["PPM_ProfileID"].ToString();
+                                CmbProfile.SelectedValue = CommonUtil.ConvertToInt(item["PPM_ProfileID"].ToString());
 
                             }
 
@@ -260,11 +260,11 @@ namespace PrjPrinter
                                 // selects PTW_ProfileID.
                                 if (CommonUtil.ConvertToDecimal(StrIstax) == 0)
                                 {
-                                    CmbProfile.SelectedValue = item["PTW_ZeroProfileID"].ToString();
+                                    CmbProfile.SelectedValue = CommonUtil.ConvertToInt(item["PTW_ZeroProfileID"].ToString());
                                 }
                                 else
                                 {
-                                    CmbProfile.SelectedValue = item["PTW_ProfileID"].ToString();
+                                    CmbProfile.SelectedValue = CommonUtil.ConvertToInt(item["PTW_ProfileID"].ToString());
                                 }
 
                             }
@@ -413,6 +413,7 @@ namespace PrjPrinter
 
                             for (int i = 0; i < StrSeqno.Length; i++)
                             {
+                                boolprofileList = false;
                                 DataTable DtProfileCompany = new DataTable();
                                 DtProfileCompany = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Multcompanyconfig", false);
                                 DataRow[] foundRows = DtProfileCompany.Select("PPM_Companyid='" + CommonUtil.ConvertToInt(Strcompanyid[i]) + "'");
@@ -424,7 +425,7 @@ namespace PrjPrinter
                                     // panels, so the per-customer copy logic below reads the new
                                     // profile's count, not the one the user typed. The break keeps
                                     // only the first matching company row.
-                                    CmbProfile.SelectedValue = item["PPM_ProfileID"].ToString();
+                                    CmbProfile.SelectedValue = CommonUtil.ConvertToInt(item["PPM_ProfileID"].ToString());
                                     //If cus have noofcopy then replace below
                                     break;
                                 }
@@ -495,6 +496,7 @@ namespace PrjPrinter
                             //Tax Wise 
                             for (int i = 0; i < StrSeqno.Length; i++)
                             {
+                                boolprofileList = false;
                                 DataTable DtProfileTax = new DataTable();
                                 DtProfileTax = new DatabaseUtil().ExecuteQuery("select * from PrePrint_TaxWiseconfig", false);
                                 DataRow[] foundRows = DtProfileTax.Select("PTW_Companyid='" + CommonUtil.ConvertToInt(Strcompanyid[i]) + "'");
@@ -504,11 +506,11 @@ namespace PrjPrinter
 
                                     if (CommonUtil.ConvertToDecimal(StrIstax) == 0)
                                     {
-                                        CmbProfile.SelectedValue = item["PTW_ZeroProfileID"].ToString();
+                                        CmbProfile.SelectedValue = CommonUtil.ConvertToInt(item["PTW_ZeroProfileID"].ToString());
                                     }
                                     else
                                     {
-                                        CmbProfile.SelectedValue = item["PTW_ProfileID"].ToString();
+                                        CmbProfile.SelectedValue = CommonUtil.ConvertToInt(item["PTW_ProfileID"].ToString());
                                     }
                                     //If cus have noofcopy then replace below
                                     break;
@@ -572,6 +574,7 @@ namespace PrjPrinter
 
                             for (int i = 0; i < StrSeqno.Length; i++)
                             {
+                                boolprofileList = false;
                                 string strserialname = objprint.GetBillSerial(StrSeqno[i].ToString(), CommonUtil.ConvertToInt(Strcompanyid[i].ToString()));
                                 int intSerialprofileId = CommonUtil.ConvertToInt(new DatabaseUtil().GetValue("Select isnull(Serial_Profile,0) from billserial where serial_companycode='" + Strcompanyid[i].ToString().Replace("'", "''") + "' and  serial_name='" + (strserialname ?? "").Replace("'", "''") + "' and Serial_Tranid=1", "0").ToString());
                                 if (intSerialprofileId > 0)
@@ -643,6 +646,7 @@ namespace PrjPrinter
                             }
                             for (int i = 0; i < StrSeqno.Length; i++)
                             {
+                                boolprofileList = false;
                                 //Nooftimes
                                 if (strPrintFor == "S" && StrprofileList != null)
                                 {
@@ -1070,6 +1074,8 @@ namespace PrjPrinter
                 int Success = 0;
                 for (int i = 0; i < StrSeqno.Length; i++)
                 {
+                    // Each bill's WhatsApp reuses only the files of that bill's own mail.
+                    AutoAttachment = new List<KeyValues>();
                     if (int.Parse(StrSeqno[i]) > 0)
                     {
                         // With AutoMailCheck, only documents already printed ("1") are considered.

@@ -272,6 +272,77 @@ namespace PrjPrinter.Tests
         }
 
         [Fact]
+        public void PdfOfOneRowAPagePutsEachRowOnAPageOfItsOwn()
+        {
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_NoOfRows=1 where PPH_ProfileID=@id", Prms("@id", id));
+            FrmPrint form = Bill(1);
+            string[] files = Exported("SB-101_1_*.pdf", () => Record.Exception(() => Click(form, "CmdPdf")));
+            string[] pages = PdfPages(Path.Combine(ExportFolder, files.Single(f => PdfText(Path.Combine(ExportFolder, f)).Contains(mark))));
+            string[] rows = { "Basmati Rice 5kg", "Sunflower Oil 1L", "Detergent Powder 1kg" };
+            Assert.Equal(rows, pages.Select(page => rows.Single(page.Contains)));
+        }
+
+        [Theory]
+        [InlineData("CompanywiseProfile", "insert into PrePrint_Multcompanyconfig values (1, @id)")]
+        [InlineData("TaxwiseProfile", "insert into PrePrint_TaxWiseconfig values (1, @id, @id)")]
+        public void ProfileRuleOfTheCompanyPicksItsProfileForEveryBillOfAList(string rule, string config)
+        {
+            new DatabaseUtil().ExecuteStatement(config, Prms("@id", id));
+            new DatabaseUtil().ExecuteStatement("update configuration set Conf_value='1' where conf_name=@rule", Prms("@rule", rule));
+            try
+            {
+                FrmPrint form = Shown(new FrmPrint("S", 0, Bills, Companies, Years, "", "", false, "", 0));
+                Assert.Equal(id, Ctl<ComboBox>(form, "CmbProfile").SelectedValue);
+                string[] pdfs = OnPdfQueue(2, () => Click(form, "CmdPrint"));
+                Assert.Single(pdfs, p => p.Contains("SB/101"));
+                Assert.Single(pdfs, p => p.Contains("CS/102"));
+            }
+            finally
+            {
+                new DatabaseUtil().ExecuteStatement("update configuration set Conf_value='0' where conf_name=@rule; delete from PrePrint_Multcompanyconfig; delete from PrePrint_TaxWiseconfig", Prms("@rule", rule));
+            }
+        }
+
+        [Fact]
+        public void ChildProfilesPrintOnlyForTheBillsOfAListNotYetPrinted()
+        {
+            int child = NewProfile();
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_PrinterType=1 where PPH_ProfileID=@child; update PrePrint_Header set PPH_ChildProfileIDs=@children where PPH_ProfileID=@id",
+                Prms("@child", child, "@children", child.ToString(), "@id", id));
+            SetPrinted(1, 0);
+            SetPrinted(2, 1);
+            string spool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", "PDF");
+            Directory.CreateDirectory(spool);
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            Click(List(), "CmdPrint");
+            string[] copies = Directory.GetFiles(spool).Where(f => File.GetLastWriteTimeUtc(f) >= start).Select(File.ReadAllText).Where(t => t.Contains(mark)).ToArray();
+            Assert.Contains("SB/101", Assert.Single(copies));
+        }
+
+        [Fact]
+        public void AutoSendOfAListQueuesEachBillsWhatsappWithItsOwnPdf()
+        {
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_Automail=case when PPH_ProfileID=@id then 1 else 0 end; update customer_master set Cus_WebBillAutoUpload=true where Cus_Code=1; update customer_master set Cus_Mobile='9000000002' where Cus_Code=2; update Customer_Detail set Cusd_AutoWhatsapp=1 where Cusd_Code=2", Prms("@id", id));
+            GlobalVariables.VerticalId = 3;
+            try
+            {
+                SetPrinted(1, 0);
+                SetPrinted(2, 0);
+                Click(List(), "CmdPrint");
+                AssertHolds(Assert.Single(Mails()), "To: anand@example.com", "filename=SB-101_1_");
+                DataTable queued = new DatabaseUtil().ExecuteQuery("select wq_mobile, wq_attachments from whatsapp_queue where wq_message like @mark", Prms("@mark", "%" + mark + "%"));
+                DataRow row = Assert.Single(queued.Rows.Cast<DataRow>());
+                Assert.Equal("9000000002", row["wq_mobile"]);
+                Assert.Contains("CS-102_2_", row["wq_attachments"].ToString());
+            }
+            finally
+            {
+                GlobalVariables.VerticalId = 0;
+                new DatabaseUtil().ExecuteStatement("update customer_master set Cus_WebBillAutoUpload=false where Cus_Code=1; update customer_master set Cus_Mobile=null where Cus_Code=2; update Customer_Detail set Cusd_AutoWhatsapp=0 where Cusd_Code=2", Prms());
+            }
+        }
+
+        [Fact]
         public void PdfOfAListSavesOneFilePerBill()
         {
             FrmPrint form = List();

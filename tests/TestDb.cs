@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text;
 using GarreDor.Common;
 using PdfSharp.Pdf;
@@ -27,10 +28,17 @@ namespace PrjPrinter.Tests
         // streams read through PDFsharp).
         internal static string PdfText(string path)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (PdfPage page in PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages)
+            return string.Concat(PdfPages(path));
+        }
+
+        internal static string[] PdfPages(string path)
+        {
+            return PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages.Cast<PdfPage>().Select(page =>
+            {
+                StringBuilder sb = new StringBuilder();
                 Collect(ContentReader.ReadContent(page), sb);
-            return sb.ToString();
+                return sb.ToString();
+            }).ToArray();
         }
 
         static void Collect(CObject item, StringBuilder sb)
