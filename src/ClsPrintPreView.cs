@@ -2620,9 +2620,12 @@ namespace PrjPrinter
                 }
                 else if (Row1["PPD_Section"].ToString() != "3")
                     continue;
-                // A box without PPD_ImageData, or with an empty one, draws a filled rectangle
-                // instead of an image.
-                mStream = new System.IO.MemoryStream(Row1["PPD_ImageData"] as byte[] ?? new byte[0]);
+                // Rows without a QR code are expected to carry PPD_ImageData. An empty byte array
+                // draws a filled rectangle instead of an image.
+                if (Row1["PPD_ImageData"] != DBNull.Value)
+                {
+                    mStream = new System.IO.MemoryStream((byte[])Row1["PPD_ImageData"]);
+                }
                 // A set PPD_FieldName turns the box into a QR code of that bill header column. Its
                 // size comes from the QRxdimension option (13 is passed as the default), and
                 // PPD_FieldAlaingMent is passed on.
@@ -3084,43 +3087,43 @@ namespace PrjPrinter
         /// </summary>
         private void SubDotMatrixHeader(DataTable Dtprintdetail, int lines, int section)
         {
-            DataRow hr = dtprintheader.Rows[0];
-            int start = section == 6 ? 0 : StrDtPrintLine.Length;
-            Array.Resize(ref StrDtPrintLine, Math.Max(StrDtPrintLine.Length, start + lines));
+            DataRow drheader = dtprintheader.Rows[0];
+            int intstart = section == 6 ? 0 : StrDtPrintLine.Length;
+            Array.Resize(ref StrDtPrintLine, Math.Max(StrDtPrintLine.Length, intstart + lines));
             // Bands lie from the top as paper header, page header, detail, page footer, paper footer.
-            double dblfoot = double.Parse(hr["PPH_PaperHeight"].ToString()) - double.Parse(hr["PPH_PaperFooter"].ToString());
-            double dbltop = section == 4 ? double.Parse(hr["PPH_PaperHeader"].ToString()) : section == 3 ? dblfoot : section == 5 ? dblfoot - double.Parse(hr["PPH_PageFooter"].ToString()) : 0;
+            double dblfoot = double.Parse(drheader["PPH_PaperHeight"].ToString()) - double.Parse(drheader["PPH_PaperFooter"].ToString());
+            double dbltop = section == 4 ? double.Parse(drheader["PPH_PaperHeader"].ToString()) : section == 3 ? dblfoot : section == 5 ? dblfoot - double.Parse(drheader["PPH_PageFooter"].ToString()) : 0;
             foreach (DataRow row in Dtprintdetail.Rows)
             {
-                int pos = Math.Max(0, Convert.ToInt32(GetSectionLine((GetMMValue(double.Parse(row["PPD_YPos"].ToString())) - dbltop).ToString())));
-                pos = start + (lines > 0 ? Math.Min(pos, lines - 1) : pos);
-                if (pos >= StrDtPrintLine.Length)
+                int intpos = Math.Max(0, Convert.ToInt32(GetSectionLine((GetMMValue(double.Parse(row["PPD_YPos"].ToString())) - dbltop).ToString())));
+                intpos = intstart + (lines > 0 ? Math.Min(intpos, lines - 1) : intpos);
+                if (intpos >= StrDtPrintLine.Length)
                 {
-                    Array.Resize(ref StrDtPrintLine, pos + 1);
+                    Array.Resize(ref StrDtPrintLine, intpos + 1);
                 }
                 // Page number, copy name and total pages ("<~T~>", uncut for Sub_Writefile) print as text.
                 DataRow drfield = row;
-                string name = row["PPD_FieldName"].ToString();
-                if (row["PPD_FieldType"].ToString() == "Field" && (name == "PageNo" || name == "TotalPageNo" || (name == "PrintCopyDesc" && strCopydesc != "")))
+                string strname = row["PPD_FieldName"].ToString();
+                if (row["PPD_FieldType"].ToString() == "Field" && (strname == "PageNo" || strname == "TotalPageNo" || (strname == "PrintCopyDesc" && strCopydesc != "")))
                 {
                     string[] splcopydesc = strCopydesc.Split(',');
                     drfield = Dtprintdetail.NewRow();
                     drfield.ItemArray = row.ItemArray;
                     drfield["PPD_FieldType"] = "Label";
                     drfield["PPD_Skipprnt"] = "0";
-                    drfield["PPD_FieldText"] = name == "PageNo" ? IntpageNo.ToString() : name == "TotalPageNo" ? "<~T~>" : splcopydesc.Length >= IntNoofCopy && IntNoofCopy > 0 ? splcopydesc[IntNoofCopy - 1] : "";
-                    drfield["PPD_textlengh"] = name == "TotalPageNo" ? "0" : row["PPD_textlengh"];
+                    drfield["PPD_FieldText"] = strname == "PageNo" ? IntpageNo.ToString() : strname == "TotalPageNo" ? "<~T~>" : splcopydesc.Length >= IntNoofCopy && IntNoofCopy > 0 ? splcopydesc[IntNoofCopy - 1] : "";
+                    drfield["PPD_textlengh"] = strname == "TotalPageNo" ? "0" : row["PPD_textlengh"];
                 }
                 if (!BlnFrontSpcDB)
                 {
-                    intSpcace = Convert.ToInt32(Convert.ToInt32(GetMMValue(double.Parse(row["PPD_Xpos"].ToString()))) / Getdivvalue(row)) - (StrDtPrintLine[pos] ?? "").Replace(Convert.ToChar(27) + "M", "").Length;
+                    intSpcace = Convert.ToInt32(Convert.ToInt32(GetMMValue(double.Parse(row["PPD_Xpos"].ToString()))) / Getdivvalue(row)) - (StrDtPrintLine[intpos] ?? "").Replace(Convert.ToChar(27) + "M", "").Length;
                 }
                 else
                 {
                     intSpcace = int.Parse(row["PPD_FntSpace"].ToString());
                 }
                 strSpace = getspace(intSpcace, true);
-                StrDtPrintLine[pos] = StrDtPrintLine[pos] == null ? GetFont(SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]), drfield, true) : StrDtPrintLine[pos] + SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]);
+                StrDtPrintLine[intpos] = StrDtPrintLine[intpos] == null ? GetFont(SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]), drfield, true) : StrDtPrintLine[intpos] + SubDotMatrixDtLine(drfield, dtsalesHeader.Rows[0]);
             }
         }
         /// <summary>
@@ -3707,7 +3710,11 @@ namespace PrjPrinter
             Topage = topage;
  
             // Each copy DisplayInvoice prints on the same instance starts from the first row.
-            introwcnt = 0; intPrintedRecord = 0; intPrintedworddrop = 0; intworddroprowcnt = 0; intSnocnt = 0;
+            introwcnt = 0;
+            intPrintedRecord = 0;
+            intPrintedworddrop = 0;
+            intworddroprowcnt = 0;
+            intSnocnt = 0;
             SubDataLoad(IntSeqno, strprntfor, IntProfile,FrmDate,Tdate);
             if (dtsalesHeader.Rows.Count == 0)
             {

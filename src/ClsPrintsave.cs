@@ -160,6 +160,8 @@ namespace PrjPrinter
         /// </summary>
         public void SavePrintDetailsData()
         {
+            // An item with no image is saved with empty bytes, the schema's default, not NULL.
+            PPD_ImageData = PPD_ImageData ?? new byte[0];
             List<KeyValuePair> prms = Params(DetailMap);
             prms.Add(new KeyValuePair("@PPD_FieldIndex", IntPPD_FieldIndex));
             if (IntPPD_FieldIndex == 0)

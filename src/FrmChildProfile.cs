@@ -43,12 +43,6 @@ namespace PrjPrinter
 
         private void BtnOk_Click(object sender, EventArgs e)
         {
-            // The list belongs to a saved profile; a new one has no row yet.
-            if (StrProfileID == "0")
-            {
-                MessageBox.Show("Save the Profile before adding Child Profiles");
-                return;
-            }
             List<string> ids = new List<string>();
             foreach (DataRowView drv in ChkProfiles.CheckedItems)
                 ids.Add(drv["PPH_ProfileID"].ToString());

@@ -41,7 +41,6 @@ namespace PrjPrinter
             this.ChkColumns.Name = "ChkColumns";
             this.ChkColumns.Size = new System.Drawing.Size(230, 199);
             this.ChkColumns.TabIndex = 0;
-            this.ChkColumns.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.ChkColumns_ItemCheck);
             // 
             // BtnOk
             // 

@@ -7,7 +7,7 @@ namespace PrjPrinter
 {
     /// <summary>
     /// Lists the result columns of a summary query. Columns already placed in the summary box
-    /// are shown ticked and cannot be changed. On OK dtControl holds one row per newly ticked
+    /// are shown ticked and are not returned again. On OK dtControl holds one row per newly ticked
     /// column in the designer queue's schema (ControlName, ControlString, ControlSection); it
     /// stays null when the dialog is cancelled.
     /// </summary>
@@ -47,12 +47,6 @@ namespace PrjPrinter
                 if (placed)
                     StrPlaced.Add(StrColumn);
             }
-        }
-
-        private void ChkColumns_ItemCheck(object sender, ItemCheckEventArgs e)
-        {
-            if (StrPlaced.Contains(ChkColumns.Items[e.Index].ToString()))
-                e.NewValue = e.CurrentValue;
         }
 
         private void BtnOk_Click(object sender, EventArgs e)

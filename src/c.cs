@@ -13,10 +13,5 @@ namespace PrjPrinter
             Text = text;
             Value = value;
         }
-
-        public override string ToString()
-        {
-            return Text == null ? "" : Text.ToString();
-        }
     }
 }

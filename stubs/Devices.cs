@@ -83,7 +83,8 @@ namespace DotMatrix
                         FontStyle style = (item.Bold == 1 ? FontStyle.Bold : 0) | (item.Italic == 1 ? FontStyle.Italic : 0) | (item.Underline == 1 ? FontStyle.Underline : 0);
                         using (Font font = new Font(item.FontName == "" ? "Courier New" : item.FontName, item.FontSize, style))
                         using (Brush brush = new SolidBrush(item.Color == "" ? System.Drawing.Color.Black : System.Drawing.Color.FromArgb(CommonUtil.ConvertToInt(item.Color))))
-                            e.Graphics.DrawString(item.Text, font, brush, item.X * 72 / 25.4f, item.Y * 72 / 25.4f);
+                        using (StringFormat format = new StringFormat { Alignment = item.Align == 2 ? StringAlignment.Far : item.Align == 3 ? StringAlignment.Center : StringAlignment.Near })
+                            e.Graphics.DrawString(item.Text, font, brush, item.X * 72 / 25.4f, item.Y * 72 / 25.4f, format);
                     }
                     e.HasMorePages = ++page < job.Count;
                 };

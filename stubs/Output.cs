@@ -23,9 +23,7 @@ namespace GarreDor.Common
 
     public class SaveData
     {
-        int userId;
-
-        public SaveData(int userId) { this.userId = userId; }
+        public SaveData(int userId) { }
 
         public void UpdatePrintStatus(string printFor, long seqno, int companyId, string tranYear)
         {

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using GarreDor.Common;
 using PrjPrinter.Resources;
 using Xunit;
+using static PrjPrinter.Tests.TestDb;
 
 namespace PrjPrinter.Tests
 {
@@ -34,14 +35,6 @@ namespace PrjPrinter.Tests
         public void Dispose()
         {
             form.Dispose();
-        }
-
-        static List<KeyValuePair> Prms(params object[] nameValue)
-        {
-            List<KeyValuePair> prms = new List<KeyValuePair>();
-            for (int i = 0; i < nameValue.Length; i += 2)
-                prms.Add(new KeyValuePair((string)nameValue[i], nameValue[i + 1]));
-            return prms;
         }
 
         int NewItem(int section, string type, string name, int x, int y, int length = 10, int width = 0)

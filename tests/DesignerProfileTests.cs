@@ -18,7 +18,7 @@ namespace PrjPrinter.Tests
     public class DesignerProfileTests : IDisposable
     {
         static readonly string PdfQueue = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-        readonly string mark = "Mark" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        readonly string mark = NewMark();
         readonly FrmNewPrintProfile form = new FrmNewPrintProfile();
 
         public DesignerProfileTests()
@@ -32,37 +32,10 @@ namespace PrjPrinter.Tests
             form.Dispose();
         }
 
-        // A sales-bill profile on the queue PDF: a label with this test's mark, the bill number and
-        // customer in the paper header, the product in the detail band.
-        int NewProfile(int printerType = 0, int winPrint = 0)
-        {
-            ClsPrintsave save = new ClsPrintsave();
-            save.StrPPH_ProfileName = "Designer test " + mark;
-            save.StrPPH_ProfileFor = "S";
-            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
-            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
-            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
-            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint;
-            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.StrPPH_PrinterName = "PDF";
-            save.IntPPH_rawkind = 9;
-            save.SavePrintHeaderData();
-            object[][] items = { new object[] { 1, "Label", "", mark, 30, 20 }, new object[] { 1, "Field", "Billno", "", 30, 60 },
-                new object[] { 1, "Field", "Cus_Name", "", 30, 85 }, new object[] { 2, "Field", "Prod_Name", "", 30, 200 } };
-            foreach (object[] item in items)
-            {
-                save.IntPPD_FieldIndex = 0; save.IntPPD_ProfileID = save.IntPPH_ProfileID;
-                save.IntPPD_Section = (int)item[0]; save.StrPPD_FieldType = (string)item[1]; save.StrPPD_FieldName = (string)item[2]; save.StrPPD_FieldValue = (string)item[3];
-                save.DblPPD_Xpos = (int)item[4]; save.DblPPD_YPos = (int)item[5]; save.IntPPD_textlengh = 25; save.IntPPD_Textalign = 1;
-                save.StrPPD_FieldAlaingMent = ""; save.strPPD_Colorcode = "-16777216"; save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
-                save.SavePrintDetailsData();
-            }
-            return save.IntPPH_ProfileID;
-        }
-
         DataTable Saved()
         {
             return new DatabaseUtil().ExecuteQuery("select * from PrePrint_Header where PPH_ProfileName=@name order by PPH_ProfileID",
-                new List<KeyValuePair> { new KeyValuePair("@name", "Designer test " + mark) });
+                Prms("@name", "Test " + mark));
         }
 
         T F<T>(string name)
@@ -143,7 +116,7 @@ namespace PrjPrinter.Tests
             List<string> seen = Answering(() =>
             {
                 Click("Cmdsave");
-                F<TextBox>("TxtprofileName").Text = "Designer test " + mark;
+                F<TextBox>("TxtprofileName").Text = "Test " + mark;
                 Click("Cmdsave");
                 F<ComboBox>("PrinterName").SelectedValue = "PDF";
                 F<TextBox>("txtpaperHeight").Text = "297"; F<TextBox>("txtpaperwidth").Text = "210";
@@ -167,17 +140,17 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ViewShowsTheProfileReadOnlyAndEditUnlocksItAfterABackup()
         {
-            int id = NewProfile();
+            int id = NewProfile(mark);
             Open(id);
             PictureBox canvas = F<PictureBox>("PicMain");
-            Assert.Equal(4, canvas.Controls.Count);
+            Assert.Equal(15, canvas.Controls.Count);
             Assert.False(canvas.Enabled);
             Assert.True(F<Button>("BtnEdit").Visible);
-            Assert.Equal("Sales Bill :Designer test " + mark + "[ " + id + " ]", F<ToolStripStatusLabel>("tbllabprofilename").Text);
+            Assert.Equal("Sales Bill :Test " + mark + "[ " + id + " ]", F<ToolStripStatusLabel>("tbllabprofilename").Text);
 
             string backups = Path.GetFullPath("../Export/PrintProfile");
             string backup = Written(backups, File.ReadAllText, () => Click("BtnEdit"));
-            Assert.Contains("<PPH_ProfileName>Designer test " + mark + "</PPH_ProfileName>", backup, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("<PPH_ProfileName>Test " + mark + "</PPH_ProfileName>", backup, StringComparison.OrdinalIgnoreCase);
             Assert.True(canvas.Enabled);
             Assert.True(F<ToolStripButton>("TSBEditProfile").Enabled);
             Assert.True(F<Panel>("PanFieldSelection").Visible);
@@ -186,26 +159,26 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ExportWritesTheProfileImportMakesASecondOneAndXmlViewOpens()
         {
-            int id = NewProfile();
+            int id = NewProfile(mark);
             Open(id);
             string folder = Path.Combine(Path.GetTempPath(), mark);
             Directory.CreateDirectory(folder);
             F<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = folder;
-            string file = folder + "//Designer test " + mark + ".xml";
+            string file = folder + "//Test " + mark + ".xml";
             // DialogForm: the window of Mono's folder browser.
             Assert.Equal(new[] { "Do you want to Export is Profile....?", "DialogForm", "Exported successfully\nPath : " + file }, Answering(() => Click("TSBexport")));
             Assert.True(File.Exists(file));
 
             OpenFileDialog open = F<OpenFileDialog>("openFileDialog1");
             Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
-            Assert.Equal("imported successfully\nProfile Name :  Designer test " + mark, Answering(() => Click("TSBimport"), window =>
+            Assert.Equal("imported successfully\nProfile Name :  Test " + mark, Answering(() => Click("TSBimport"), window =>
             {
                 ((ComboBox)part("fileNameComboBox")).Text = file;
                 ((Button)part("openSaveButton")).PerformClick();
             }).Last());
             DataTable copies = Saved();
             Assert.Equal(2, copies.Rows.Count);
-            Assert.Equal(4, new Cls_Print().GetDSPrnDetails(Convert.ToInt32(copies.Rows[1]["PPH_ProfileID"]), 0).Tables[0].Rows.Count);
+            Assert.Equal(15, new Cls_Print().GetDSPrnDetails(Convert.ToInt32(copies.Rows[1]["PPH_ProfileID"]), 0).Tables[0].Rows.Count);
 
             Click("TSBXMlpreview");
             Application.OpenForms.OfType<FrmPreView>().Single().Close();
@@ -215,7 +188,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void EditingTheHeaderShowsItsPaperSizeAndSaveKeepsIt()
         {
-            Open(NewProfile());
+            Open(NewProfile(mark));
             Click("BtnEdit");
             Click("TSBEditProfile");
             Assert.Equal(9, F<ComboBox>("CboSize").SelectedValue);
@@ -226,19 +199,19 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ChildProfileButtonOfTheHeaderOpensTheChildProfilesOfTheProfile()
         {
-            Open(NewProfile());
+            Open(NewProfile(mark));
             Click("BtnEdit");
             Click("TSBEditProfile");
             Click("BtnAddchildProfile");
             FrmChildProfile child = Application.OpenForms.OfType<FrmChildProfile>().Single();
-            Assert.Equal("Child Profile - Designer test " + mark, child.Text);
+            Assert.Equal("Child Profile - Test " + mark, child.Text);
             child.Close();
         }
 
         [Fact]
         public void PreviewShowsTheBillAndItsEditButtonOpensTheDesigner()
         {
-            Open(NewProfile());
+            Open(NewProfile(mark));
             F<ToolStripTextBox>("TSTSeqno").Text = "101";
             // The timer does not tick inside its own tick, so Edit runs from the preview's message loop.
             List<string> seen = Answering(() => Click("TSBPreView"), window =>
@@ -259,7 +232,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void PrintAfterAPreviewSendsTheBillToThePdfQueue()
         {
-            Open(NewProfile());
+            Open(NewProfile(mark));
             F<ToolStripTextBox>("TSTSeqno").Text = "101";
             Answering(() => Click("TSBPreView"));
             AssertHolds(Written(PdfQueue, PdfText, () => Click("TSBprint")), "SB/101", "Anand Stores", "Basmati Rice 5kg");
@@ -268,7 +241,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void DotMatrixPrintSpoolsTheBillForThePrinter()
         {
-            Open(NewProfile(1, 0));
+            Open(NewProfile(mark, 1, 0));
             F<ToolStripTextBox>("TSTSeqno").Text = "101";
             string spool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", "PDF");
             Directory.CreateDirectory(spool);
@@ -278,7 +251,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void WindowsDotMatrixPrintSendsTheBillToThePdfQueue()
         {
-            Open(NewProfile(1, 1));
+            Open(NewProfile(mark, 1, 1));
             F<ToolStripTextBox>("TSTSeqno").Text = "101";
             AssertHolds(Written(PdfQueue, PdfText, () => Click("TSBprint")), "SB/101", "Anand Stores", "Basmati Rice 5kg");
         }
@@ -286,7 +259,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void PdfSavesTheBillInTheExportFolder()
         {
-            Open(NewProfile());
+            Open(NewProfile(mark));
             F<ToolStripTextBox>("TSTSeqno").Text = "101";
             string export = Path.GetFullPath("../Export");
             AssertHolds(Written(export, f => Path.GetFileName(f).StartsWith("SB-101_1_") ? PdfText(f) : "", () => Click("tspdf")), "SB/101", "Anand Stores");

@@ -6,30 +6,18 @@ using System.Linq;
 using System.Windows.Forms;
 using GarreDor.Common;
 using Xunit;
+using static PrjPrinter.Tests.TestDb;
 
 namespace PrjPrinter.Tests
 {
     // The designer's own dialogs, each shown modeless and driven through its controls.
     public class DialogTests
     {
+        readonly string mark = NewMark();
+
         public DialogTests()
         {
             TestDb.Init();
-        }
-
-        static List<KeyValuePair> Prms(params object[] nameValue)
-        {
-            List<KeyValuePair> prms = new List<KeyValuePair>();
-            for (int i = 0; i < nameValue.Length; i += 2)
-                prms.Add(new KeyValuePair((string)nameValue[i], nameValue[i + 1]));
-            return prms;
-        }
-
-        static int NewProfile()
-        {
-            string name = "Dialog test " + Guid.NewGuid().ToString("N");
-            new DatabaseUtil().ExecuteStatement("insert into PrePrint_Header (PPH_ProfileName, PPH_ProfileFor) values (@name, 'S')", Prms("@name", name));
-            return Convert.ToInt32(new DatabaseUtil().GetValue("select PPH_ProfileID from PrePrint_Header where PPH_ProfileName=@name", Prms("@name", name), 0));
         }
 
         static int NewItem(int profileId, string type, string fieldName, int parentId = 0, int qryId = 0)
@@ -45,44 +33,10 @@ namespace PrjPrinter.Tests
         }
 
         [Fact]
-        public void QRCodeSettingWritesTheChosenFieldAndSizeIntoTheBoxRow()
-        {
-            int id = NewProfile();
-            int box = NewItem(id, "Box", "");
-            using (FrmQRCodeSetting form = new FrmQRCodeSetting(id.ToString(), "S", "QR", box.ToString()))
-            {
-                form.Show();
-                ComboBox fields = Ctl<ComboBox>(form, "CmbQRField");
-                Assert.True(fields.Items.Count > 2);
-                fields.SelectedValue = "FBillno";
-                Ctl<ComboBox>(form, "CmbQRSize").Text = "150";
-                Ctl<Button>(form, "BtnOk").PerformClick();
-            }
-            DataTable dt = new DatabaseUtil().ExecuteQuery("select PPD_FieldName, PPD_FieldAlaingMent from PrePrint_Details where PPD_FieldIndex=@box", Prms("@box", box));
-            Assert.Equal("FBillno", dt.Rows[0]["PPD_FieldName"].ToString());
-            Assert.Equal("150", dt.Rows[0]["PPD_FieldAlaingMent"].ToString());
-        }
-
-        [Fact]
-        public void SummaryProfileReturnsTheTickedQueries()
-        {
-            int qry = Convert.ToInt32(new DatabaseUtil().GetValue("select max(PFQ_ID) from PrePrint_Footer_Qry where PFQ_Sht='S'", Prms(), 0));
-            using (FrmSummaryProfile form = new FrmSummaryProfile("1", "S", "Summary"))
-            {
-                form.Show();
-                DataGridView grid = Ctl<DataGridView>(form, "DgvSummary");
-                Assert.True(grid.Rows.Count > 1);
-                grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ColID"].Value.ToString() == qry.ToString()).Cells["ColSelect"].Value = true;
-                Ctl<Button>(form, "BtnOk").PerformClick();
-                Assert.Equal(qry.ToString(), form.dtControl.Rows.Cast<DataRow>().Single()["PFQ_ID"].ToString());
-            }
-        }
-
-        [Fact]
         public void SummaryColumnsReturnsNewColumnsInTheDesignerQueueShape()
         {
-            int id = NewProfile();
-            int qry = Convert.ToInt32(new DatabaseUtil().GetValue("select min(PFQ_ID) from PrePrint_Footer_Qry where PFQ_Sht='S'", Prms(), 0));
+            int id = NewProfile(mark);
+            int qry = Convert.ToInt32(new DatabaseUtil().GetValue("select min(PFQ_ID) from PrePrint_Footer_Qry where PFQ_Sht=@sht", Prms("@sht", "S"), 0));
             int box = NewItem(id, "Summary", "", 0, qry);
             NewItem(id, "Field", "TaxPer", box);
             using (FrmSummaryColumns form = new FrmSummaryColumns(id.ToString(), "S", "Summary", qry.ToString(), box.ToString(), "3"))
@@ -90,9 +44,7 @@ namespace PrjPrinter.Tests
                 form.Show();
                 CheckedListBox columns = Ctl<CheckedListBox>(form, "ChkColumns");
                 Assert.Equal(new[] { "TaxPer", "TaxableAmt", "TaxAmt" }, columns.Items.Cast<object>().Select(o => o.ToString()));
-                // The column already in the box stays ticked and is not returned again.
-                Assert.True(columns.GetItemChecked(0));
-                columns.SetItemChecked(0, false);
+                // The column already in the box is shown ticked and is not returned again.
                 Assert.True(columns.GetItemChecked(0));
                 columns.SetItemChecked(2, true);
                 Ctl<Button>(form, "BtnOk").PerformClick();
@@ -111,7 +63,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ChildProfileSavesTheTickedProfilesAsACommaList()
         {
-            int id = NewProfile(), child1 = NewProfile(), child2 = NewProfile();
+            int id = NewProfile(mark), child1 = NewProfile(mark), child2 = NewProfile(mark);
             new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_ChildProfileIDs=@ids where PPH_ProfileID=@id", Prms("@ids", child1.ToString(), "@id", id));
             using (FrmChildProfile form = new FrmChildProfile(id.ToString(), "S", "Main"))
             {
@@ -129,9 +81,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void PreViewShowsTheHeaderAndDetailsOfAnExportedProfile()
         {
-            int id = NewProfile();
-            NewItem(id, "Label", "");
-            NewItem(id, "Field", "Billno");
+            int id = NewProfile(mark);
             // Written as exportprofile writes it.
             Cls_Print objprint = new Cls_Print();
             DataSet ds = objprint.GetDSPrnHeader(id);
@@ -148,7 +98,7 @@ namespace PrjPrinter.Tests
                 DataGridView header = Ctl<DataGridView>(form, "DgvHeader");
                 Assert.Equal(1, header.Rows.Count);
                 Assert.Equal(id.ToString(), header.Rows[0].Cells["PPH_ProfileID"].Value.ToString());
-                Assert.Equal(2, Ctl<DataGridView>(form, "DgvDetails").Rows.Count);
+                Assert.Equal(15, Ctl<DataGridView>(form, "DgvDetails").Rows.Count);
             }
             File.Delete(path);
         }

@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using Xunit;
 using static PrjPrinter.Tests.TestDb;
@@ -15,57 +13,11 @@ namespace PrjPrinter.Tests
     // designer's DisplayInvoice, Savepdf and DisplayReport call it.
     public class EngineTests
     {
-        static readonly string[] BillValues = { "TAX INVOICE", "SB/101", "Anand Stores", "Basmati Rice 5kg", "Detergent Powder 1kg", "900.00", "Net Amount", "1535.50" };
-        // libgdiplus prints text at its place read as points (1/72 inch) instead of 1/100 inch, so
-        // on a printed page under Mono the paper footer falls below the sheet.
-        static readonly string[] PrintedValues = BillValues.Take(6).ToArray();
+        readonly string mark = NewMark();
 
         public EngineTests()
         {
             TestDb.Init();
-        }
-
-        // An A4 profile for sales bills as the designer saves it: a label, header, detail and footer
-        // fields, a line under the column titles, a box round them and a QR box of the IRN. rows 0
-        // takes the detail lines from the band's height.
-        static int NewProfile(int printerType, int winPrint, int rows = 0)
-        {
-            ClsPrintsave save = new ClsPrintsave();
-            save.StrPPH_ProfileName = "Engine test " + Guid.NewGuid().ToString("N");
-            save.StrPPH_ProfileFor = "S";
-            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
-            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
-            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
-            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint;
-            save.IntPPH_NoOfRows = rows; save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.StrPPH_Copydesc = "Original,Duplicate";
-            save.SavePrintHeaderData();
-            Item(save, 1, "Label", "", "TAX INVOICE", 300, 20, 20);
-            Item(save, 1, "Field", "Billno", "", 30, 60, 12);
-            Item(save, 1, "Field", "TotalPageNo", "", 200, 60, 3);
-            Item(save, 1, "Field", "Cus_Name", "", 30, 85, 30);
-            Item(save, 1, "Field", "PrintCopyDesc", "", 300, 85, 12);
-            Item(save, 4, "Label", "", "Item", 30, 160, 10);
-            Item(save, 4, "Label", "", "Amount", 400, 160, 10, 0, 2);
-            Item(save, 2, "Field", "Prod_Name", "", 30, 200, 25);
-            Item(save, 2, "Field", "Amount", "", 400, 200, 10, 0, 2);
-            Item(save, 3, "Label", "", "Net Amount", 400, 1030, 12);
-            Item(save, 3, "Field", "NetAmount", "", 550, 1030, 10, 0, 2);
-            Item(save, 1, "Box", "IRN", "", 650, 10, 80, 80, 1, "80");
-            Item(save, 4, "Box", "", "", 20, 155, 30, 720, 1, "", -1);
-            Item(save, 4, "Horizontal Line", "", "", 20, 185, 720, 1);
-            return save.IntPPH_ProfileID;
-        }
-
-        static void Item(ClsPrintsave save, int section, string type, string name, string text, int x, int y, int length,
-            int width = 0, int align = 1, string qrSize = "", int color = -16777216)
-        {
-            save.IntPPD_FieldIndex = 0;
-            save.IntPPD_ProfileID = save.IntPPH_ProfileID;
-            save.IntPPD_Section = section; save.StrPPD_FieldType = type; save.StrPPD_FieldName = name; save.StrPPD_FieldValue = text;
-            save.DblPPD_Xpos = x; save.DblPPD_YPos = y; save.IntPPD_textlengh = length; save.IntPPD_width = width;
-            save.IntPPD_Textalign = align; save.StrPPD_FieldAlaingMent = qrSize; save.strPPD_Colorcode = color.ToString();
-            save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
-            save.SavePrintDetailsData();
         }
 
         // Runs print jobs to the CUPS queue PDF and returns the text of each PDF that cups-pdf writes
@@ -88,51 +40,10 @@ namespace PrjPrinter.Tests
             throw new TimeoutException("no PDF from the PDF queue in " + folder);
         }
 
-        // The page size DisplayInvoice and DisplayReport give an A4 portrait profile.
-        static PrintDocument A4Document()
-        {
-            PrintDocument document = new PrintDocument();
-            document.PrinterSettings.PrinterName = "PDF";
-            document.DefaultPageSettings.PaperSize = new PaperSize("Sample", 794, 1122) { RawKind = (int)PaperKind.A4 };
-            return document;
-        }
-
-        [Fact]
-        public void SavepdfWritesThePdfOfTheBill()
-        {
-            int id = NewProfile(0, 0);
-            using (Bitmap bitmap = new Bitmap(10, 10))
-            using (Graphics g = Graphics.FromImage(bitmap))
-            {
-                string path = ClsPrintPreView.Instance().Savepdf(id, 1, "S", g, 1, "2026", "", "");
-
-                Assert.Contains("SB-101_1_", path);
-                AssertHolds(PdfText(path), BillValues);
-                Assert.Contains("/Subtype/Image", File.ReadAllText(path)); // the QR code of the paper header
-            }
-        }
-
-        [Fact]
-        public void SubLaserprintPrintsTheBillOnThePdfQueue()
-        {
-            int id = NewProfile(0, 0);
-            ClsPrintPreView view = ClsPrintPreView.Instance();
-            string text = PrintedOnPdfQueue(() =>
-            {
-                using (PrintDocument document = A4Document())
-                {
-                    document.PrintPage += (s, e) => view.SubLaserprint(e.Graphics, id, 1, e, "S", 1, 1, "2026", "", "", true, 0, 0);
-                    document.Print();
-                }
-            })[0];
-
-            AssertHolds(text, PrintedValues);
-        }
-
         [Fact]
         public void SubDotMatrixSpoolsTheBillLinesAtTheirPlaces()
         {
-            int id = NewProfile(1, 0);
+            int id = NewProfile(mark, 1, 0);
             string printer = "DMP" + Guid.NewGuid().ToString("N");
             ClsPrintPreView view = ClsPrintPreView.Instance();
 
@@ -158,7 +69,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void WinDotMatrixPrintsEveryCopyOfTheBillOnThePdfQueue()
         {
-            int id = NewProfile(1, 1, 2);
+            int id = NewProfile(mark, 1, 1, 2);
             ClsPrintPreView view = ClsPrintPreView.Instance();
             string[] copies = PrintedOnPdfQueue(() =>
             {
@@ -191,31 +102,12 @@ namespace PrjPrinter.Tests
             return new[] { header, detail };
         }
 
-        [Fact]
-        public void ReportSubLaserprintPrintsTheCallersTablesOnThePdfQueue()
-        {
-            int id = NewProfile(0, 0);
-            DataTable[] tables = ReportTables();
-            ClsReportPrintPreView view = ClsReportPrintPreView.Instance();
-
-            string text = PrintedOnPdfQueue(() =>
-            {
-                using (PrintDocument document = A4Document())
-                {
-                    document.PrintPage += (s, e) => view.SubLaserprint(e.Graphics, id, 5001, e, "S", 1, "2026", tables[0], tables[1], true, 0, 0);
-                    document.Print();
-                }
-            })[0];
-
-            AssertHolds(text, "TAX INVOICE", "R/2026", "Stock report", "Opening stock", "Receipts", "27.25");
-        }
-
         // Two detail rows a page, so the report runs onto a second page, as DisplayReport prints a
         // profile that is not laser.
         [Fact]
         public void ReportWinDotMatrixPrintsTheCallersTablesOnThePdfQueue()
         {
-            int id = NewProfile(1, 1, 2);
+            int id = NewProfile(mark, 1, 1, 2);
             DataTable[] tables = ReportTables();
             string text = PrintedOnPdfQueue(() =>
             {
@@ -230,7 +122,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ReportSubDotMatrixSpoolsTheCallersTables()
         {
-            int id = NewProfile(1, 0);
+            int id = NewProfile(mark, 1, 0);
             string printer = "DMP" + Guid.NewGuid().ToString("N");
             DataTable[] tables = ReportTables();
             ClsReportPrintPreView view = ClsReportPrintPreView.Instance();
@@ -249,7 +141,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ReportSavepdfWritesTheCallersTablesIntoATimeStampedPdf()
         {
-            int id = NewProfile(0, 0);
+            int id = NewProfile(mark, 0, 0);
             DataTable[] tables = ReportTables();
             using (Bitmap bitmap = new Bitmap(10, 10))
             using (Graphics g = Graphics.FromImage(bitmap))

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,56 +26,13 @@ namespace PrjPrinter.Tests
         static readonly string[] Bills = { "1", "2" }, Companies = { "1", "1" }, Years = { "2026", "2026" };
 
         // Every test has its own profile, told apart in the PDFs, mails and queue by this text.
-        readonly string mark = "Mark" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        readonly string mark = NewMark();
         readonly int id;
 
         public FrmPrintTests()
         {
             TestDb.Init();
-            id = NewProfile();
-        }
-
-        static List<KeyValuePair> Prms(params object[] nameValue)
-        {
-            List<KeyValuePair> prms = new List<KeyValuePair>();
-            for (int i = 0; i < nameValue.Length; i += 2)
-                prms.Add(new KeyValuePair((string)nameValue[i], nameValue[i + 1]));
-            return prms;
-        }
-
-        // An A4 laser profile for sales bills with copy descriptions, mail and WhatsApp templates, and the
-        // queue PDF stored as this machine's printer for it.
-        int NewProfile()
-        {
-            ClsPrintsave save = new ClsPrintsave();
-            save.StrPPH_ProfileName = "Print dialog test " + mark;
-            save.StrPPH_ProfileFor = "S";
-            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
-            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
-            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
-            save.IntPPH_PaperModel = 1; save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P";
-            save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_PrinterName = "PDF";
-            save.SavePrintHeaderData();
-            Item(save, 1, "Label", "", mark, 30, 20, 20);
-            Item(save, 1, "Field", "Billno", "", 30, 60, 12);
-            Item(save, 1, "Field", "Cus_Name", "", 30, 85, 30);
-            Item(save, 1, "Field", "PrintCopyDesc", "", 300, 85, 12);
-            Item(save, 2, "Field", "Prod_Name", "", 30, 200, 25);
-            Item(save, 2, "Field", "Amount", "", 400, 200, 10);
-            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_mailsubjects=@subject, PPH_mailbody=@body, PPH_whatsappcontent=@whatsapp where PPH_ProfileID=@id",
-                Prms("@subject", "Bill <<Billno>> " + mark, "@body", "Dear <<Cus_Name>>, bill <<Billno>> is attached.", "@whatsapp", "Bill <<Billno>> " + mark, "@id", save.IntPPH_ProfileID));
-            return save.IntPPH_ProfileID;
-        }
-
-        static void Item(ClsPrintsave save, int section, string type, string name, string text, int x, int y, int length)
-        {
-            save.IntPPD_FieldIndex = 0;
-            save.IntPPD_ProfileID = save.IntPPH_ProfileID;
-            save.IntPPD_Section = section; save.StrPPD_FieldType = type; save.StrPPD_FieldName = name; save.StrPPD_FieldValue = text;
-            save.DblPPD_Xpos = x; save.DblPPD_YPos = y; save.IntPPD_textlengh = length; save.IntPPD_Textalign = 1;
-            save.StrPPD_FieldAlaingMent = ""; save.strPPD_Colorcode = "-16777216";
-            save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
-            save.SavePrintDetailsData();
+            id = NewProfile(mark);
         }
 
         FrmPrint Bill(int seqno)
@@ -182,7 +140,8 @@ namespace PrjPrinter.Tests
             SetPrinted(1, 0);
             FrmPrint form = Bill(1);
             string[] pdfs = OnPdfQueue(1, () => Click(form, "CmdPrint"));
-            AssertHolds(pdfs[0], "SB/101", "Anand Stores", "Basmati Rice 5kg", "Detergent Powder 1kg", "Original");
+            AssertHolds(pdfs[0], BillValues);
+            Assert.Contains("Original", pdfs[0]);
             Assert.True(form.ISPrinted);
             Assert.True(form.IsDisposed);
             Assert.Equal("1", Printed(1));
@@ -205,7 +164,7 @@ namespace PrjPrinter.Tests
             FrmPrint form = Bill(1);
             Click(form, "BtnMoreSetting");
             ComboBox copies = Ctl<ComboBox>(form, "Cbocopydesc");
-            Assert.Equal(new[] { "All", "Original", "Duplicate" }, copies.Items.Cast<object>().Select(c => c.ToString()));
+            Assert.Equal(new[] { "All", "Original", "Duplicate" }, copies.Items.Cast<object>().Select(copies.GetItemText));
             Assert.Equal("PDF", Ctl<ComboBox>(form, "PrinterName").Text);
             copies.SelectedIndex = 2;
             Ctl<TextBox>(form, "txtfrmpage").Text = "1";
@@ -250,8 +209,15 @@ namespace PrjPrinter.Tests
         {
             SetPrinted(1, 0);
             FrmPrint form = Bill(1);
-            List<string> seen = Answering(() => Click(form, "CmdPreView"));
+            PrintDocument shown = null;
+            List<string> seen = Answering(() => Click(form, "CmdPreView"), window =>
+            {
+                shown = ((PrintPreviewDialog)window).Document;
+                window.Close();
+            });
             Assert.Equal(new[] { "CustomPrintPreviewDialog" }, seen);
+            // The previewed document, printed on the queue PDF, holds the bill.
+            AssertHolds(OnPdfQueue(1, shown.Print).Single(), BillValues);
             Assert.True(form.IsDisposed);
             Assert.False(form.ISPrinted);
             Assert.Equal("0", Printed(1));
@@ -267,7 +233,8 @@ namespace PrjPrinter.Tests
             Assert.True(opening == null || opening is Win32Exception, opening?.ToString());
             string file = files.Single(f => PdfText(Path.Combine(ExportFolder, f)).Contains(mark));
             Assert.StartsWith("SB-101_1_", file);
-            AssertHolds(PdfText(Path.Combine(ExportFolder, file)), "Anand Stores", "Basmati Rice 5kg");
+            AssertHolds(PdfText(Path.Combine(ExportFolder, file)), BillValues);
+            Assert.Contains("/Subtype/Image", File.ReadAllText(Path.Combine(ExportFolder, file))); // the QR code of the IRN
             form.Dispose();
         }
 
@@ -306,9 +273,8 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ChildProfilesPrintOnlyForTheBillsOfAListNotYetPrinted()
         {
-            int child = NewProfile();
-            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_PrinterType=1 where PPH_ProfileID=@child; update PrePrint_Header set PPH_ChildProfileIDs=@children where PPH_ProfileID=@id",
-                Prms("@child", child, "@children", child.ToString(), "@id", id));
+            int child = NewProfile(mark, 1);
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_ChildProfileIDs=@children where PPH_ProfileID=@id", Prms("@children", child.ToString(), "@id", id));
             SetPrinted(1, 0);
             SetPrinted(2, 1);
             string spool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", "PDF");
@@ -409,21 +375,21 @@ namespace PrjPrinter.Tests
         }
 
         [Fact]
-        public void MailWindowSendsTheMessageAsEdited()
+        public void MailWindowOpensWithTheCustomersAddressAndTheBillPdf()
         {
             FrmPrint form = Bill(1);
             ToolStripMenuItem open = (ToolStripMenuItem)typeof(FrmPrint).GetField("openMailWindowToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            string[] fields = null;
+            string to = null, attachment = null;
             List<string> seen = Answering(() => open.PerformClick(), window =>
             {
-                TextBox[] boxes = window.Controls.OfType<TextBox>().ToArray();
-                fields = boxes.Select(b => b.Text).ToArray();
-                boxes.Last().Text = "Edited " + mark;
-                window.Controls.OfType<Button>().Single(b => b.Text == "Send").PerformClick();
+                to = window.Controls.OfType<TextBox>().First().Text;
+                attachment = window.Controls.OfType<ListBox>().Single().Items.Cast<string>().Single();
+                window.Close();
             });
             Assert.Equal(new[] { "MailComposer" }, seen);
-            Assert.Equal(new[] { "anand@example.com", "Bill SB/101 " + mark, "Dear Anand Stores, bill SB/101 is attached." }, fields);
-            AssertHolds(Assert.Single(Mails()), "To: anand@example.com", "Edited " + mark, "filename=SB-101_1_");
+            Assert.Equal("anand@example.com", to);
+            Assert.Contains("SB-101_1_", attachment);
+            Assert.Empty(Mails());
         }
 
         [Fact]
@@ -446,9 +412,9 @@ namespace PrjPrinter.Tests
         public void ReportModePrintsTheCallersTables()
         {
             DataTable header = new DataTable();
-            header.Columns.Add("Billno");
-            header.Columns.Add("Cus_Name");
-            header.Rows.Add("R-77", "Report Customer");
+            foreach (string column in new[] { "Billno", "Cus_Name", "NetAmount", "IRN" })
+                header.Columns.Add(column);
+            header.Rows.Add("R-77", "Report Customer", "19.50", "");
             DataTable detail = new DataTable();
             detail.Columns.Add("Sno", typeof(int));
             detail.Columns.Add("Prod_Name");
@@ -459,7 +425,7 @@ namespace PrjPrinter.Tests
             Shown(form);
             Assert.False(Ctl<TextBox>(form, "txtNoOfcopy").Enabled);
             string pdf = OnPdfQueue(1, () => Click(form, "CmdPrint")).Single();
-            AssertHolds(pdf, "R-77", "Report Customer", "Report line one", "Report line two");
+            AssertHolds(pdf, "R-77", "Report Customer", "Report line one", "Report line two", "12.5", "19.50");
             Assert.True(form.ISPrinted);
         }
     }

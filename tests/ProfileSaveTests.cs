@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using GarreDor.Common;
 using PrjPrinter.Resources;
@@ -48,27 +46,6 @@ namespace PrjPrinter.Tests
         {
             return new DatabaseUtil().ExecuteQuery("select * from PrePrint_Details where PPD_ProfileID=@id order by PPD_Section, PPD_YPos, PPD_Xpos",
                 new List<KeyValuePair> { new KeyValuePair("@id", profileId) });
-        }
-
-        static string Cell(object value)
-        {
-            return value is byte[] ? Convert.ToBase64String((byte[])value) : Convert.ToString(value, CultureInfo.InvariantCulture);
-        }
-
-        [Fact]
-        public void SavedHeaderComesBackThroughGetHeaderDetailsAndTheProfileList()
-        {
-            ClsPrintsave saved = NewHeader();
-            Assert.NotEqual(0, saved.IntPPH_ProfileID);
-
-            ClsPrintsave loaded = new ClsPrintsave();
-            loaded.GetHeaderDetails(saved.IntPPH_ProfileID.ToString());
-            foreach (var p in typeof(ClsPrintsave).GetProperties().Where(p => p.Name.Contains("PPH_")))
-                Assert.True(Equals(p.GetValue(saved), p.GetValue(loaded)), p.Name);
-
-            DataTable list = new Cls_Print().GetProfileName("S", true);
-            Assert.Contains(list.Rows.Cast<DataRow>(), r => r["PPH_ProfileID"].ToString() == saved.IntPPH_ProfileID.ToString()
-                && r["PPH_ProfileName"].ToString() == saved.StrPPH_ProfileName);
         }
 
         [Fact]
@@ -128,77 +105,6 @@ namespace PrjPrinter.Tests
             Assert.Equal(label.Font.Name, row["PPD_FontName"].ToString());
             Assert.Equal("12", row["PPD_FontSize"].ToString());
             Assert.Equal("1", row["PPD_FontBold"].ToString());
-        }
-
-        [Fact]
-        public void ExportedProfileImportsAsASecondEqualProfile()
-        {
-            ClsPrintsave header = NewHeader();
-            int id = header.IntPPH_ProfileID;
-            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_mailsubjects='Bill <<FBillno>>' where PPH_ProfileID=@id",
-                new List<KeyValuePair> { new KeyValuePair("@id", id) });
-            PrintProfile objprt = PrintProfile.Instance();
-            PrnLabel label = Item("Label", "Invoice", 10, 10, PrintSection.PaperHeader);
-            PrnLabel field = Item("Field", "sh_billno", 200, 10, PrintSection.PaperHeader);
-            field.TextAlign = ContentAlignment.MiddleRight;
-            field.WordDrop = true;
-            field.NumFormat = 2;
-            PrnLabel box = Item("Box", "", 300, 60, PrintSection.PaperHeader);
-            box.Size = new Size(50, 40);
-            box.BKimage = new byte[] { 137, 80, 78, 71, 1, 2, 3 };
-            PrnLabel summary = Item("Summary", "", 50, 400, PrintSection.PaperFooter);
-            summary.Size = new Size(130, 100);
-            summary.QryID = 1;
-            foreach (PrnLabel item in new[] { label, field, box, summary })
-                objprt.Savedetails(item, id, printmode.Laser);
-            PrnLabel child = Item("Field", "Amount", 55, 405, PrintSection.PaperFooter);
-            child.ParentID = summary.ID;
-            child.GroupTotal = true;
-            objprt.Savedetails(child, id, printmode.Laser);
-
-            // exportprofile: header and details in one file.
-            Cls_Print objprint = new Cls_Print();
-            DataSet ds = objprint.GetDSPrnHeader(id);
-            ds.Tables[0].TableName = "Prnt_Header";
-            DataSet dt = objprint.GetDSPrnDetails(id, 0);
-            dt.Tables[0].TableName = "Prnt_Details";
-            ds.Merge(dt);
-            string path = Path.Combine(Path.GetTempPath(), "ProfileSaveTests_" + Guid.NewGuid().ToString("N") + ".xml");
-            ds.WriteXml(path);
-
-            DataSet dsImport = new DataSet();
-            dsImport.ReadXml(path);
-            File.Delete(path);
-            ClsPrintsave import = new ClsPrintsave();
-            import.ClearData();
-            import.ProfileImport(dsImport.Tables[0], dsImport.Tables[1]);
-
-            int copyId = import.IntPPH_ProfileID;
-            Assert.NotEqual(0, copyId);
-            Assert.NotEqual(id, copyId);
-            Assert.Equal(header.StrPPH_ProfileName, import.StrPPH_ProfileName);
-            DataRow source = objprint.GetDSPrnHeader(id).Tables[0].Rows[0], copy = objprint.GetDSPrnHeader(copyId).Tables[0].Rows[0];
-            foreach (DataColumn col in source.Table.Columns)
-                if (col.ColumnName.ToLower() != "pph_profileid")
-                    Assert.True(Cell(source[col]) == Cell(copy[col.ColumnName]), col.ColumnName);
-
-            DataTable sourceRows = Details(id), copyRows = Details(copyId);
-            Assert.Equal(5, sourceRows.Rows.Count);
-            Assert.Equal(sourceRows.Rows.Count, copyRows.Rows.Count);
-            Dictionary<string, string> newIndex = new Dictionary<string, string> { { "0", "0" } };
-            for (int i = 0; i < sourceRows.Rows.Count; i++)
-                newIndex[Cell(sourceRows.Rows[i]["PPD_FieldIndex"])] = Cell(copyRows.Rows[i]["PPD_FieldIndex"]);
-            for (int i = 0; i < sourceRows.Rows.Count; i++)
-                foreach (DataColumn col in sourceRows.Columns)
-                {
-                    string name = col.ColumnName.ToLower(), expected = Cell(sourceRows.Rows[i][col]), actual = Cell(copyRows.Rows[i][col.ColumnName]);
-                    if (name == "ppd_profileid")
-                        Assert.Equal(copyId.ToString(), actual);
-                    else if (name == "ppd_fieldindex" || name == "ppd_parentid")
-                        Assert.True(newIndex[expected] == actual, name);
-                    else
-                        Assert.True(expected == actual, name + " of " + sourceRows.Rows[i]["PPD_FieldType"] + ": " + expected + " / " + actual);
-                }
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using GarreDor.Common;
@@ -23,6 +25,72 @@ namespace PrjPrinter.Tests
         }
 
         public static void Init() { }
+
+        // A text that tells a test's profile apart in what it prints; upper case, as printed text turns "ff"
+        // into a ligature.
+        internal static string NewMark()
+        {
+            return "Mark" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpperInvariant();
+        }
+
+        // What the profile of NewProfile shows of bill 101 (seqno 1).
+        internal static readonly string[] BillValues = { "TAX INVOICE", "SB/101", "Anand Stores", "Basmati Rice 5kg", "Detergent Powder 1kg", "900.00", "Net Amount", "1535.50" };
+
+        internal static List<KeyValuePair> Prms(params object[] nameValue)
+        {
+            List<KeyValuePair> prms = new List<KeyValuePair>();
+            for (int i = 0; i < nameValue.Length; i += 2)
+                prms.Add(new KeyValuePair((string)nameValue[i], nameValue[i + 1]));
+            return prms;
+        }
+
+        // An A4 sales-bill profile "Test <mark>" on the queue PDF, as the designer saves it: the mark and a
+        // title label, header, detail and footer fields, a line under the column titles, a box round them
+        // and a QR box of the IRN; copy descriptions, and mail and WhatsApp templates that carry the mark.
+        // rows 0 takes the detail lines from the band's height.
+        internal static int NewProfile(string mark, int printerType = 0, int winPrint = 0, int rows = 0)
+        {
+            ClsPrintsave save = new ClsPrintsave();
+            save.StrPPH_ProfileName = "Test " + mark;
+            save.StrPPH_ProfileFor = "S";
+            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
+            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
+            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
+            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint; save.IntPPH_NoOfRows = rows;
+            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.IntPPH_rawkind = 9;
+            save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_PrinterName = "PDF";
+            save.SavePrintHeaderData();
+            Item(save, 1, "Label", "", mark, 30, 20, 20);
+            Item(save, 1, "Label", "", "TAX INVOICE", 300, 20, 20);
+            Item(save, 1, "Field", "Billno", "", 30, 60, 12);
+            Item(save, 1, "Field", "TotalPageNo", "", 200, 60, 3);
+            Item(save, 1, "Field", "Cus_Name", "", 30, 85, 30);
+            Item(save, 1, "Field", "PrintCopyDesc", "", 300, 85, 12);
+            Item(save, 4, "Label", "", "Item", 30, 160, 10);
+            Item(save, 4, "Label", "", "Amount", 400, 160, 10, 0, 2);
+            Item(save, 2, "Field", "Prod_Name", "", 30, 200, 25);
+            Item(save, 2, "Field", "Amount", "", 400, 200, 10, 0, 2);
+            Item(save, 3, "Label", "", "Net Amount", 400, 1030, 12);
+            Item(save, 3, "Field", "NetAmount", "", 550, 1030, 10, 0, 2);
+            Item(save, 1, "Box", "IRN", "", 650, 10, 80, 80, 1, "80");
+            Item(save, 4, "Box", "", "", 20, 155, 30, 720, 1, "", -1);
+            Item(save, 4, "Horizontal Line", "", "", 20, 185, 720, 1);
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_mailsubjects=@subject, PPH_mailbody=@body, PPH_whatsappcontent=@whatsapp where PPH_ProfileID=@id",
+                Prms("@subject", "Bill <<Billno>> " + mark, "@body", "Dear <<Cus_Name>>, bill <<Billno>> is attached.", "@whatsapp", "Bill <<Billno>> " + mark, "@id", save.IntPPH_ProfileID));
+            return save.IntPPH_ProfileID;
+        }
+
+        static void Item(ClsPrintsave save, int section, string type, string name, string text, int x, int y, int length,
+            int width = 0, int align = 1, string qrSize = "", int color = -16777216)
+        {
+            save.IntPPD_FieldIndex = 0;
+            save.IntPPD_ProfileID = save.IntPPH_ProfileID;
+            save.IntPPD_Section = section; save.StrPPD_FieldType = type; save.StrPPD_FieldName = name; save.StrPPD_FieldValue = text;
+            save.DblPPD_Xpos = x; save.DblPPD_YPos = y; save.IntPPD_textlengh = length; save.IntPPD_width = width;
+            save.IntPPD_Textalign = align; save.StrPPD_FieldAlaingMent = qrSize; save.strPPD_Colorcode = color.ToString();
+            save.StrPPD_FontName = "Arial"; save.DblPPD_FontSize = 9; save.StrPPD_SkipPrint = "0";
+            save.SavePrintDetailsData();
+        }
 
         // The text a PDF shows, one string operator a line, and "[box]" for each rectangle (content
         // streams read through PDFsharp).

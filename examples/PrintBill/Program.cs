@@ -21,7 +21,8 @@ namespace PrintBill
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            // As Program.Main: GDI+ text rendering under Mono, where GDI text is measured shorter than drawn.
+            Application.SetCompatibleTextRenderingDefault(Type.GetType("Mono.Runtime") != null);
             GlobalVariables.ReadINI();
             GlobalVariables.companyCode = 1;
             GlobalVariables.TranYear = "2026";
@@ -54,7 +55,8 @@ namespace PrintBill
         /// </summary>
         static DataTable Rows(string StrColumn)
         {
-            string StrProc = new DatabaseUtil().GetValue("select " + StrColumn + " from PrePrint_ProfileFor where PPF_sht='S'", "").ToString();
+            string StrProc = new DatabaseUtil().GetValue("select " + StrColumn + " from PrePrint_ProfileFor where PPF_sht=@sht",
+                new List<KeyValuePair> { new KeyValuePair("@sht", "S") }, "").ToString();
             return new DatabaseUtil().ExecuteDataSetProcedure(StrProc, new List<KeyValuePair> {
                 new KeyValuePair("@seqno", 1), new KeyValuePair("@companycode", 1), new KeyValuePair("@tranyear", "2026") }).Tables[0];
         }
