@@ -1,4 +1,5 @@
--- Stands in for the ERP's own part of the database (sales bills, customers, companies, bill serials, mail settings, document procedures), with a small sample.
+-- Stands in for the ERP's own part of the database (sales bills, customers, companies, bill serials, mail settings, purchase
+-- orders, a sales register, document procedures), with a small sample.
 create table company_master (cmp_id int primary key, Cmp_name varchar(100) not null, cmp_address varchar(200), cmp_phone varchar(20));
 
 create table customer_master (
@@ -45,13 +46,32 @@ create table sales_detail (
   primary key (sd_seqno, sd_companyid, sd_tranyear, sd_sno)
 );
 
+create table supplier_master (Sup_Code int primary key, Sup_Name varchar(100) not null, Sup_Address varchar(200), Sup_Place varchar(50), Sup_Email varchar(100), Sup_Mobile varchar(20));
+
 create table PurOrd_header (
   poh_seqno int not null,
   poh_CompanyID int not null,
   poh_tranyear varchar(10) not null,
+  poh_billserial varchar(20) not null default 'PO/',
   poh_billno int not null,
+  poh_orddate date not null,
+  poh_suppcode int not null,
+  poh_netamount numeric(12,2) not null default 0,
   poh_mailsent int not null default 0,
   primary key (poh_seqno, poh_CompanyID, poh_tranyear)
+);
+-- Each row names the contact of the branch that receives it.
+create table PurOrd_detail (
+  pod_seqno int not null,
+  pod_CompanyID int not null,
+  pod_tranyear varchar(10) not null,
+  pod_sno int not null,
+  pod_prodname varchar(100) not null,
+  pod_qty numeric(12,2) not null,
+  pod_rate numeric(12,2) not null,
+  pod_amount numeric(12,2) not null,
+  pod_deliverymail varchar(100),
+  primary key (pod_seqno, pod_CompanyID, pod_tranyear, pod_sno)
 );
 
 create table MailSetting (MAS_ProfileSht varchar(10) not null, MAS_companyid int not null, MAS_FileFormat varchar(20) not null default 'PDF', MAS_FromMailId int not null default 0);
@@ -115,6 +135,82 @@ create function salesbillseqno(billno int, companycode int, tranyear varchar) re
   order by h.sh_seqno limit 1
 $$;
 
+create function purorderprintheader(seqno int, companycode int, tranyear varchar)
+returns table ("Seqno" int, "FBillno" varchar, "Billno" varchar, "BillDate" varchar, "Sup_Code" int, "Sup_Name" varchar,
+  "Sup_Address" varchar, "Sup_Place" varchar, "Email" varchar, "Cmp_Name" varchar, "Cmp_Address" varchar, "NetAmount" numeric)
+language sql stable as $$
+  select h.poh_seqno, replace(h.poh_billserial || h.poh_billno, '/', '-')::varchar, (h.poh_billserial || h.poh_billno)::varchar,
+    to_char(h.poh_orddate, 'DD/MM/YYYY')::varchar, s.Sup_Code, s.Sup_Name, s.Sup_Address, s.Sup_Place, s.Sup_Email,
+    m.Cmp_name, m.cmp_address, h.poh_netamount
+  from PurOrd_header h
+  join supplier_master s on s.Sup_Code = h.poh_suppcode
+  join company_master m on m.cmp_id = h.poh_CompanyID
+  where h.poh_seqno = seqno and h.poh_CompanyID = companycode and h.poh_tranyear = tranyear
+$$;
+
+create function purorderprintdetail(seqno int, companycode int, tranyear varchar)
+returns table ("Sno" int, "Prod_Name" varchar, "Qty" numeric, "Rate" numeric, "Amount" numeric, "DeliveryMail" varchar)
+language sql stable as $$
+  select d.pod_sno, d.pod_prodname, d.pod_qty, d.pod_rate, d.pod_amount, d.pod_deliverymail
+  from PurOrd_detail d
+  where d.pod_seqno = seqno and d.pod_CompanyID = companycode and d.pod_tranyear = tranyear
+  order by d.pod_sno
+$$;
+
+create function purorderprintmail(seqno int, companycode int, tranyear varchar)
+returns table ("Email" varchar, "Mobile" varchar, "Billno" varchar, "Sup_Name" varchar)
+language sql stable as $$
+  select s.Sup_Email, s.Sup_Mobile, (h.poh_billserial || h.poh_billno)::varchar, s.Sup_Name
+  from PurOrd_header h join supplier_master s on s.Sup_Code = h.poh_suppcode
+  where h.poh_seqno = seqno and h.poh_CompanyID = companycode and h.poh_tranyear = tranyear
+$$;
+
+create function purorderprintexcel(seqno int, companycode int, tranyear varchar)
+returns table ("Billno" varchar, "BillDate" varchar, "Sup_Name" varchar, "Sno" int, "Prod_Name" varchar, "Qty" numeric, "Rate" numeric, "Amount" numeric)
+language sql stable as $$
+  select (h.poh_billserial || h.poh_billno)::varchar, to_char(h.poh_orddate, 'DD/MM/YYYY')::varchar, s.Sup_Name,
+    d.pod_sno, d.pod_prodname, d.pod_qty, d.pod_rate, d.pod_amount
+  from PurOrd_header h
+  join supplier_master s on s.Sup_Code = h.poh_suppcode
+  join PurOrd_detail d on d.pod_seqno = h.poh_seqno and d.pod_CompanyID = h.poh_CompanyID and d.pod_tranyear = h.poh_tranyear
+  where h.poh_seqno = seqno and h.poh_CompanyID = companycode and h.poh_tranyear = tranyear
+  order by d.pod_sno
+$$;
+
+create function purorderbillseqno(billno int, companycode int, tranyear varchar) returns table ("Seqno" int) language sql stable as $$
+  select h.poh_seqno from PurOrd_header h
+  where h.poh_billno = billno and h.poh_CompanyID = companycode and h.poh_tranyear = tranyear
+  order by h.poh_seqno limit 1
+$$;
+
+-- The sales register of a period: the bills dated from fromdate to todate, all of them for seqno 0, else that bill alone.
+create function salesregisterheader(seqno int, fromdate date, todate date, companycode int, tranyear varchar)
+returns table ("Cmp_Name" varchar, "FromDate" varchar, "ToDate" varchar, "Bills" int, "NetAmount" numeric)
+language sql stable as $$
+  select m.Cmp_name, to_char(fromdate, 'DD/MM/YYYY')::varchar, to_char(todate, 'DD/MM/YYYY')::varchar, count(h.sh_seqno)::int,
+    coalesce(sum(h.sh_netamount), 0)
+  from company_master m
+  left join sales_header h on h.sh_companyID = m.cmp_id and h.sh_tranyear = tranyear and (seqno = 0 or h.sh_seqno = seqno)
+    and h.sh_billdate between fromdate and todate
+  where m.cmp_id = companycode
+  group by m.Cmp_name
+$$;
+
+create function salesregisterdetail(seqno int, fromdate date, todate date, companycode int, tranyear varchar)
+returns table ("Sno" int, "Billno" varchar, "BillDate" varchar, "Cus_Name" varchar, "NetAmount" numeric)
+language sql stable as $$
+  select (row_number() over (order by h.sh_billdate, h.sh_billno))::int, (h.sh_billserial || h.sh_billno)::varchar,
+    to_char(h.sh_billdate, 'DD/MM/YYYY')::varchar, c.Cus_Name, h.sh_netamount
+  from sales_header h join customer_master c on c.Cus_Code = h.sh_custcode
+  where h.sh_companyID = companycode and h.sh_tranyear = tranyear and (seqno = 0 or h.sh_seqno = seqno)
+    and h.sh_billdate between fromdate and todate
+  order by h.sh_billdate, h.sh_billno
+$$;
+
+insert into PrePrint_ProfileFor (PPF_sht, PPF_desc, PPF_hrdStorePrcs, PPF_dtlStorePrcs, PPF_mailStorePrcs, PPF_ExcelSP, PPF_HrdTable) values
+  ('O', 'Purchase Order', 'purorderprintheader', 'purorderprintdetail', 'purorderprintmail', 'purorderprintexcel', 'purorderbillseqno'),
+  ('R', 'Sales Register', 'salesregisterheader', 'salesregisterdetail', null, null, null);
+
 insert into company_master values (1, 'Sample Traders', '12 Market Street, Chennai', '044-2345678');
 insert into customer_master values
   (1, 'Anand Stores', '4 Gandhi Road', 'Chennai', 'anand@example.com', '9876543210', false),
@@ -132,3 +228,12 @@ insert into sales_detail values
   (2, 1, '2026', 1, 'Sugar 1kg', '1701', 4, 45.00, 5, 180.00),
   (2, 1, '2026', 2, 'Tea Powder 250g', '0902', 1, 120.00, 5, 120.00);
 insert into MailSetting values ('S', 1, 'PDF', 1);
+insert into MailSetting values ('O', 1, 'PDF', 1);
+-- The user picks the address a purchase order is mailed to.
+update configuration set Conf_value = '1' where conf_name = 'POMailSelection';
+insert into supplier_master values (1, 'Ravi Agencies', '8 Mill Road', 'Coimbatore', 'ravi@example.com', '9123456780');
+insert into PurOrd_header (poh_seqno, poh_CompanyID, poh_tranyear, poh_billno, poh_orddate, poh_suppcode, poh_netamount) values
+  (1, 1, '2026', 201, '2026-04-05', 1, 2500.00);
+insert into PurOrd_detail values
+  (1, 1, '2026', 1, 'Basmati Rice 25kg', 2, 1000.00, 2000.00, 'stores@example.com'),
+  (1, 1, '2026', 2, 'Sunflower Oil 15L', 1, 500.00, 500.00, 'branch@example.com');

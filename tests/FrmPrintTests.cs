@@ -45,9 +45,12 @@ namespace PrjPrinter.Tests
             return Shown(new FrmPrint("S", 0, Bills, Companies, Years, "", "", false, "", id));
         }
 
-        static FrmPrint Shown(FrmPrint form)
+        static FrmPrint Shown(FrmPrint form, int profile = 0)
         {
             form.Show();
+            // Load picks a given profile for sales bills only; for another document it is chosen here.
+            if (profile > 0)
+                Ctl<ComboBox>(form, "CmbProfile").SelectedValue = profile;
             return form;
         }
 
@@ -406,6 +409,55 @@ namespace PrjPrinter.Tests
             Assert.True(File.Exists(row["wq_attachments"].ToString()));
             Assert.Equal("Bill Print", row["wq_source"]);
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void AutoPrintPrintsAtOnceOrStaysOpenWhenTheProfileHasNoPrinter()
+        {
+            SetPrinted(1, 0);
+            FrmPrint form = null;
+            AssertHolds(OnPdfQueue(1, () => form = new FrmPrint("S", 1, null, null, null, "", "", true, "", id)).Single(), BillValues);
+            Assert.True(form.ISPrinted);
+            Assert.True(form.IsDisposed);
+            Assert.Equal("1", Printed(1));
+
+            new DatabaseUtil().ExecuteStatement("delete from PrePrint_systemdt where PPS_ProfileID=@id", Prms("@id", id));
+            Assert.Equal(new[] { "Please select the default printer" }, Answering(() => form = new FrmPrint("S", 1, null, null, null, "", "", true, "", id)));
+            Assert.False(form.ISPrinted);
+            Assert.False(form.IsDisposed);
+            form.Dispose();
+        }
+
+        // Purchase order 1 has two delivery addresses in its rows; POMailSelection is on in the sample.
+        [Fact]
+        public void PurchaseOrderMailGoesToTheAddressPickedOrNowhereOnCancel()
+        {
+            int order = NewProfile(mark, "O", new[] { "Billno", "Sup_Name" }, new[] { "Prod_Name", "Amount" });
+            new DatabaseUtil().ExecuteStatement("update PurOrd_header set poh_mailsent=0", Prms());
+            string[] offered = null;
+            foreach (string button in new[] { "BtnCancel", "BtnOk" })
+                Answering(() => Click(Shown(new FrmPrint("O", 1, null, null, null, "", "", false, ""), order), "BtnEmail"), window =>
+                {
+                    ListBox addresses = Ctl<ListBox>(window, "LstMail");
+                    offered = addresses.Items.Cast<string>().ToArray();
+                    addresses.SelectedIndex = 1;
+                    Click(window, button);
+                });
+            Assert.Equal(new[] { "stores@example.com", "branch@example.com" }, offered);
+            AssertHolds(Assert.Single(Mails()), "To: branch@example.com", "filename=PO-201_1_");
+            Assert.Equal("1", new DatabaseUtil().GetValue("select poh_mailsent from PurOrd_header where poh_seqno=@seqno", Prms("@seqno", 1), "").ToString());
+        }
+
+        [Fact]
+        public void PdfOfAPeriodHoldsTheBillsDatedInsideIt()
+        {
+            int register = NewProfile(mark, "R", new[] { "FromDate" }, new[] { "Billno", "Cus_Name" });
+            string[] none = new string[0];
+            foreach (string[] period in new[] { new[] { "03/04/2026", "30/04/2026" }, new[] { "01/05/2026", "31/05/2026" } })
+                Exported("R_0_*.pdf", () => Record.Exception(() => Click(Shown(new FrmPrint("R", 0, none, none, none, period[0], period[1], false, ""), register), "CmdPdf")));
+            string pdf = Assert.Single(Directory.GetFiles(ExportFolder, "R_0_*.pdf").Select(PdfText).Where(t => t.Contains(mark)));
+            AssertHolds(pdf, "03/04/2026", "CS/102", "Walk-in Customer");
+            Assert.DoesNotContain("SB/101", pdf);
         }
 
         [Fact]

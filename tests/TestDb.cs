@@ -50,17 +50,7 @@ namespace PrjPrinter.Tests
         // rows 0 takes the detail lines from the band's height.
         internal static int NewProfile(string mark, int printerType = 0, int winPrint = 0, int rows = 0)
         {
-            ClsPrintsave save = new ClsPrintsave();
-            save.StrPPH_ProfileName = "Test " + mark;
-            save.StrPPH_ProfileFor = "S";
-            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
-            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
-            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
-            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint; save.IntPPH_NoOfRows = rows;
-            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.IntPPH_rawkind = 9;
-            save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_PrinterName = "PDF";
-            save.SavePrintHeaderData();
-            Item(save, 1, "Label", "", mark, 30, 20, 20);
+            ClsPrintsave save = NewHeader(mark, "S", printerType, winPrint, rows);
             Item(save, 1, "Label", "", "TAX INVOICE", 300, 20, 20);
             Item(save, 1, "Field", "Billno", "", 30, 60, 12);
             Item(save, 1, "Field", "TotalPageNo", "", 200, 60, 3);
@@ -75,9 +65,37 @@ namespace PrjPrinter.Tests
             Item(save, 1, "Box", "IRN", "", 650, 10, 80, 80, 1, "80");
             Item(save, 4, "Box", "", "", 20, 155, 30, 720, 1, "", -1);
             Item(save, 4, "Horizontal Line", "", "", 20, 185, 720, 1);
+            return save.IntPPH_ProfileID;
+        }
+
+        // The same header for another document type, with the mark, the header fields down the paper
+        // header and the detail fields across the detail band.
+        internal static int NewProfile(string mark, string profileFor, string[] header, string[] detail)
+        {
+            ClsPrintsave save = NewHeader(mark, profileFor, 0, 0, 0);
+            for (int i = 0; i < header.Length; i++)
+                Item(save, 1, "Field", header[i], "", 30, 60 + 25 * i, 20);
+            for (int i = 0; i < detail.Length; i++)
+                Item(save, 2, "Field", detail[i], "", 30 + 200 * i, 200, 20);
+            return save.IntPPH_ProfileID;
+        }
+
+        static ClsPrintsave NewHeader(string mark, string profileFor, int printerType, int winPrint, int rows)
+        {
+            ClsPrintsave save = new ClsPrintsave();
+            save.StrPPH_ProfileName = "Test " + mark;
+            save.StrPPH_ProfileFor = profileFor;
+            save.DblPPH_PaperHeight = 297; save.DblPPH_PaperWidth = 210;
+            save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
+            save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
+            save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint; save.IntPPH_NoOfRows = rows;
+            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.IntPPH_rawkind = 9;
+            save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_PrinterName = "PDF";
+            save.SavePrintHeaderData();
             new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_mailsubjects=@subject, PPH_mailbody=@body, PPH_whatsappcontent=@whatsapp where PPH_ProfileID=@id",
                 Prms("@subject", "Bill <<Billno>> " + mark, "@body", "Dear <<Cus_Name>>, bill <<Billno>> is attached.", "@whatsapp", "Bill <<Billno>> " + mark, "@id", save.IntPPH_ProfileID));
-            return save.IntPPH_ProfileID;
+            Item(save, 1, "Label", "", mark, 30, 20, 20);
+            return save;
         }
 
         static void Item(ClsPrintsave save, int section, string type, string name, string text, int x, int y, int length,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using GarreDor.Common;
 using PrjPrinter;
@@ -13,6 +14,10 @@ namespace PrintBill
     ///   PrintBill          the bill alone (document mode)
     ///   PrintBill list     bills 1 and 2 as a list
     ///   PrintBill report   report mode: the bill's header and detail rows handed over as tables
+    ///   PrintBill auto     the bill printed at once; the dialog shows only if it stays open on its printer panel
+    ///   PrintBill order    purchase order 1
+    ///   PrintBill dates from to [seqno ...]   the sales register of the period (dd/MM/yyyy); Print
+    ///                      prints the bills given for the period, Preview and PDF the whole period
     /// A second argument names the profile to start with (as a screen passes its ProfileID).
     /// </summary>
     static class Program
@@ -29,6 +34,7 @@ namespace PrintBill
             GlobalVariables.DateFormat = "dd/MM/yyyy";
 
             string StrMode = args.Length > 0 ? args[0] : "";
+            int IntProfileID = StrMode != "dates" && args.Length > 1 ? CommonUtil.ConvertToInt(args[1]) : 0;
             FrmPrint frm;
             if (StrMode == "list")
             {
@@ -38,15 +44,32 @@ namespace PrintBill
             {
                 frm = new FrmPrint("S", 1, Rows("PPF_hrdStorePrcs"), Rows("PPF_dtlStorePrcs"), false);
             }
+            else if (StrMode == "auto")
+            {
+                frm = new FrmPrint("S", 1, null, null, null, "", "", true, "", IntProfileID);
+            }
+            else if (StrMode == "order")
+            {
+                frm = new FrmPrint("O", 1, null, null, null, "", "", false, "");
+            }
+            else if (StrMode == "dates")
+            {
+                string[] StrSeqno = args.Skip(3).ToArray();
+                frm = new FrmPrint("R", 0, StrSeqno, StrSeqno.Select(s => "1").ToArray(), StrSeqno.Select(s => "2026").ToArray(), args[1], args[2], false, "");
+            }
             else
             {
                 frm = new FrmPrint("S", 1, null, null, null, "", "", false, "");
             }
-            if (args.Length > 1)
+            if (IntProfileID > 0)
             {
-                frm.SelectedProfileID = CommonUtil.ConvertToInt(args[1]);
+                frm.SelectedProfileID = IntProfileID;
             }
-            Application.Run(frm);
+            // A print that went through has closed the dialog already.
+            if (!frm.IsDisposed)
+            {
+                Application.Run(frm);
+            }
             Console.WriteLine("Printed: " + frm.ISPrinted);
         }
 
