@@ -14,7 +14,7 @@ namespace PrintBill
     ///   PrintBill          the bill alone (document mode)
     ///   PrintBill list     bills 1 and 2 as a list
     ///   PrintBill report   report mode: the bill's header and detail rows handed over as tables
-    ///   PrintBill auto     the bill printed at once; the dialog shows only if it stays open on its printer panel
+    ///   PrintBill auto     the bill printed at once; the dialog shows only when the print did not go through
     ///   PrintBill order    purchase order 1
     ///   PrintBill dates from to [seqno ...]   the sales register of the period (dd/MM/yyyy); Print
     ///                      prints the bills given for the period, Preview and PDF the whole period
