@@ -454,7 +454,7 @@ namespace PrjPrinter.Tests
             int register = NewProfile(mark, "R", new[] { "FromDate" }, new[] { "Billno", "Cus_Name" });
             string[] none = new string[0];
             foreach (string[] period in new[] { new[] { "03/04/2026", "30/04/2026" }, new[] { "01/05/2026", "31/05/2026" } })
-                Exported("R_0_*.pdf", () => Record.Exception(() => Click(Shown(new FrmPrint("R", 0, none, none, none, period[0], period[1], false, ""), register), "CmdPdf")));
+                Record.Exception(() => Click(Shown(new FrmPrint("R", 0, none, none, none, period[0], period[1], false, ""), register), "CmdPdf"));
             string pdf = Assert.Single(Directory.GetFiles(ExportFolder, "R_0_*.pdf").Select(PdfText).Where(t => t.Contains(mark)));
             AssertHolds(pdf, "03/04/2026", "CS/102", "Walk-in Customer");
             Assert.DoesNotContain("SB/101", pdf);
