@@ -440,6 +440,7 @@ namespace PrjPrinter
                     MemoryStream mstr = new MemoryStream(ibyte);
                     objBox.Image = Image.FromStream(mstr);
                     objBox.Refresh();
+                    objprt.Savedetails(objBox, IntProfileID, dd.printmode);
                 }
 
             }
@@ -455,6 +456,7 @@ namespace PrjPrinter
                 if (ob.ShowDialog() == DialogResult.OK)
                 {
                     objBox.BackColor = ob.Color;
+                    objprt.Savedetails(objBox, IntProfileID, dd.printmode);
                 }
             }
         }

@@ -260,7 +260,6 @@ namespace PrjPrinter.Tests
             Open();
             PrnLabel frame = Item(box);
             Menu(frame, "addImageToolStripMenuItem", dialog => Choose(dialog, image));
-            Click(frame);
             Assert.Equal(File.ReadAllBytes(image), (byte[])Row(box)["PPD_ImageData"]);
             Menu(frame, "bringToFrontToolStripMenuItem");
             Assert.Equal(0, Canvas.Controls.GetChildIndex(frame));
