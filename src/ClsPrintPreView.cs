@@ -118,6 +118,11 @@ namespace PrjPrinter
         int intPrintedRecord = 0;
         int intPrintedworddrop = 0;
         /// <summary>
+        /// Layout lines of row introwcnt already printed when a page break fell inside the row; 0
+        /// when the row starts afresh.
+        /// </summary>
+        int intresumeline = 0;
+        /// <summary>
         /// Running serial number of laser item rows.
         /// </summary>
         int intSnocnt = 0;
@@ -298,9 +303,9 @@ namespace PrjPrinter
  
             }
  
-            // Backslashes in the bill number become dashes, so the name cannot point into a
-            // subfolder.
-            path = path + "\\" + filename.Replace("\\","-");
+            // Slashes and backslashes in the bill number become dashes, so the name cannot point
+            // into a subfolder.
+            path = path + "\\" + filename.Replace("\\","-").Replace("/", "-");
             IntpageNo = 1;
             SubLaserfooter(dtprintheddetails, 1, 0F, 0F, true, 0F);
             SubLaserfooter(dtprintAckDetails, 6, 0F, 0F, true, 0F);
@@ -308,7 +313,7 @@ namespace PrjPrinter
             CutYpos = 0;
             if (dtsalesdetails!=null && dtsalesdetails.Rows.Count > 0)
             {
-                 SubLaserPageDetail(null, dtsalesdetails, "", IntSalesworddrop, IntRtnRowCount + IntDcRowCount + IntReplaceRowCount);
+                 SubLaserPageDetail(null, dtsalesdetails, "", IntSalesworddrop, IntRtnRowCount + IntDcRowCount + IntReplaceRowCount + IntExpRntRowCount);
             }
             if (dtDCdetails != null && dtDCdetails.Rows.Count > 0)
             {
@@ -1060,7 +1065,7 @@ namespace PrjPrinter
                         introwcnt = i + 1;
                         linenochk = 0;
                         intworddroprowcnt = Inrtn + 1;
-                        Gettotalpage(dtsales, StrHeader, IntRtnCnt, IntSalesworddrop);
+                        Gettotalpage(dtsales, StrHeader, IntRtnCnt, worddrop);
                         
                         return;
                     }
@@ -1225,6 +1230,7 @@ namespace PrjPrinter
                 linenochk = 0;
                 CutYpos = 0;
                 introwcnt = 0;
+                intresumeline = 0;
                 intPrintedRecord = 0;
                 intPrintedworddrop = 0;
                 intworddroprowcnt = 0;
@@ -1321,7 +1327,7 @@ namespace PrjPrinter
                 // continuation page run through several sections in the order DC, SR, ESR, EX.
                 if (Strprintsec == "")
                 {
-                    SubLaserPageDetail(e, dtsalesdetails, "", IntSalesworddrop, IntRtnRowCount + IntDcRowCount + IntReplaceRowCount);
+                    SubLaserPageDetail(e, dtsalesdetails, "", IntSalesworddrop, IntRtnRowCount + IntDcRowCount + IntReplaceRowCount + IntExpRntRowCount);
                     if (!BlnHasmore)
                     {
                         Strprintsec = "DC";
@@ -1415,8 +1421,8 @@ namespace PrjPrinter
             // Pages before Frompage are measured but not drawn, because every Draw method returns
             // early for them. Restoring the saved state and calling this method again at once
             // renders the next page onto the same PrintPage graphics, so skipped pages do not come
-            // out as blank sheets.
-            if (!FromPageValidate())
+            // out as blank sheets. When the bill ends before Frompage, the job ends on this page.
+            if (!FromPageValidate() && BlnHasmore)
             {
                 e.HasMorePages = false;
                 e.Graphics.Restore(transState);
@@ -1658,7 +1664,7 @@ namespace PrjPrinter
                             
                             BlnHasmore = false;
                             linenochk = 0;
-                            SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop,Nextdetailcnt);
+                            SubLaserPageDetail(e, dtsales, StrHeader, worddrop,Nextdetailcnt);
  
                             return true;
                         }
@@ -1682,7 +1688,7 @@ namespace PrjPrinter
                             IntpageNo++;
                             BlnHasmore = false;
                             linenochk = 0;
-                            SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                            SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                             return true;
                         }
                     }
@@ -1748,7 +1754,7 @@ namespace PrjPrinter
                         }
                         BlnHasmore = false;
                         linenochk = 0;
-                        SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                         return true;
                     }
                     else
@@ -1767,7 +1773,7 @@ namespace PrjPrinter
                         IntpageNo++;
                         BlnHasmore = false;
                         linenochk = 0;
-                        SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                         return true;
                     }
                 }
@@ -1902,8 +1908,11 @@ namespace PrjPrinter
                 DataRow dr = dtsales.Rows[i];
                 // Group heading and total rows (GroupOrder 1 and 3) get Sno 0. Item rows are
                 // numbered from intSnocnt, which carries over page breaks and is reset only when a
-                // section begins.
-                if (dr.Table.Columns.Contains("GroupOrder"))
+                // section begins. A row resumed after a break inside it keeps its number.
+                if (i == introwcnt && intresumeline > 0)
+                {
+                }
+                else if (dr.Table.Columns.Contains("GroupOrder"))
                 {
                     if (dr["GroupOrder"].ToString() == "1" || dr["GroupOrder"].ToString()=="3")
                     {
@@ -1926,6 +1935,11 @@ namespace PrjPrinter
                 foreach (DataRow dr1 in dtdpdetails.Rows)
                 {
                         intdtdrop = intdtdrop + 1;
+                        // The lines a break inside this row left on the last page are not printed again.
+                        if (i == introwcnt && intdtdrop <= intresumeline)
+                        {
+                            continue;
+                        }
                         int dtnewline = 0;
                         DataRow[] drnewline = dtprintdtdetails.Select("PPD_Ypos=" + dr1[0]);
                         foreach (DataRow Row1 in drnewline)
@@ -2054,12 +2068,14 @@ namespace PrjPrinter
                             linenochk++;
                         }
                         // Progress is recorded, and the page checked, after every layout line, not
-                        // only after every row.
-                        intPrintedRecord = i + 1;
-                        if (PrintNextpageVaidate(e, dtsales, StrHeader,0,worddrop,Nextdetailcnt,i,intdropcnt))
+                        // only after every row. A row is printed once its last layout line is.
+                        intresumeline = intdtdrop < dtdpdetails.Rows.Count ? intdtdrop : 0;
+                        intPrintedRecord = intresumeline > 0 ? i : i + 1;
+                        if (PrintNextpageVaidate(e, dtsales, StrHeader,0,worddrop,Nextdetailcnt,intresumeline > 0 ? i - 1 : i,intdropcnt))
                         {
-                            // The next page resumes at the row after the one just completed.
-                            introwcnt = i + 1;
+                            // The next page resumes at the row after the one just completed, or at
+                            // the next layout line of a row the break fell inside.
+                            introwcnt = intresumeline > 0 ? i : i + 1;
                             intworddroprowcnt = intdropcnt + 1;
                             return;
                         }
@@ -2078,7 +2094,11 @@ namespace PrjPrinter
         /// </summary>
         public string[] subWordDrop(string StrValue, int Textlenght)
         {
-            
+            // A length of 0 means no limit, as it does for a field's printed text.
+            if (Textlenght == 0)
+            {
+                Textlenght = int.MaxValue;
+            }
             string[] Strspl = new string[1];
             string cValue = StrValue;
             string[] words = cValue.TrimStart().TrimEnd().Split(' ');
@@ -2087,8 +2107,6 @@ namespace PrjPrinter
                 if (i == 0) //Ist iteration
                 {
                     int len = Textlenght;
-                    // Expects a Textlenght above zero when the first word is not empty, because
-                    // the chunk index advances by Textlenght.
                     for (int c = 0; c < words[i].Length; c += len)
                     {
                         if (c == 0)
@@ -2419,7 +2437,8 @@ namespace PrjPrinter
                     {
                         DrawLine(int.Parse(Row1["PPD_Xpos"].ToString()), int.Parse(Row1["PPD_YPos"].ToString()) - dynamicypos, int.Parse(Row1["PPD_Xpos"].ToString()), int.Parse(Row1["PPD_YPos"].ToString()) + int.Parse(Row1["PPD_textlengh"].ToString()), CommonUtil.ConvertToInt(Row1["PPD_ColorCode"].ToString()));
                     }
-                    else
+                    // Paper header and acknowledgement lines belong to page one only.
+                    else if ((Row1["PPD_Section"].ToString() != "1" && Row1["PPD_Section"].ToString() != "6") || IntpageNo == 1)
                     {
                         DrawLine(int.Parse(Row1["PPD_Xpos"].ToString()), int.Parse(Row1["PPD_YPos"].ToString()) - dynamicypos, int.Parse(Row1["PPD_Xpos"].ToString()), int.Parse(Row1["PPD_YPos"].ToString()) + int.Parse(Row1["PPD_textlengh"].ToString()), CommonUtil.ConvertToInt(Row1["PPD_ColorCode"].ToString()));
                     }
@@ -2610,6 +2629,7 @@ namespace PrjPrinter
             foreach (DataRow Row1 in dr)
             {
                 Imgv = null;
+                mStream = new System.IO.MemoryStream();
                 if (blnprintstating)
                 {
                     if (Row1["PPD_Section"].ToString() == "3")
@@ -2620,8 +2640,7 @@ namespace PrjPrinter
                 }
                 else if (Row1["PPD_Section"].ToString() != "3")
                     continue;
-                // Rows without a QR code are expected to carry PPD_ImageData. An empty byte array
-                // draws a filled rectangle instead of an image.
+                // Empty or NULL PPD_ImageData draws a filled rectangle instead of an image.
                 if (Row1["PPD_ImageData"] != DBNull.Value)
                 {
                     mStream = new System.IO.MemoryStream((byte[])Row1["PPD_ImageData"]);
@@ -3183,7 +3202,7 @@ namespace PrjPrinter
                         {
                             iLineCnt = Intftline;
                         }
-                        if (lbdotrow >= (Intdtline + iLineCnt) && iSpcnt != ICnt) 
+                        if (lbdotrow >= (Intdtline + iLineCnt) && iSpcnt != dtsales.Rows.Count) 
                         {
                             for (int i = 0; i < Intdtline + Intftline - lbdotrow; i++)
                             {
@@ -3362,7 +3381,7 @@ namespace PrjPrinter
                             icurCnt = icurCnt - int.Parse(drrow[0]["PPD_textlengh"].ToString());
                             for (int w = 0; w < StrWord.Length; w++)
                             {
-                                if (StrWord[w].ToString().Trim() != "")
+                                if (StrWord[w] != null && StrWord[w].ToString().Trim() != "")
                                 {
                                     if (w != 0)
                                     {
@@ -3711,6 +3730,7 @@ namespace PrjPrinter
  
             // Each copy DisplayInvoice prints on the same instance starts from the first row.
             introwcnt = 0;
+            intresumeline = 0;
             intPrintedRecord = 0;
             intPrintedworddrop = 0;
             intworddroprowcnt = 0;
@@ -3733,7 +3753,7 @@ namespace PrjPrinter
             CutYpos = 0;
             if (dtsalesdetails!=null && dtsalesdetails.Rows.Count > 0)
             {
-                 SubLaserPageDetail(null, dtsalesdetails, "", IntSalesworddrop, IntRtnRowCount + IntDcRowCount + IntReplaceRowCount);
+                 SubLaserPageDetail(null, dtsalesdetails, "", IntSalesworddrop, IntRtnRowCount + IntDcRowCount + IntReplaceRowCount + IntExpRntRowCount);
             }
             if (dtDCdetails != null && dtDCdetails.Rows.Count > 0)
             {

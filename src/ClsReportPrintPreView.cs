@@ -73,6 +73,11 @@ namespace PrjPrinter
         /// </summary>
         int intbackward = 0, intforward = 0, introwcnt = 0, intworddroprowcnt = 0,
                     intPrintedRecord = 0, intPrintedworddrop = 0, intSnocnt = 0, intRtnrowcnt = 0, intDCrowcnt = 0, intrplrowcnt = 0;
+        /// <summary>
+        /// Layout lines of row introwcnt already printed when a page break fell inside the row; 0
+        /// when the row starts afresh.
+        /// </summary>
+        int intresumeline = 0;
         int intline = 0; int IntdotDesSpace = 0; int mmlaservalue = 0;int IntNoofCopy = 0; int linenochk = 0;
         /// <summary>
         /// IntlastYpos is the Y of the last printed row. 0 means none yet, and lines and boxes then
@@ -192,8 +197,8 @@ namespace PrjPrinter
             {
                 Directory.CreateDirectory(pdfdir);
             }
-            // Backslashes in the bill number would otherwise be read as subfolders.
-            pdfdir = pdfdir + @"\" + pdfname.Replace(@"\", "-");
+            // Slashes and backslashes in the bill number would otherwise be read as subfolders.
+            pdfdir = pdfdir + @"\" + pdfname.Replace(@"\", "-").Replace("/", "-");
             IntpageNo = 1;
             // Order on page 1: paper header, acknowledgement, detail, then the page header only if
             // no detail ran, then the paper footer.
@@ -828,7 +833,7 @@ namespace PrjPrinter
                         introwcnt = inti + 1;
                         linenochk = 0;
                         intworddroprowcnt=wordadddrop+1;
-                        Gettotalpage(dtsales, StrHeader, IntRtnCnt, IntSalesworddrop);
+                        Gettotalpage(dtsales, StrHeader, IntRtnCnt, worddrop);
                         return;
                     }
                 }
@@ -943,7 +948,7 @@ namespace PrjPrinter
                 linenochk = 0;
                 // Row, line and serial counters must be zero before the first detail row, whatever
                 // a previous run left.
-                CutYpos = 0; introwcnt = 0; intPrintedRecord = 0; intPrintedworddrop = 0; intworddroprowcnt = 0;
+                CutYpos = 0; introwcnt = 0; intresumeline = 0; intPrintedRecord = 0; intPrintedworddrop = 0; intworddroprowcnt = 0;
                 intSnocnt = 0;
                 if (dtsalesdetails != null && dtsalesdetails.Rows.Count > 0)
                 {
@@ -1016,8 +1021,9 @@ namespace PrjPrinter
                 SubDrawline(IntProfile,true);
             }
             // A page before Frompage is laid out but not drawn, so the graphics state is restored
-            // and the next page is produced at once into the same page event, by recursion.
-            if (!FromPageValidate())
+            // and the next page is produced at once into the same page event, by recursion. When
+            // the report ends before Frompage, the job ends on this page.
+            if (!FromPageValidate() && BlnHasmore)
             {
                 e.HasMorePages = false; 
                 e.Graphics.Restore(transState);
@@ -1261,7 +1267,7 @@ namespace PrjPrinter
                         if (!ToPageValidate()) { return true; }
                         BlnHasmore = false;
                         linenochk = 0;
-                        SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                         return true;
                     }
                     else if (StrPrintMode == "P" && intPrintedRecord != dtsales.Rows.Count + Nextdetailcnt)
@@ -1279,7 +1285,7 @@ namespace PrjPrinter
                         pdfAddNewpage(); IntpageNo++; 
                         BlnHasmore = false;
                         linenochk = 0;
-                        SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                         return true;
                     }
                 }
@@ -1335,7 +1341,7 @@ namespace PrjPrinter
                         if (!ToPageValidate()) { return true; }
                         BlnHasmore = false;
                         linenochk = 0;
-                        SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                         return true;
                     }
                     else if (StrPrintMode == "P")
@@ -1353,7 +1359,7 @@ namespace PrjPrinter
                         pdfAddNewpage(); IntpageNo++;
                         BlnHasmore = false;
                         linenochk = 0;
-                        SubLaserPageDetail(e, dtsales, StrHeader, IntSalesworddrop, Nextdetailcnt);
+                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
                         return true;
                     }
                 }
@@ -1504,7 +1510,11 @@ namespace PrjPrinter
                 {
                     DataRow dr = dtsales.Rows[inti];
                     drTemp = dr;
-                    if (PrintReportID == 3109)
+                    // A row resumed after a page break inside it is numbered already.
+                    if (inti == introwcnt && intresumeline > 0)
+                    {
+                    }
+                    else if (PrintReportID == 3109)
                     {
                         if (StrBillNo != dr["sh_billNo"].ToString())
                         {
@@ -1563,7 +1573,10 @@ namespace PrjPrinter
                                 {
                                     CutYpos = CutYpos + Convert.ToSingle(dremovepageheight) + intbackward;
                                     strfrmdate = dr["sd_billdate"].ToString();
-                                    e.HasMorePages = true;
+                                    if (e != null)
+                                    {
+                                        e.HasMorePages = true;
+                                    }
                                     BlnHasmore = true;
                                     intPrintedRecord = inti;
                                     intSnocnt = 0;
@@ -1572,6 +1585,14 @@ namespace PrjPrinter
                                     IntlastYpos = CutYpos;
                                     introwcnt = inti;
                                     intworddroprowcnt = intlastaddint + 1;
+                                    if (e == null)
+                                    {
+                                        // PDF and Windows print have no page event, so the next date's page is opened here.
+                                        subline();
+                                        if (StrPrintMode == "P") { pdfAddNewpage(); } else if (FromPageValidate()) { DotMatrix.VBWinPrint.newPage(); }
+                                        IntpageNo++; BlnHasmore = false; linenochk = 0;
+                                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
+                                    }
                                     return;
                                 }
                                 intbackward = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
@@ -1589,7 +1610,10 @@ namespace PrjPrinter
                                 {
                                     CutYpos = CutYpos + Convert.ToSingle(dremovepageheight) + intbackward;
                                     strfrmdate = dr["sd_billdate"].ToString();
-                                    e.HasMorePages = true;
+                                    if (e != null)
+                                    {
+                                        e.HasMorePages = true;
+                                    }
                                     BlnHasmore = true;
                                     intPrintedRecord = inti;
                                     intSnocnt = 0;
@@ -1598,6 +1622,14 @@ namespace PrjPrinter
                                     IntlastYpos = CutYpos;
                                     introwcnt = inti;
                                     intworddroprowcnt = intlastaddint + 1;
+                                    if (e == null)
+                                    {
+                                        // PDF and Windows print have no page event, so the next date's page is opened here.
+                                        subline();
+                                        if (StrPrintMode == "P") { pdfAddNewpage(); } else if (FromPageValidate()) { DotMatrix.VBWinPrint.newPage(); }
+                                        IntpageNo++; BlnHasmore = false; linenochk = 0;
+                                        SubLaserPageDetail(e, dtsales, StrHeader, worddrop, Nextdetailcnt);
+                                    }
                                     return;
                                 }
                                 if (IntpageNo != 1)
@@ -1676,6 +1708,11 @@ namespace PrjPrinter
                     foreach (DataRow ditemrow in dtpagedrow.Rows)
                     {
                         defaultypos++;
+                        // The lines a break inside this row left on the last page are not printed again.
+                        if (inti == introwcnt && defaultypos <= intresumeline)
+                        {
+                            continue;
+                        }
                         ladeddline = 0;
                         //Table Column Details
                         DataRow[] drItemArr = dtprintdtdetails.Select("PPD_Ypos=" + ditemrow[0]);
@@ -1807,13 +1844,16 @@ namespace PrjPrinter
                             dremovepageheight = 0;
                             linenochk++;
                         }
-                        intPrintedRecord = inti+1;
+                        // A row counts as printed once its last layout line is; a break before that
+                        // resumes the row at its next layout line.
+                        intresumeline = defaultypos < dtpagedrow.Rows.Count ? (int)defaultypos : 0;
+                        intPrintedRecord = intresumeline > 0 ? inti : inti + 1;
                         // The page break check runs after every layout line, not only after each
                         // item. intPrintedRecord is set first because the check compares it with
                         // the row total.
-                        if (PrintNextpageVaidate(e, dtsales, StrHeader, 0, worddrop, Nextdetailcnt, inti, intlastaddint))
+                        if (PrintNextpageVaidate(e, dtsales, StrHeader, 0, worddrop, Nextdetailcnt, intresumeline > 0 ? inti - 1 : inti, intlastaddint))
                         {
-                            introwcnt = inti + 1;
+                            introwcnt = intresumeline > 0 ? inti : inti + 1;
                             intworddroprowcnt = intlastaddint +1;
                             return;
                         }
@@ -1868,8 +1908,12 @@ namespace PrjPrinter
             // Splits on single spaces after trimming. The first word is cut into chunks of
             // Textlenght, with "-" added to the first chunk when more chunks follow. Later words
             // are added greedily and are never cut. Example with width 8: "ABCDEFGHIJK LMNOP QR"
-            // gives "ABCDEFGH-", "IJK", "LMNOP", "QR". Textlenght must be at least 1. An empty
-            // value returns one null piece, which callers skip.
+            // gives "ABCDEFGH-", "IJK", "LMNOP", "QR". A Textlenght of 0 means no limit, as it does
+            // for a field's printed text. An empty value returns one null piece, which callers skip.
+            if (Textlenght == 0)
+            {
+                Textlenght = int.MaxValue;
+            }
             string[] Strarr = new string[1];
 
             string orgtextval = StrValue;
@@ -2233,7 +2277,8 @@ namespace PrjPrinter
                             int.Parse(result1["PPD_YPos"].ToString())-inthedline1, int.Parse(result1["PPD_Xpos"].ToString()),
                             (int.Parse(result1["PPD_YPos"].ToString()) + int.Parse(result1["PPD_textlengh"].ToString())));
                     }
-                    else
+                    // Paper header and acknowledgement lines belong to page one only.
+                    else if ((result1["PPD_Section"].ToString() != "1" && result1["PPD_Section"].ToString() != "6") || IntpageNo == 1)
                     {
                         DrawLine(int.Parse(result1["PPD_Xpos"].ToString()),
                             int.Parse(result1["PPD_YPos"].ToString())-inthedline1, int.Parse(result1["PPD_Xpos"].ToString()),
@@ -2393,6 +2438,8 @@ namespace PrjPrinter
                     }
 
                 }
+                // Empty or NULL image data draws the plain rectangle.
+                MStream = new MemoryStream();
                 if (drBox["PPD_ImageData"] != System.DBNull.Value)
                 {
                     imagedata = (System.Byte[])drBox["PPD_ImageData"];

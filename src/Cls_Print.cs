@@ -7,6 +7,7 @@ using System.IO;
 using GarreDor.Common;
 using System.Windows.Forms;
 using System.Drawing .Printing;
+using System.Text.RegularExpressions;
 
 namespace PrjPrinter
 {
@@ -490,7 +491,7 @@ namespace PrjPrinter
         public string GetProfileFor(string ProfileFor)
         {
             object value;
-            value = new DatabaseUtil().GetValue("select PPF_desc from PrePrint_ProfileFor where PPF_sht='" + SqlText(ProfileFor) + "' ", null);
+            value = new DatabaseUtil().GetValue("select PPF_desc from PrePrint_ProfileFor where PPF_sht='" + SqlText(ProfileFor) + "' ", "");
             return value.ToString();
         }
 
@@ -715,7 +716,7 @@ namespace PrjPrinter
             {
 
             }
-            return dsPrint1.Tables[0];
+            return dsPrint1 == null ? null : dsPrint1.Tables[0];
         }
 
         public DataTable GetPrintField(int IntType, string Seaction)
@@ -1038,7 +1039,8 @@ namespace PrjPrinter
                 DataTable dt = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Footer_Qry where PFQ_Sht='" + SqlText(ProfileFor) + "'  and PFQ_ID='" + QryID + "' ");
                 if (dt != null)
                 {
-                    DataTable dt2 = new DatabaseUtil().ExecuteQuery(GetQuerydataReplace(dt.Rows[0]["PFQ_Qry"].ToString(), dt.Rows[0]["PFQ_HdrClm"].ToString(), dt.Rows[0]["PFQ_DtlClm"].ToString(),dtHeader,Dtdetail));
+                    List<KeyValuePair> lstParam = new List<KeyValuePair>();
+                    DataTable dt2 = new DatabaseUtil().ExecuteQuery(GetQuerydataReplace(dt.Rows[0]["PFQ_Qry"].ToString(), dt.Rows[0]["PFQ_HdrClm"].ToString(), dt.Rows[0]["PFQ_DtlClm"].ToString(),dtHeader,Dtdetail,lstParam), lstParam);
                     dt1 = dt2;
                
                 }
@@ -1054,7 +1056,7 @@ namespace PrjPrinter
             }
         }
 
-        private string GetQuerydataReplace(string strQty, string HederParam, string DetailParam, DataTable DtHead, DataTable DtDetail)
+        private string GetQuerydataReplace(string strQty, string HederParam, string DetailParam, DataTable DtHead, DataTable DtDetail, List<KeyValuePair> lstParam)
         {
             strQty = strQty.Replace("<<@COMPANYCODES>>", GlobalVariables.companyCode.ToString());
             strQty = strQty.Replace("<<@Tranyear>>", GlobalVariables.TranYear);
@@ -1064,7 +1066,10 @@ namespace PrjPrinter
                 foreach (string str_Param in HederParam.Split(','))
                 {
                     SplParam = str_Param.Split('|');
-                    strQty = strQty.Replace("<<" + SplParam[0].ToString() + ">>", DtHead.Rows[0][SplParam[1].ToString()].ToString());
+                    // A header value goes in as a parameter, in place of the placeholder and its
+                    // quotes, so a quote in the value (a name like O'Brien) stays part of it.
+                    strQty = Regex.Replace(strQty, "'?<<" + Regex.Escape(SplParam[0].ToString()) + ">>'?", "@" + SplParam[0].ToString());
+                    lstParam.Add(new KeyValuePair("@" + SplParam[0].ToString(), DtHead.Rows[0][SplParam[1].ToString()].ToString()));
                 }
             }
 

@@ -29,5 +29,28 @@ namespace PrjPrinter.Tests
             Assert.Equal(new[] { main, plain, unset, inactive }, all.Rows.Cast<DataRow>().Select(r => (int)r["PPH_ProfileID"]));
             Assert.Equal(new[] { main, plain, unset }, active.Rows.Cast<DataRow>().Select(r => (int)r["PPH_ProfileID"]));
         }
+
+        // A document type that PrePrint_ProfileFor does not hold has no name and no rows.
+        [Fact]
+        public void AnUnknownDocumentTypeHasNoNameAndNoRows()
+        {
+            Assert.Equal("", new Cls_Print().GetProfileFor("ZZ"));
+            Assert.Null(new Cls_Print().GetSalesValue(0, 1, "ZZ", 1, "2026", "", ""));
+        }
+
+        // A summary query's header value goes in as a value, a quote in a name included.
+        [Fact]
+        public void SummaryQueryTakesAHeaderValueHoldingAQuote()
+        {
+            int qry = (int)new DatabaseUtil().GetValue("insert into PrePrint_Footer_Qry (PFQ_Sht, PFQ_Qry, PFQ_HdrClm, PFQ_DtlClm) values ('T', @qry, 'name|Cus_Name|1', '') returning PFQ_ID",
+                Prms("@qry", "select c.cus_name \"Name\" from customer_master c where c.cus_name <> '<<name>>' order by 1"), 0);
+            DataTable header = new DataTable();
+            header.Columns.Add("Cus_Name");
+            header.Rows.Add("D'Souza Traders");
+
+            DataTable rows = new Cls_Print().GetSummarydatavale("T", qry, header, null);
+
+            Assert.Equal(new[] { "Anand Stores", "Walk-in Customer" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
+        }
     }
 }
