@@ -151,7 +151,7 @@ namespace PrjPrinter
             }
             ObjPrntSave.SavePrintHeaderData();
 
-            tbllabprofilename.Text = CmbProfileFor.Text.ToString() + " :" + TxtprofileName.Text + " [ " + IntProfileID + " ]";
+            tbllabprofilename.Text = CmbProfileFor.Text.ToString() + " :" + TxtprofileName.Text + " [ " + ObjPrntSave.IntPPH_ProfileID + " ]";
             try
             {
                 // An active value of "0" reads as inactive. Any other value reads as active.
@@ -288,9 +288,11 @@ namespace PrjPrinter
                 string strfilepath;
 
                 string xmlPath = Strpath;
+                // Slashes are dropped from the profile's name, as for the backup, so the file stays in
+                // the chosen folder.
                 if (string.IsNullOrEmpty(StrfName))
                 {
-                    strfilepath = xmlPath + "//" + CmbProfile.Text + ".xml";
+                    strfilepath = xmlPath + "//" + CmbProfile.Text.Replace("/", "") + ".xml";
                 }
                 else
                 {
@@ -380,7 +382,8 @@ namespace PrjPrinter
 
         private void editProfileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowDialog();
+            // The form is open already; the open profile's header is edited, as with the Edit button.
+            TSBEditProfile_Click(sender, e);
         }
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -434,9 +437,10 @@ namespace PrjPrinter
                     byte[] ibyte = new byte[fs.Length];
 
                     fs.Read(ibyte, 0, Convert.ToInt32(fs.Length));
+                    fs.Close();
                     objBox.BKimage = ibyte;
-                    // The stream is left open because Image.FromStream needs its source stream for
-                    // the life of the image. BKimage keeps the raw bytes for saving.
+                    // The memory stream is left open because Image.FromStream needs its source
+                    // stream for the life of the image. BKimage keeps the raw bytes for saving.
                     MemoryStream mstr = new MemoryStream(ibyte);
                     objBox.Image = Image.FromStream(mstr);
                     objBox.Refresh();
@@ -520,7 +524,7 @@ namespace PrjPrinter
                     if (Control.ModifierKeys == Keys.Control)
                     {
                         dd.ObjCurrent = null;                        
-                        int intid = 0;
+                        int intid = -1;
                         int intlength = _Labels.Length;
                         for (int i = 0; i < intlength; i++)
                         {
@@ -530,7 +534,7 @@ namespace PrjPrinter
                                 break;
                             }
                         }
-                        if (intid == 0)
+                        if (intid == -1)
                         {
                             TSBLeft.Enabled = true;
                             TSBRight.Enabled = true;
@@ -783,6 +787,11 @@ namespace PrjPrinter
                         else if (_Labels[i].ParentID > 0)
                         {
                             _Labels[i].BackColor = System.Drawing.Color.LightSkyBlue;
+                        }
+                        else if (_Labels[i].FieldType == "Horizontal Line" || _Labels[i].FieldType == "Vertical Line")
+                        {
+                            _Labels[i].BackColor = System.Drawing.Color.FromArgb(-16777216);
+                            _Labels[i].ForeColor = System.Drawing.Color.FromArgb(-16777216);
                         }
                         else
                         {

@@ -479,9 +479,13 @@ namespace PrjPrinter
                     g.DrawLine(numpen, 0, Ytop, PicMain.Width, Ytop);
                     Ytop += objprint.lineheight;
                 }
+                numpen.Dispose();
             }
 
 
+            mypen.Dispose();
+            mypen1.Dispose();
+            g.Dispose();
             // The bitmap is assigned last, so the canvas shows every zone line at once.
             PicMain.Image = m_Bitmap;
         }

@@ -139,6 +139,12 @@ namespace PrjPrinter
             temp.SkipPrint = "0";
             temp.FrontSpace = 0;
             temp.BringToFront();
+            // Boxes and summaries go behind the other items, as they load, so items over them stay
+            // clickable.
+            if (temp.FieldType == "Box" || temp.FieldType == "Summary")
+            {
+                temp.SendToBack();
+            }
             if (dtControl.Rows[0][0].ToString() == "Field")
             {
                 dd.Cnttype = Controltype.Label;
@@ -401,6 +407,14 @@ namespace PrjPrinter
                         {
                             _Labels[i].BackColor = Color.LightBlue;
                         }
+                        else if (_Labels[i].FieldType == "Summary")
+                        {
+                            _Labels[i].BackColor = Color.LightYellow;
+                        }
+                        else if (_Labels[i].ParentID > 0)
+                        {
+                            _Labels[i].BackColor = Color.LightSkyBlue;
+                        }
                         else
                         {
                             _Labels[i].BackColor = Color.White;
@@ -527,6 +541,7 @@ namespace PrjPrinter
                     FileStream fs = new FileStream(Ofd.FileName, FileMode.Open, FileAccess.Read);
                     byte[] bytes = new byte[fs.Length];
                     fs.Read(bytes, 0, Convert.ToInt32(fs.Length));
+                    fs.Close();
                     // The raw file bytes are kept for saving. The displayed image is decoded from
                     // a copy of them.
                     objCurrent.BKimage = bytes;
@@ -687,7 +702,12 @@ namespace PrjPrinter
             {
                 return;
             }
-            StreamReader streamToPrint = new StreamReader(ObjprintView.StrPPH_fileName);
+            // The file stays open from page to page, so each page goes on where the last one stopped.
+            if (streamToPrint == null)
+            {
+                streamToPrint = new StreamReader(ObjprintView.StrPPH_fileName);
+            }
+            count = 0;
             float linesPerPage = 0;
             float yPos = 0;
             float leftMargin = e.MarginBounds.Left;
@@ -695,8 +715,8 @@ namespace PrjPrinter
             string line = null;
             linesPerPage = e.MarginBounds.Height /
                printFont.GetHeight(e.Graphics);
-            // count is a field rather than a local and is reset to 0 only before a preview. The
-            // count test comes first, so a full page stops before ReadLine is called.
+            // count counts the lines of this page. The count test comes first, so a full page stops
+            // before ReadLine is called.
             while (count < linesPerPage &&
                ((line = streamToPrint.ReadLine()) != null))
             {
@@ -705,7 +725,6 @@ namespace PrjPrinter
                    leftMargin, yPos, new StringFormat());
                 count++;
             }
-            streamToPrint.Close();
             // line is still the last printed line when the page filled, and null when the file ran
             // out.
             if (line != null)
@@ -715,6 +734,8 @@ namespace PrjPrinter
             else
             {
                 e.HasMorePages = false;
+                streamToPrint.Close();
+                streamToPrint = null;
             }
         }
 

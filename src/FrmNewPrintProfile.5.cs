@@ -297,9 +297,15 @@ namespace PrjPrinter
                     {
                         NoOfCopy = 1;                      
                     }
-                    ObjReportprintView.WinDotMatrix(profileid, IntReportID, strprntfor, graphics, companyid, tranyear, GDtHeader, GDtDetail,
-                        printername, papeerwidth, float.Parse(dt.Rows[0]["PPH_PaperWidth"].ToString()),
-                        dt.Rows[0]["PPH_orientation"].ToString() == "L" ? true : false, 1, frompage, topage);
+                    // Each copy is printed under its own number, from the first row, by an engine of
+                    // its own.
+                    for (int attempt = 0; attempt < NoOfCopy; attempt++)
+                    {
+                        ObjReportprintView = ClsReportPrintPreView.Instance();
+                        ObjReportprintView.WinDotMatrix(profileid, IntReportID, strprntfor, graphics, companyid, tranyear, GDtHeader, GDtDetail,
+                            printername, papeerwidth, float.Parse(dt.Rows[0]["PPH_PaperWidth"].ToString()),
+                            dt.Rows[0]["PPH_orientation"].ToString() == "L" ? true : false, attempt + 1, frompage, topage);
+                    }
                 }
             }
             return "";
@@ -408,6 +414,7 @@ namespace PrjPrinter
                         // shows the real printed footprint.
                         cntrl.Width = image.Width;
                         cntrl.Height = image.Height;
+                        image.Dispose();
                     }
                     else
                     {

@@ -42,6 +42,8 @@ namespace PrjPrinter
         string Gtodate = "";
         string Gtranyear;
         bool Dataload = true;
+        // The dot-matrix output being previewed, open from its first page to its last.
+        System.IO.StreamReader streamToPrint;
         DataTable GDtHeader, GDtDetail;
         int GFrmPage;
         int GToPage;
@@ -563,7 +565,7 @@ namespace PrjPrinter
                 dsImport.ReadXml(xmlPath);
                 // An import file must hold the header table first and the detail table second,
                 // under exactly these table names.
-                if (dsImport.Tables[0].TableName == "Prnt_Header" && dsImport.Tables[1].TableName == "Prnt_Details")
+                if (dsImport.Tables.Count > 1 && dsImport.Tables[0].TableName == "Prnt_Header" && dsImport.Tables[1].TableName == "Prnt_Details")
                 {
                     ObjPrntSave.ProfileImport(dsImport.Tables[0], dsImport.Tables[1]);
                     MessageBox.Show("imported successfully" + Environment.NewLine + "Profile Name :  " + ObjPrntSave.StrPPH_ProfileName);
@@ -603,8 +605,17 @@ namespace PrjPrinter
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
             int intseqno;
-            intseqno = objprint.GetSeqno(Convert.ToInt32(TSTSeqno.Text.ToString()), strPrintFor);
-            Savepdf(IntProfileID, intseqno, strPrintFor, GlobalVariables.companyCode, GlobalVariables.TranYear, true, "", "");
+            intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()), strPrintFor);
+            // As for Print: a bill number that is no number, or names no bill, is refused.
+            if (intseqno != 0)
+            {
+                Savepdf(IntProfileID, intseqno, strPrintFor, GlobalVariables.companyCode, GlobalVariables.TranYear, true, "", "");
+            }
+            else
+            {
+                MessageBox.Show("Enter the Valid Bill No");
+                TSTSeqno.Focus();
+            }
         }
 
         /// <summary>
@@ -627,10 +638,10 @@ namespace PrjPrinter
 
         private void TSBFieldSelect_Click_1(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(TSTSeqno.Text) && Convert.ToInt32(TSTSeqno.Text.ToString()) != 0)
+            if (!string.IsNullOrEmpty(TSTSeqno.Text) && CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()) != 0)
             {
                 int intseqno;
-                intseqno = objprint.GetSeqno(Convert.ToInt32(TSTSeqno.Text.ToString()), strPrintFor);
+                intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()), strPrintFor);
                 if (intseqno != 0)
                 { DisplayInvoice(IntProfileID, intseqno, strPrintFor, GlobalVariables.companyCode, GlobalVariables.TranYear, 1, "", "", false, "", 0, 0, 0); }
                 else

@@ -18,7 +18,7 @@ namespace PrjPrinter
             // labels on the canvas lose their text; GDI+ text rendering is used there instead.
             Application.SetCompatibleTextRenderingDefault(Cls_Print.BlnMono);
             // Expects two arguments: an integer company code, then the transaction year.
-            if (args.Length != 0)
+            if (args.Length > 1)
             {
                 GlobalVariables.companyCode = Int32.Parse(args[0].ToString());
                 GlobalVariables.TranYear = args[1].ToString();

@@ -182,6 +182,8 @@ namespace PrjPrinter.Tests
             Tool("TSBdrwbox");
             Click(Canvas, 500, 400);
             Assert.Equal(new[] { "Field 1 100,60 10 Billno", "Label 1 300,60 10 Text", "Horizontal Line 2 100,400 120", "Vertical Line 2 300,400 120", "Box 2 500,400 50/50" }, Rows());
+            // A box goes behind the other items, as it loads, so those over it stay clickable.
+            Assert.Equal(Canvas.Controls.Count - 1, Canvas.Controls.GetChildIndex(Canvas.Controls.OfType<PrnLabel>().Single(l => l.FieldType == "Box")));
             // A new line is all client area, so the mouse reaches it as it reaches a loaded line.
             Assert.All(Canvas.Controls.OfType<PrnLabel>().Where(l => l.FieldType.EndsWith("Line")), l => Assert.Equal(l.Size, l.ClientSize));
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -159,24 +161,26 @@ namespace PrjPrinter.Tests
         [Fact]
         public void ExportWritesTheProfileImportMakesASecondOneAndXmlViewOpens()
         {
+            // A slash in the name is left out of the file's name, as in the backup Edit writes.
             int id = NewProfile(mark);
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_ProfileName=@name where PPH_ProfileID=@id", Prms("@name", "Test " + mark + "/A", "@id", id));
             Open(id);
             string folder = Path.Combine(Path.GetTempPath(), mark);
             Directory.CreateDirectory(folder);
             F<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = folder;
-            string file = folder + "//Test " + mark + ".xml";
+            string file = folder + "//Test " + mark + "A.xml";
             // DialogForm: the window of Mono's folder browser.
             Assert.Equal(new[] { "Do you want to Export is Profile....?", "DialogForm", "Exported successfully\nPath : " + file }, Answering(() => Click("TSBexport")));
             Assert.True(File.Exists(file));
 
             OpenFileDialog open = F<OpenFileDialog>("openFileDialog1");
             Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
-            Assert.Equal("imported successfully\nProfile Name :  Test " + mark, Answering(() => Click("TSBimport"), window =>
+            Assert.Equal("imported successfully\nProfile Name :  Test " + mark + "/A", Answering(() => Click("TSBimport"), window =>
             {
                 ((ComboBox)part("fileNameComboBox")).Text = file;
                 ((Button)part("openSaveButton")).PerformClick();
             }).Last());
-            DataTable copies = Saved();
+            DataTable copies = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Header where PPH_ProfileName=@name order by PPH_ProfileID", Prms("@name", "Test " + mark + "/A"));
             Assert.Equal(2, copies.Rows.Count);
             Assert.Equal(15, new Cls_Print().GetDSPrnDetails(Convert.ToInt32(copies.Rows[1]["PPH_ProfileID"]), 0).Tables[0].Rows.Count);
 
@@ -263,6 +267,43 @@ namespace PrjPrinter.Tests
             F<ToolStripTextBox>("TSTSeqno").Text = "101";
             string export = Path.GetFullPath("../Export");
             AssertHolds(Written(export, f => Path.GetFileName(f).StartsWith("SB-101_1_") ? PdfText(f) : "", () => Click("tspdf")), "SB/101", "Anand Stores");
+        }
+
+        // A bill number that is no number is refused by Preview and PDF as by Print.
+        [Fact]
+        public void PreviewAndPdfRefuseABillNumberThatIsNoNumber()
+        {
+            Open(NewProfile(mark));
+            F<ToolStripTextBox>("TSTSeqno").Text = "SB101";
+            Assert.Equal(new[] { "Enter the Valid Bill No" }, Answering(() => Click("TSBPreView")));
+            Assert.Equal(new[] { "Enter the Valid Bill No" }, Answering(() => Click("tspdf")));
+        }
+
+        // The dot-matrix preview pages through the spool file: the bill's 69 lines fill a page and run
+        // onto a second, which shows the rest.
+        [Fact]
+        public void DotMatrixPreviewShowsEveryPageOfTheSpoolFile()
+        {
+            Open(NewProfile(mark, 1, 0));
+            F<ToolStripTextBox>("TSTSeqno").Text = "101";
+            bool[] inked = null;
+            Answering(() => Click("TSBPreView"), window =>
+            {
+                PrintPreviewControl control = ((PrintPreviewDialog)window).PrintPreviewControl;
+                PreviewPageInfo[] pages = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                inked = pages.Select(page => Inked((Bitmap)page.Image)).ToArray();
+                window.Close();
+            });
+            Assert.Equal(new[] { true, true }, inked);
+        }
+
+        static bool Inked(Bitmap page)
+        {
+            for (int y = 0; y < page.Height; y += 2)
+                for (int x = 0; x < page.Width; x += 2)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5)
+                        return true;
+            return false;
         }
     }
 }

@@ -480,5 +480,26 @@ namespace PrjPrinter.Tests
             AssertHolds(pdf, "R-77", "Report Customer", "Report line one", "Report line two", "12.5", "19.50");
             Assert.True(form.ISPrinted);
         }
+
+        // A Windows-print profile of two copies prints both in report mode, each under its description.
+        [Fact]
+        public void ReportModePrintsEveryCopyOfAWindowsPrintProfile()
+        {
+            int windows = NewProfile(mark, 1, 1);
+            new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_NoOfCopy=2 where PPH_ProfileID=@id", Prms("@id", windows));
+            DataTable header = new DataTable();
+            foreach (string column in new[] { "Billno", "Cus_Name", "NetAmount", "IRN" })
+                header.Columns.Add(column);
+            header.Rows.Add("R-78", "Report Customer", "12.50", "");
+            DataTable detail = new DataTable();
+            foreach (string column in new[] { "Sno", "Prod_Name", "Amount" })
+                detail.Columns.Add(column);
+            detail.Rows.Add("1", "Report line one", "12.50");
+            FrmPrint form = Shown(new FrmPrint("S", 7, header, detail, false) { SelectedProfileID = windows });
+            string[] pdfs = OnPdfQueue(2, () => Click(form, "CmdPrint"));
+            Assert.All(pdfs, pdf => AssertHolds(pdf, "R-78", "Report line one"));
+            Assert.Single(pdfs, p => p.Contains("Original"));
+            Assert.Single(pdfs, p => p.Contains("Duplicate"));
+        }
     }
 }
