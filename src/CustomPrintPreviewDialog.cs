@@ -52,6 +52,7 @@ namespace PrjPrinter
             FrmNewPrintProfile frm = new FrmNewPrintProfile();
             
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         // Mono's preview leaves its own print controller on the document, so a later Print() of it
@@ -68,7 +69,7 @@ namespace PrjPrinter
             // Null when nobody has subscribed.
             if (this.PrintDocument != null)
             {
-                this.PrintDocument(EventArgs.Empty, EventArgs.Empty);
+                this.PrintDocument(this, EventArgs.Empty);
             }
         }
         private void InitializeComponent()

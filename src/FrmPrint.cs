@@ -342,8 +342,9 @@ namespace PrjPrinter
                         intfrmpage = CommonUtil.ConvertToInt(txtfrmpage.Text);
                         intTopage = CommonUtil.ConvertToInt(txttopage.Text);
                         // Zero in either box is passed through as is. The field tooltips describe
-                        // zero as "from the first page" and "to the last page".
-                        if (intfrmpage > intTopage)
+                        // zero as "from the first page" and "to the last page", so any from-page
+                        // goes with a to-page of 0.
+                        if (intTopage != 0 && intfrmpage > intTopage)
                         {
                             // Returns without closing, so the user can correct the range.
                             MessageBox.Show("To Page be Greater than From Page");
@@ -778,7 +779,7 @@ namespace PrjPrinter
                         {
                             intfrmpage = CommonUtil.ConvertToInt(txtfrmpage.Text);
                             intTopage = CommonUtil.ConvertToInt(txttopage.Text);
-                            if (intfrmpage > intTopage)
+                            if (intTopage != 0 && intfrmpage > intTopage)
                             {
                                 MessageBox.Show("To Page be Greater than From Page");
                                 {
@@ -881,7 +882,7 @@ namespace PrjPrinter
                         {
                             intfrmpage = CommonUtil.ConvertToInt(txtfrmpage.Text);
                             intTopage = CommonUtil.ConvertToInt(txttopage.Text);
-                            if (intfrmpage > intTopage)
+                            if (intTopage != 0 && intfrmpage > intTopage)
                             {
                                 MessageBox.Show("To Page be Greater than From Page");
                                 {
@@ -895,7 +896,7 @@ namespace PrjPrinter
                             intTopage = 0;
                         }
                     }
-                    strDtDisplayReport = FrmNew.DisplayReport(int.Parse(CmbProfile.SelectedValue.ToString()), Reportid, strPrintFor, GlobalVariables.companyCode, Tranyear, int.Parse(txtNoOfcopy.Text), dtheader, dtdetail, false, "", intfrmpage, intTopage);
+                    strDtDisplayReport = FrmNew.DisplayReport(int.Parse(CmbProfile.SelectedValue.ToString()), Reportid, strPrintFor, GlobalVariables.companyCode, Tranyear, CommonUtil.ConvertToInt(txtNoOfcopy.Text), dtheader, dtdetail, false, "", intfrmpage, intTopage);
                     if (strDtDisplayReport.ToString() == "Please select the default printer")
                     {
                         this.OpenPrinterselection();
@@ -920,9 +921,9 @@ namespace PrjPrinter
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
@@ -1376,8 +1377,9 @@ namespace PrjPrinter
 
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
 
             }
