@@ -359,7 +359,7 @@ namespace PrjPrinter
             this.TSBPreView.Text = "Preview";
             this.TSBPreView.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.TSBPreView.Visible = false;
-            this.TSBPreView.Click += new System.EventHandler(this.TSBFieldSelect_Click_1);
+            this.TSBPreView.Click += new System.EventHandler(this.TSBPreView_Click);
             // 
             // TSBprint
             // 
@@ -377,7 +377,7 @@ namespace PrjPrinter
             this.tspdf.Text = "PDF";
             this.tspdf.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.tspdf.Visible = false;
-            this.tspdf.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tspdf.Click += new System.EventHandler(this.tspdf_Click);
             // 
             // TSBexport
             // 
@@ -1445,7 +1445,7 @@ namespace PrjPrinter
             // 
             // prnDocument
             // 
-            this.prnDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+            this.prnDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.prnDocument_PrintPage);
             // 
             // PrntDocprint
             // 

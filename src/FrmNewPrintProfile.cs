@@ -29,7 +29,7 @@ namespace PrjPrinter
         Cls_Print objprint;
         ClsPrintPreView ObjprintView;
         ClsReportPrintPreView ObjReportprintView;
-        Cls_Property dd = new Cls_Property();
+        Cls_Property ObjProperty = new Cls_Property();
         PrintProfile objprt;
         ClsPrintsave ObjPrntSave = new ClsPrintsave();
         string strPrintFor;
@@ -467,7 +467,7 @@ namespace PrjPrinter
                 { PicMain.Controls.Remove(ctl); }
             } while (PicMain.Controls.Count != 0);
             // The selection goes with the controls, so no key release saves it into the new profile.
-            dd.ObjCurrent = null;
+            ObjProperty.ObjCurrent = null;
             Array.Resize(ref _Labels, 0);
             // A blank bitmap the size of PicMain replaces the previous profile's drawing.
             System.Drawing.Bitmap flag = new Bitmap(PicMain.Width, PicMain.Height);
@@ -602,7 +602,7 @@ namespace PrjPrinter
         /// Saves the entered bill as a PDF, using the open profile and the current company and
         /// transaction year.
         /// </summary>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void tspdf_Click(object sender, EventArgs e)
         {
             int intseqno;
             intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()), strPrintFor);
@@ -636,7 +636,7 @@ namespace PrjPrinter
             SubWindows("PrintField");
         }
 
-        private void TSBFieldSelect_Click_1(object sender, EventArgs e)
+        private void TSBPreView_Click(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(TSTSeqno.Text) && CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()) != 0)
             {
@@ -682,7 +682,7 @@ namespace PrjPrinter
                 if (_Labels[j] != null)
                 {
                     _Labels[j].Left = _Labels[0].Left;
-                    objprt.Savedetails(_Labels[j], IntProfileID, dd.printmode);
+                    objprt.Savedetails(_Labels[j], IntProfileID, ObjProperty.printmode);
                 }
                 SelectBox.HideHandles();
             }
@@ -699,7 +699,7 @@ namespace PrjPrinter
                 if (_Labels[j] != null)
                 {
                     _Labels[j].Top = _Labels[0].Top;
-                    objprt.Savedetails(_Labels[j], IntProfileID, dd.printmode);
+                    objprt.Savedetails(_Labels[j], IntProfileID, ObjProperty.printmode);
                 }
                 SelectBox.HideHandles();
             }
@@ -725,7 +725,7 @@ namespace PrjPrinter
             dtControl.Columns.Add("ControlString", typeof(string));
             dtControl.Columns.Add("ControlSection", typeof(int));
             SubWindows("");
-            PPGmain.SelectedObject = dd;
+            PPGmain.SelectedObject = ObjProperty;
         }
 
         private void TSBProperty_Click(object sender, EventArgs e)

@@ -294,7 +294,7 @@ namespace PrjPrinter
             this.CmdPdf.TabIndex = 3;
             this.CmdPdf.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.CmdPdf.UseVisualStyleBackColor = true;
-            this.CmdPdf.Click += new System.EventHandler(this.button1_Click);
+            this.CmdPdf.Click += new System.EventHandler(this.CmdPdf_Click);
             // 
             // BtnWhatsapp
             // 
@@ -327,7 +327,7 @@ namespace PrjPrinter
             this.OpenWhatsppWind.Name = "OpenWhatsppWind";
             this.OpenWhatsppWind.Size = new System.Drawing.Size(206, 22);
             this.OpenWhatsppWind.Text = "Open Whatsapp Window";
-            this.OpenWhatsppWind.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.OpenWhatsppWind.Click += new System.EventHandler(this.OpenWhatsppWind_Click);
             // 
             // PanCopyDesc
             // 

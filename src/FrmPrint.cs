@@ -1018,7 +1018,7 @@ namespace PrjPrinter
             this.Close();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void CmdPdf_Click(object sender, EventArgs e)
         {
             if (CmbProfile.SelectedValue == null)
             {
@@ -1896,11 +1896,11 @@ namespace PrjPrinter
                     // Entries are numbered from 0 for "All". For example, "Original,Duplicate"
                     // gives All at 0, Original at 1 and Duplicate at 2, matching the index
                     // CmdPrint_Click passes on.
-                    Cbocopydesc.Items.Add(new c<string, int>("All", 0));
+                    Cbocopydesc.Items.Add(new ComboItem<string, int>("All", 0));
                     string[] StrCopyDescList = StrCopyDesc.Split(',');
                     for (int i = 0; i < StrCopyDescList.Length; i++)
                     {
-                        Cbocopydesc.Items.Add(new c<string, int>(StrCopyDescList[i].ToString(), i + 1));
+                        Cbocopydesc.Items.Add(new ComboItem<string, int>(StrCopyDescList[i].ToString(), i + 1));
                     }
                     Cbocopydesc.SelectedIndex = 0;
                     Cbocopydesc.SelectedValue = 0;
@@ -2056,7 +2056,7 @@ namespace PrjPrinter
         /// <summary>
         /// The editable WhatsApp window works for a single document only.
         /// </summary>
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void OpenWhatsppWind_Click(object sender, EventArgs e)
         {
             if (intseqno != 0)
             {

@@ -9,7 +9,7 @@ namespace PrjPrinter
     /// <summary>
     /// Font sizes offered for the Size row of the property grid.
     /// </summary>
-    public sealed class StringListConverter1 : StringConverter
+    public sealed class FontSizeListConverter : StringConverter
     {
         public static string[] value = { "6", "7", "8", "9", "10", "11", "12", "14", "16", "18", "20", "22", "24", "26", "28", "36", "48", "72" };
 

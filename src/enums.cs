@@ -25,7 +25,7 @@ namespace PrjPrinter
     /// <summary>
     /// Text alignment choices, with Description giving the display text.
     /// </summary>
-    internal enum DrinkDoses
+    internal enum FieldAlignment
     {
         [Description("Left")]
         Left = 0,

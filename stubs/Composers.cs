@@ -19,7 +19,7 @@ namespace GarreDor.Common
 
         public MailComposer(string to, List<KeyValues> attachments, List<KeyValues> placeholders, int profileId, bool show)
         {
-            Layout("Mail", attachments);
+            LayoutWindow("Mail", attachments);
             DataRow header = Template(profileId);
             TxtTo.Text = to;
             TxtSubject.Text = Fill(header == null ? "" : header["PPH_mailsubjects"].ToString(), placeholders);
@@ -33,7 +33,7 @@ namespace GarreDor.Common
                 ShowDialog();
         }
 
-        protected void Layout(string title, List<KeyValues> attachments)
+        protected void LayoutWindow(string title, List<KeyValues> attachments)
         {
             Text = title;
             Attachments = attachments ?? new List<KeyValues>();
@@ -69,7 +69,7 @@ namespace GarreDor.Common
     {
         public WhatsappComposer(bool group, List<KeyValues> attachments, int messageType, List<KeyValues> placeholders, bool show, int profileId, string mobile)
         {
-            Layout("WhatsApp", attachments);
+            LayoutWindow("WhatsApp", attachments);
             TxtSubject.Visible = false;
             DataRow header = Template(profileId);
             TxtTo.Text = mobile;

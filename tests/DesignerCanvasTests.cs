@@ -61,7 +61,7 @@ namespace PrjPrinter.Tests
             return new DatabaseUtil().ExecuteQuery("select * from PrePrint_Details where PPD_FieldIndex=@index", Prms("@index", index)).Rows.Cast<DataRow>().Single();
         }
 
-        // A field of the form: a control, a menu item, or the property-grid object dd.
+        // A field of the form: a control, a menu item, or the property-grid object ObjProperty.
         T F<T>(string name)
         {
             return (T)typeof(FrmNewPrintProfile).GetField(name, Hidden).GetValue(form);
@@ -329,7 +329,7 @@ namespace PrjPrinter.Tests
             TreeView tree = F<TreeView>("TVPrintField");
             tree.SelectedNode = tree.Nodes.Find(field.ToString(), true).Single();
             PrnLabel bill = Item(field);
-            Assert.Same(bill, F<Cls_Property>("dd").ObjCurrent);
+            Assert.Same(bill, F<Cls_Property>("ObjProperty").ObjCurrent);
             Assert.Contains(Canvas.Controls.OfType<Label>(), h => h.Visible && h.Location == new Point(bill.Right, bill.Bottom));
             Press(Keys.Control | Keys.Down, Keys.ControlKey);
             Assert.Equal(41, Row(field)["PPD_YPos"]);

@@ -116,7 +116,7 @@ namespace PrjPrinter
             // Setting Parent adds the control to PicMain.Controls, where the summary selection
             // searches for children.
             temp.Parent = PicMain;
-            temp.DotMatrixfnt = dd.FntName;
+            temp.DotMatrixfnt = ObjProperty.FntName;
             // Lines keep the None set above, as they load; a border leaves a 2 px line no client area to click.
             if (temp.FieldType != "Horizontal Line" && temp.FieldType != "Vertical Line")
                 temp.BorderStyle = BorderStyle.FixedSingle;
@@ -131,9 +131,9 @@ namespace PrjPrinter
             temp.DoubleClick += ctrl_DoubleClick;
             temp.ContextMenuStrip = CMTemp;
 
-            dd.Intprofile = IntProfileID;
-            dd.Intmanualsapace = ObjPrntSave.IntPPH_manualSpc;
-            dd.StrPrintName = objprint.PrinterName;
+            ObjProperty.Intprofile = IntProfileID;
+            ObjProperty.Intmanualsapace = ObjPrntSave.IntPPH_manualSpc;
+            ObjProperty.StrPrintName = objprint.PrinterName;
 
             temp.Section = section;
             temp.SkipPrint = "0";
@@ -147,32 +147,32 @@ namespace PrjPrinter
             }
             if (dtControl.Rows[0][0].ToString() == "Field")
             {
-                dd.Cnttype = Controltype.Label;
+                ObjProperty.Cnttype = Controltype.Label;
                 temp.Width = (int)(temp.Length * 10);
             }
             else if (dtControl.Rows[0][0].ToString() == "Vertical Line")
             {
-                dd.Cnttype = Controltype.Verticalline;
+                ObjProperty.Cnttype = Controltype.Verticalline;
             }
             else if (dtControl.Rows[0][0].ToString() == "Horizontal Line")
             {
-                dd.Cnttype = Controltype.Horizontalline;
+                ObjProperty.Cnttype = Controltype.Horizontalline;
             }
             else if (dtControl.Rows[0][0].ToString() == "Box")
             {
                 // A click on a box or summary also triggers pasting of the next queued control.
                 temp.MouseDown += PicMain_MouseDown;
-                dd.Cnttype = Controltype.Box;
+                ObjProperty.Cnttype = Controltype.Box;
                 temp.ContextMenuStrip = BoxMenu;
             }
             else if (dtControl.Rows[0][0].ToString() == "Summary")
             {
                 temp.MouseDown += PicMain_MouseDown;
-                dd.Cnttype = Controltype.Summary;
+                ObjProperty.Cnttype = Controltype.Summary;
             }
             else
             {
-                dd.Cnttype = Controltype.InputBox;
+                ObjProperty.Cnttype = Controltype.InputBox;
                 temp.Width = (int)(temp.Length * 10);
             }
 
@@ -210,11 +210,11 @@ namespace PrjPrinter
 
             temp.Left = X;
             temp.Top = Y;
-            dd.ObjCurrent = temp;
+            ObjProperty.ObjCurrent = temp;
             SelectBox.WireControl(temp);
             // The stored position is in millimetres, while the screen position stays in pixels.
-            dd.IntXpos = objprint.GetMMValue(X);
-            dd.IntYpos = objprint.GetMMValue(Y);
+            ObjProperty.IntXpos = objprint.GetMMValue(X);
+            ObjProperty.IntYpos = objprint.GetMMValue(Y);
             SubWindows("PropertyWin");
             PPGmain.Refresh();
             if (temp.FieldType == "Label")
@@ -486,9 +486,9 @@ namespace PrjPrinter
                 mMouseDown = true;
                 startx = e.X;
                 starty = e.Y;
-                dd.ObjCurrent = objCurrent;
-                dd.StrPrintName = objprint.PrinterName;
-                dd.Intprofile = IntProfileID;
+                ObjProperty.ObjCurrent = objCurrent;
+                ObjProperty.StrPrintName = objprint.PrinterName;
+                ObjProperty.Intprofile = IntProfileID;
                 SelectBox.WireControl(objCurrent);
                 PPGmain.Refresh();
                 SubWindows("PropertyWin");
@@ -503,7 +503,7 @@ namespace PrjPrinter
         {
             PrnLabel objCurrent = sender as PrnLabel;
             // Each drop writes the control's state straight back to the profile.
-            objprt.Savedetails(sender, IntProfileID, dd.printmode);
+            objprt.Savedetails(sender, IntProfileID, ObjProperty.printmode);
             mMouseDown = false;
             PPGmain.Refresh();
             startx = 0;
@@ -515,7 +515,7 @@ namespace PrjPrinter
             PrnLabel objCurrent = sender as PrnLabel;
             // The drag follows only the selected control and stops as soon as the mouse-up clears
             // mMouseDown.
-            if (dd.ObjCurrent == objCurrent && mMouseDown)
+            if (ObjProperty.ObjCurrent == objCurrent && mMouseDown)
             {
                 SectionValidate(objCurrent, e.X, e.Y);
 
@@ -523,10 +523,10 @@ namespace PrjPrinter
         }
         private void Ctrl_MouseLeave(object sender, EventArgs e)
         {
-            if (dd.ObjCurrent != null)
+            if (ObjProperty.ObjCurrent != null)
             {
                 // This saves the selected control, which need not be the one the mouse left.
-                objprt.Savedetails(dd.ObjCurrent, IntProfileID, dd.printmode);
+                objprt.Savedetails(ObjProperty.ObjCurrent, IntProfileID, ObjProperty.printmode);
             }
         }
 
@@ -680,7 +680,7 @@ namespace PrjPrinter
             PanFieldSelection.Visible = true;
             PanHeaderDetails.Visible = false;
         }
-        private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        private void prnDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             // A non-zero report id selects the report printer. Otherwise the invoice printer is
             // used with the current copy number.

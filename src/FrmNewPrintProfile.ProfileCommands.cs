@@ -444,7 +444,7 @@ namespace PrjPrinter
                     MemoryStream mstr = new MemoryStream(ibyte);
                     objBox.Image = Image.FromStream(mstr);
                     objBox.Refresh();
-                    objprt.Savedetails(objBox, IntProfileID, dd.printmode);
+                    objprt.Savedetails(objBox, IntProfileID, ObjProperty.printmode);
                 }
 
             }
@@ -460,7 +460,7 @@ namespace PrjPrinter
                 if (ob.ShowDialog() == DialogResult.OK)
                 {
                     objBox.BackColor = ob.Color;
-                    objprt.Savedetails(objBox, IntProfileID, dd.printmode);
+                    objprt.Savedetails(objBox, IntProfileID, ObjProperty.printmode);
                 }
             }
         }
@@ -523,7 +523,7 @@ namespace PrjPrinter
                     // selecting it alone. Non-box labels are highlighted green while grouped.
                     if (Control.ModifierKeys == Keys.Control)
                     {
-                        dd.ObjCurrent = null;                        
+                        ObjProperty.ObjCurrent = null;                        
                         int intid = -1;
                         int intlength = _Labels.Length;
                         for (int i = 0; i < intlength; i++)
@@ -608,7 +608,7 @@ namespace PrjPrinter
             // type colour back, and _Labels ends empty.
             if (e.KeyCode == Keys.Escape)
             {
-                dd.ObjCurrent = null;
+                ObjProperty.ObjCurrent = null;
                 SelectBox.HideHandles();
                 SubWindows("FieldSelect");
                 TSBLeft.Enabled = false;
@@ -663,7 +663,7 @@ namespace PrjPrinter
                 return;
             }
             int legnth = _Labels.Length;
-            if (dd.ObjCurrent != null)
+            if (ObjProperty.ObjCurrent != null)
             {
                 #region ALT
                 // Alt with arrow keys resizes lines one pixel at a time. Horizontal lines change
@@ -671,26 +671,26 @@ namespace PrjPrinter
                 if (e.Alt)
                 {
                     this.ActiveControl = null;
-                    if (dd.ObjCurrent.FieldType == "Horizontal Line")
+                    if (ObjProperty.ObjCurrent.FieldType == "Horizontal Line")
                     {
                         if (e.Alt && e.KeyCode == Keys.Right)
                         {
-                            dd.ObjCurrent.Width = dd.ObjCurrent.Width + 1;
+                            ObjProperty.ObjCurrent.Width = ObjProperty.ObjCurrent.Width + 1;
                         }
                         if (e.Alt && e.KeyCode == Keys.Left)
                         {
-                            dd.ObjCurrent.Width = dd.ObjCurrent.Width - 1;
+                            ObjProperty.ObjCurrent.Width = ObjProperty.ObjCurrent.Width - 1;
                         }
                     }
-                    else if (dd.ObjCurrent.FieldType == "Vertical Line")
+                    else if (ObjProperty.ObjCurrent.FieldType == "Vertical Line")
                     {
                         if (e.Alt && e.KeyCode == Keys.Down)
                         {
-                            dd.ObjCurrent.Height = dd.ObjCurrent.Height + 1;
+                            ObjProperty.ObjCurrent.Height = ObjProperty.ObjCurrent.Height + 1;
                         }
                         if (e.Alt && e.KeyCode == Keys.Up)
                         {
-                            dd.ObjCurrent.Height = dd.ObjCurrent.Height - 1;
+                            ObjProperty.ObjCurrent.Height = ObjProperty.ObjCurrent.Height - 1;
                         }
                     }
                     PPGmain.Refresh();
@@ -706,23 +706,23 @@ namespace PrjPrinter
                     this.ActiveControl = null;
                     if (e.Control && e.KeyCode == Keys.Left)
                     {
-                        SectionValidate(dd.ObjCurrent, -1, 0);
+                        SectionValidate(ObjProperty.ObjCurrent, -1, 0);
                     }
                     else if (e.Control && e.KeyCode == Keys.Right)
                     {
-                        SectionValidate(dd.ObjCurrent, 1, 0);
+                        SectionValidate(ObjProperty.ObjCurrent, 1, 0);
                     }
                     else if (e.Control && e.KeyCode == Keys.Up)
                     {
-                        SectionValidate(dd.ObjCurrent, 0, -1);
+                        SectionValidate(ObjProperty.ObjCurrent, 0, -1);
                     }
                     else if (e.Control && e.KeyCode == Keys.Down)
                     {
-                        SectionValidate(dd.ObjCurrent, 0, 1);
+                        SectionValidate(ObjProperty.ObjCurrent, 0, 1);
                     }
                     else if (e.Control && e.KeyCode == Keys.C)
                     {
-                        copyobj = dd.ObjCurrent;
+                        copyobj = ObjProperty.ObjCurrent;
                     }
                     PPGmain.Refresh();
                     SelectBox.MoveHandles();
@@ -737,7 +737,7 @@ namespace PrjPrinter
                     {
                         // Same cascade as the Remove menu item: child labels of a query field go
                         // first, then the field itself.
-                        if (dd.ObjCurrent.QryID > 0)
+                        if (ObjProperty.ObjCurrent.QryID > 0)
                         {
                             List<Resources.PrnLabel> ObjPrnLabel = new List<PrnLabel>();
                             foreach (Control cr in PicMain.Controls)
@@ -745,7 +745,7 @@ namespace PrjPrinter
                                 if (cr.GetType() == typeof(Resources.PrnLabel))
                                 {
                                     PrnLabel c = (PrnLabel)cr;
-                                    if (c.ParentID == dd.ObjCurrent.ID)
+                                    if (c.ParentID == ObjProperty.ObjCurrent.ID)
                                     {
                                         objprint.DeleteDetailsData(c.ID.ToString());
                                         ObjPrnLabel.Add(c);
@@ -759,8 +759,8 @@ namespace PrjPrinter
                             }
                         }
 
-                        objprint.DeleteDetailsData(dd.ObjCurrent.ID.ToString());
-                        PicMain.Controls.Remove(dd.ObjCurrent);
+                        objprint.DeleteDetailsData(ObjProperty.ObjCurrent.ID.ToString());
+                        PicMain.Controls.Remove(ObjProperty.ObjCurrent);
                         SelectBox.HideHandles();
                         PicMain.Refresh();
                         return;
@@ -770,7 +770,7 @@ namespace PrjPrinter
             }
             else if (e.Control && e.KeyCode == Keys.A)
             {
-                dd.ObjCurrent = null;
+                ObjProperty.ObjCurrent = null;
                 int s1 = _Labels.Length;
                 for (int i = 0; i < s1; i++)
                 {
@@ -888,9 +888,9 @@ namespace PrjPrinter
             int legnth = _Labels.Length;
             // Positions are saved only on key releases that report no Alt or Ctrl. Either the
             // single current control or every grouped label is written.
-            if (dd.ObjCurrent != null && !e.Alt && !e.Control)
+            if (ObjProperty.ObjCurrent != null && !e.Alt && !e.Control)
             {
-                objprt.Savedetails(dd.ObjCurrent, IntProfileID, dd.printmode);
+                objprt.Savedetails(ObjProperty.ObjCurrent, IntProfileID, ObjProperty.printmode);
             }
             else if (legnth > 0 && !e.Alt && !e.Control)
             {
@@ -898,7 +898,7 @@ namespace PrjPrinter
                 {
                     if (_Labels[i] != null)
                     {
-                        objprt.Savedetails(_Labels[i], IntProfileID, dd.printmode);
+                        objprt.Savedetails(_Labels[i], IntProfileID, ObjProperty.printmode);
                     }
                 }
             }
@@ -992,8 +992,8 @@ namespace PrjPrinter
             // here.
             IntProfileID = short.Parse(StrProfileID);
             ObjPrntSave.GetHeaderDetails(StrProfileID);
-            dd.Intmanualsapace = ObjPrntSave.IntPPH_manualSpc;
-            dd.StrPrintName = objprint.PrinterName;
+            ObjProperty.Intmanualsapace = ObjPrntSave.IntPPH_manualSpc;
+            ObjProperty.StrPrintName = objprint.PrinterName;
             objprint.SetpageSize(StrProfileID);
             tblhrline.Enabled = false;
             TSBdrawline.Enabled = false;
@@ -1006,15 +1006,15 @@ namespace PrjPrinter
             // paper model 2 turns line drawing off again.
             if (ObjPrntSave.IntPPH_PrinterType == 1 && ObjPrntSave.IntPPH_Winprint == 0)
             {
-                dd.printmode = printmode.DotMatrix;
+                ObjProperty.printmode = printmode.DotMatrix;
             }
             else if (ObjPrntSave.IntPPH_PrinterType == 1 && ObjPrntSave.IntPPH_Winprint == 1)
             {
-                dd.printmode = printmode.DotWindows;
+                ObjProperty.printmode = printmode.DotWindows;
             }
             else
             {
-                dd.printmode = printmode.Laser;
+                ObjProperty.printmode = printmode.Laser;
                 tblhrline.Enabled = true;
                 TSBdrawline.Enabled = true;
                 TSBdrwbox.Enabled = true;

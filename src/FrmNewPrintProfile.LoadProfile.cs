@@ -53,7 +53,7 @@ namespace PrjPrinter
                     // Section may be stored with decimals. Convert.ToInt32 rounds half to even, so
                     // "1.5" becomes 2.
                     prnLabel.Section = Convert.ToInt32(double.Parse(drow["PPD_Section"].ToString()));
-                    if (dd.printmode == printmode.DotMatrix || dd.printmode == printmode.DotWindows)
+                    if (ObjProperty.printmode == printmode.DotMatrix || ObjProperty.printmode == printmode.DotWindows)
                     {
                         prnLabel.DotMatrixfnt = drow["PPD_FontName"].ToString();
                     }
@@ -317,7 +317,7 @@ namespace PrjPrinter
                     prnLabel.Left = Convert.ToInt32(drow["PPD_Xpos"].ToString());
                     prnLabel.Top = Convert.ToInt32(drow["PPD_YPos"].ToString());
                     prnLabel.Section = Convert.ToInt32(double.Parse(drow["PPD_Section"].ToString()));
-                    if (dd.printmode == printmode.DotMatrix || dd.printmode == printmode.DotWindows)
+                    if (ObjProperty.printmode == printmode.DotMatrix || ObjProperty.printmode == printmode.DotWindows)
                     {
                         prnLabel.DotMatrixfnt = drow["PPD_FontName"].ToString();
                     }
@@ -415,7 +415,7 @@ namespace PrjPrinter
         /// </summary>
         private void SetHeaderFooter()
         {
-            this.PPGmain.SelectedObject = dd;
+            this.PPGmain.SelectedObject = ObjProperty;
             this.PPGmain.PropertySort = PropertySort.Categorized;
 
             PicMain.Width = objprint.pagewidth;
@@ -501,8 +501,8 @@ namespace PrjPrinter
             PrnLabel m_boxctrl = Objsender as PrnLabel;
             // The millimetre position shown in the grid is taken before the move, so it reflects
             // the location the drag started from.
-            dd.IntXpos = objprint.GetMMValue((float)m_boxctrl.Location.X);
-            dd.IntYpos = objprint.GetMMValue((float)m_boxctrl.Location.Y);
+            ObjProperty.IntXpos = objprint.GetMMValue((float)m_boxctrl.Location.X);
+            ObjProperty.IntYpos = objprint.GetMMValue((float)m_boxctrl.Location.Y);
             // Summary columns are checked only against their parent box, with no section rules.
             // All four edges must stay inside the parent after the move, otherwise false is
             // returned and the column does not move.

@@ -237,9 +237,9 @@ namespace PrjPrinter
                 }
             }
         }
-        DrinkDoses _cnttextalign;
+        FieldAlignment _cnttextalign;
         [Browsable(true), DisplayName("TextAlign"), Description("TextAlign"), ReadOnly(false)]
-        public DrinkDoses cnttextalign
+        public FieldAlignment cnttextalign
         {
             get { return _cnttextalign; }
             set
@@ -247,17 +247,17 @@ namespace PrjPrinter
                 _cnttextalign = value;
                 // This setter has no change check and no null check on ObjCurrent; each alignment
                 // change saves straight away.
-                if (cnttextalign == DrinkDoses.Right)
+                if (cnttextalign == FieldAlignment.Right)
                 {
                     ObjCurrent.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                     Savedetails(ObjCurrent, Intprofile, printmode);
                 }
-                else if (cnttextalign == DrinkDoses.Left)
+                else if (cnttextalign == FieldAlignment.Left)
                 {
                     ObjCurrent.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     Savedetails(ObjCurrent, Intprofile, printmode);
                 }
-                else if (cnttextalign == DrinkDoses.Center)
+                else if (cnttextalign == FieldAlignment.Center)
                 {
                     ObjCurrent.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                     Savedetails(ObjCurrent, Intprofile, printmode);
@@ -343,15 +343,15 @@ namespace PrjPrinter
                     }
                     if (value.TextAlign == System.Drawing.ContentAlignment.MiddleRight)
                     {
-                        this.cnttextalign = DrinkDoses.Right;
+                        this.cnttextalign = FieldAlignment.Right;
                     }
                     else if (value.TextAlign == System.Drawing.ContentAlignment.MiddleLeft)
                     {
-                        this.cnttextalign = DrinkDoses.Left;
+                        this.cnttextalign = FieldAlignment.Left;
                     }
                     else if (value.TextAlign == System.Drawing.ContentAlignment.MiddleCenter)
                     {
-                        this.cnttextalign = DrinkDoses.Center;
+                        this.cnttextalign = FieldAlignment.Center;
                     }
                 }
             }
@@ -563,7 +563,7 @@ namespace PrjPrinter
 
         string _FontSize;
 
-        [Category("Font"), DisplayName("Size"), Browsable(true), DefaultValue(8), TypeConverter(typeof(StringListConverter1)), ReadOnly(false)]
+        [Category("Font"), DisplayName("Size"), Browsable(true), DefaultValue(8), TypeConverter(typeof(FontSizeListConverter)), ReadOnly(false)]
         public string FontSize
         {
             get { return _FontSize; }
@@ -628,14 +628,14 @@ namespace PrjPrinter
 
 
         [Browsable(false)]
-        public string[] AvailableUserList
+        public string[] AvailableFontNames
         {
             set { StringListConverter.value = value; }
         }
         [Browsable(false)]
-        public string[] AvailableUsersize
+        public string[] AvailableFontSizes
         {
-            set { StringListConverter1.value = value; }
+            set { FontSizeListConverter.value = value; }
         }
 
         private bool Fntload = true;

@@ -3,12 +3,12 @@ namespace PrjPrinter
     /// <summary>
     /// Combo box item: shows Text, carries Value (DisplayMember "Text", ValueMember "Value").
     /// </summary>
-    public class c<T1, T2>
+    public class ComboItem<T1, T2>
     {
         public T1 Text { get; set; }
         public T2 Value { get; set; }
 
-        public c(T1 text, T2 value)
+        public ComboItem(T1 text, T2 value)
         {
             Text = text;
             Value = value;

@@ -333,7 +333,7 @@ namespace PrjPrinter
                             if (item != null)
                             {
                                 item.ForeColor = colorange.Color;
-                                objprt.Savedetails(item, IntProfileID, dd.printmode);
+                                objprt.Savedetails(item, IntProfileID, ObjProperty.printmode);
                             }
                             SelectBox.HideHandles();
                         }
@@ -342,7 +342,7 @@ namespace PrjPrinter
                     else
                     {
                         control.ForeColor = colorange.Color;
-                        objprt.Savedetails(control, IntProfileID, dd.printmode);
+                        objprt.Savedetails(control, IntProfileID, ObjProperty.printmode);
                     }
                 }
             }
