@@ -1,4 +1,4 @@
--- The settings rows PrjPrinter's jobs need: document types, options, dot-matrix fonts, summary queries, configuration.
+-- The settings rows PrjPrinter needs: document types, options, dot-matrix fonts, summary queries, configuration.
 insert into PrePrint_ProfileFor (PPF_sht, PPF_desc, PPF_hrdStorePrcs, PPF_dtlStorePrcs, PPF_mailStorePrcs, PPF_ExcelSP, PPF_HrdTable)
 values ('S', 'Sales Bill', 'salesprintheader', 'salesprintdetail', 'salesprintmail', 'salesprintexcel', 'salesbillseqno');
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -105,9 +104,9 @@ namespace PrjPrinter.Tests
             object driver = xplat.GetField("driver", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             object keyboard = driver.GetType().GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             byte[] keys = (byte[])keyboard.GetType().GetField("key_state_table", Hidden).GetValue(keyboard);
-            keys[0x11] = 0x80;
+            keys[(int)Keys.ControlKey] = 0x80;
             try { clicks(); }
-            finally { keys[0x11] = 0; }
+            finally { keys[(int)Keys.ControlKey] = 0; }
         }
 
         void Tool(string button)
@@ -191,7 +190,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void DragResizeAlignNudgeCopyPasteAndDeleteAreSaved()
         {
-            int field = NewItem(1, "Field", "Billno", 100, 40), text = NewItem(1, "Label", "Text", 300, 80), box = NewItem(2, "Box", "", 200, 300, 50, 50);
+            int field = NewItem(PrintSection.PaperHeader, "Field", "Billno", 100, 40), text = NewItem(PrintSection.PaperHeader, "Label", "Text", 300, 80), box = NewItem(PrintSection.Details, "Box", "", 200, 300, 50, 50);
             Open();
             PrnLabel bill = Item(field), label = Item(text), frame = Item(box);
             Mouse(bill, 5, 5, "MouseDown");
@@ -226,7 +225,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void NewDropsTheSelectionSoAKeyReleaseLeavesTheItemInItsProfile()
         {
-            int field = NewItem(1, "Field", "Cus_Name", 100, 40);
+            int field = NewItem(PrintSection.PaperHeader, "Field", "Cus_Name", 100, 40);
             Open();
             Click(Item(field));
             Tool("TSBNewProfile");
@@ -237,7 +236,7 @@ namespace PrjPrinter.Tests
         [Fact]
         public void PropertyGridAndFontColourEditsAreSaved()
         {
-            int text = NewItem(1, "Label", "Text", 300, 80);
+            int text = NewItem(PrintSection.PaperHeader, "Label", "Text", 300, 80);
             Open();
             Click(Item(text));
             PropertyGrid grid = F<PropertyGrid>("PPGmain");
@@ -254,8 +253,8 @@ namespace PrjPrinter.Tests
         [Fact]
         public void BoxTakesAnImageChangesOrderAndShowsTheQRSample()
         {
-            int box = NewItem(2, "Box", "", 200, 300, 50, 50);
-            NewItem(2, "Field", "Prod_Name", 210, 310);
+            int box = NewItem(PrintSection.Details, "Box", "", 200, 300, 50, 50);
+            NewItem(PrintSection.Details, "Field", "Prod_Name", 210, 310);
             string image = Path.Combine(Path.GetTempPath(), "canvas" + id + ".png");
             using (Bitmap bitmap = new Bitmap(40, 30))
                 bitmap.Save(image);
@@ -309,12 +308,12 @@ namespace PrjPrinter.Tests
         [Fact]
         public void BandConversionMovesThePaperHeaderItemsToThePageHeader()
         {
-            int text = NewItem(1, "Label", "Text", 300, 80);
+            int text = NewItem(PrintSection.PaperHeader, "Label", "Text", 300, 80);
             Open();
             Mouse(Canvas, 300, 50, "MouseMove");
             Menu(Canvas, "CntPageheader");
-            Assert.Equal(4, Row(text)["PPD_Section"]);
-            Assert.Equal(4, Item(text).Section);
+            Assert.Equal(PrintSection.PageHeader, Row(text)["PPD_Section"]);
+            Assert.Equal(PrintSection.PageHeader, Item(text).Section);
             DataRow header = new DatabaseUtil().ExecuteQuery("select PPH_PaperHeader, PPH_PageHeader from PrePrint_Header where PPH_ProfileID=@id", Prms("@id", id)).Rows[0];
             Assert.Equal(new object[] { 0f, 50f }, header.ItemArray);
         }
@@ -322,8 +321,8 @@ namespace PrjPrinter.Tests
         [Fact]
         public void SelectingAFieldInTheTreeSelectsItOnTheCanvas()
         {
-            NewItem(1, "Label", "Text", 300, 80);
-            int field = NewItem(1, "Field", "Billno", 100, 40);
+            NewItem(PrintSection.PaperHeader, "Label", "Text", 300, 80);
+            int field = NewItem(PrintSection.PaperHeader, "Field", "Billno", 100, 40);
             Open();
             Tool("TSBFields");
             TreeView tree = F<TreeView>("TVPrintField");

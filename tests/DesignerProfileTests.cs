@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GarreDor.Common;
@@ -15,7 +14,7 @@ using static PrjPrinter.Tests.TestDb;
 
 namespace PrjPrinter.Tests
 {
-    // The designer's profile jobs (header, open, export/import, child profiles, preview, print and PDF of a
+    // The designer's profile work (header, open, export/import, child profiles, preview, print and PDF of a
     // sample bill), each through the form's toolbar and panel buttons as a user clicks them.
     public class DesignerProfileTests : IDisposable
     {
@@ -195,9 +194,9 @@ namespace PrjPrinter.Tests
             Open(NewProfile(mark));
             Click("BtnEdit");
             Click("TSBEditProfile");
-            Assert.Equal(9, F<ComboBox>("CboSize").SelectedValue);
+            Assert.Equal((int)PaperKind.A4, F<ComboBox>("CboSize").SelectedValue);
             Click("Cmdsave");
-            Assert.Equal(9, Saved().Rows[0]["PPH_RawKind"]);
+            Assert.Equal((int)PaperKind.A4, Saved().Rows[0]["PPH_RawKind"]);
         }
 
         [Fact]

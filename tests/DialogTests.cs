@@ -56,7 +56,7 @@ namespace PrjPrinter.Tests
                 queue.Columns.Add("ControlSection", typeof(int));
                 foreach (DataRow dr in form.dtControl.Rows)
                     queue.ImportRow(dr);
-                Assert.Equal(new object[] { "Field", "TaxAmt", 3 }, queue.Rows.Cast<DataRow>().Single().ItemArray);
+                Assert.Equal(new object[] { "Field", "TaxAmt", PrintSection.PaperFooter }, queue.Rows.Cast<DataRow>().Single().ItemArray);
             }
         }
 
@@ -86,9 +86,9 @@ namespace PrjPrinter.Tests
             Cls_Print objprint = new Cls_Print();
             DataSet ds = objprint.GetDSPrnHeader(id);
             ds.Tables[0].TableName = "Prnt_Header";
-            DataSet dt = objprint.GetDSPrnDetails(id, 0);
-            dt.Tables[0].TableName = "Prnt_Details";
-            ds.Merge(dt);
+            DataSet details = objprint.GetDSPrnDetails(id, 0);
+            details.Tables[0].TableName = "Prnt_Details";
+            ds.Merge(details);
             string path = Path.Combine(Path.GetTempPath(), "preview" + id + ".xml");
             ds.WriteXml(path);
             using (FrmPreView form = new FrmPreView())

@@ -77,8 +77,8 @@ namespace PrjPrinter.Tests
             {
                 using (Bitmap bitmap = new Bitmap(10, 10))
                 using (Graphics g = Graphics.FromImage(bitmap))
-                    for (int attempt = 0; attempt < 3; attempt++)
-                        view.WinDotMatrix(id, 1, "S", g, 1, "2026", "", "", "PDF", 297, 210, false, attempt + 1, 0, 0);
+                    for (int copy = 0; copy < 3; copy++)
+                        view.WinDotMatrix(id, 1, "S", g, 1, "2026", "", "", "PDF", 297, 210, false, copy + 1, 0, 0);
             }, 3);
 
             foreach (string text in copies)
@@ -237,8 +237,8 @@ namespace PrjPrinter.Tests
             view.SubDotMatrix(printer, id, 90, "S", 1, "2025", "", "", true, 1, 0, 0);
             File.Delete(view.StrPPH_fileName);
 
-            string lines = File.ReadAllText(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", printer)).Single());
-            AssertHolds(lines, "SB/90", "Service charge");
+            string text = File.ReadAllText(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool", printer)).Single());
+            AssertHolds(text, "SB/90", "Service charge");
         }
 
         // Report 3109 lists bills by date, each date on a page of its own; saved as PDF, where no page

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using GarreDor.Common;
 using PrjPrinter.Resources;
@@ -31,7 +32,7 @@ namespace PrjPrinter.Tests
             save.IntPPH_NoOfRows = 12; save.IntPPH_NoOfCopy = 2; save.IntPPH_Winprint = 1; save.IntPPH_PaperModel = 1;
             save.StrPPH_PrinterName = "PDF"; save.IntPPH_forward = 3; save.IntPPH_Backward = 4; save.IntPPH_linespace = 5;
             save.IntPPH_GroupbyTotal = 1; save.IntPPH_Active = 1; save.IntPPH_Automail = 1; save.IntPPH_CopyTobottom = 2;
-            save.DblPPH_CopySpace = 2.5f; save.IntPPH_rawkind = 9; save.StrPPH_orientation = "L";
+            save.DblPPH_CopySpace = 2.5f; save.IntPPH_rawkind = (int)PaperKind.A4; save.StrPPH_orientation = "L";
             save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_OrderName = "Sno"; save.StrPPH_GroupbyName = "Prod_Name";
             save.SavePrintHeaderData();
             return save;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Text;
 using GarreDor.Common;
@@ -51,20 +52,20 @@ namespace PrjPrinter.Tests
         internal static int NewProfile(string mark, int printerType = 0, int winPrint = 0, int rows = 0)
         {
             ClsPrintsave save = NewHeader(mark, "S", printerType, winPrint, rows);
-            Item(save, 1, "Label", "", "TAX INVOICE", 300, 20, 20);
-            Item(save, 1, "Field", "Billno", "", 30, 60, 12);
-            Item(save, 1, "Field", "TotalPageNo", "", 200, 60, 3);
-            Item(save, 1, "Field", "Cus_Name", "", 30, 85, 30);
-            Item(save, 1, "Field", "PrintCopyDesc", "", 300, 85, 12);
-            Item(save, 4, "Label", "", "Item", 30, 160, 10);
-            Item(save, 4, "Label", "", "Amount", 400, 160, 10, 0, 2);
-            Item(save, 2, "Field", "Prod_Name", "", 30, 200, 25);
-            Item(save, 2, "Field", "Amount", "", 400, 200, 10, 0, 2);
-            Item(save, 3, "Label", "", "Net Amount", 400, 1030, 12);
-            Item(save, 3, "Field", "NetAmount", "", 550, 1030, 10, 0, 2);
-            Item(save, 1, "Box", "IRN", "", 650, 10, 80, 80, 1, "80");
-            Item(save, 4, "Box", "", "", 20, 155, 30, 720, 1, "", -1);
-            Item(save, 4, "Horizontal Line", "", "", 20, 185, 720, 1);
+            Item(save, PrintSection.PaperHeader, "Label", "", "TAX INVOICE", 300, 20, 20);
+            Item(save, PrintSection.PaperHeader, "Field", "Billno", "", 30, 60, 12);
+            Item(save, PrintSection.PaperHeader, "Field", "TotalPageNo", "", 200, 60, 3);
+            Item(save, PrintSection.PaperHeader, "Field", "Cus_Name", "", 30, 85, 30);
+            Item(save, PrintSection.PaperHeader, "Field", "PrintCopyDesc", "", 300, 85, 12);
+            Item(save, PrintSection.PageHeader, "Label", "", "Item", 30, 160, 10);
+            Item(save, PrintSection.PageHeader, "Label", "", "Amount", 400, 160, 10, 0, 2);
+            Item(save, PrintSection.Details, "Field", "Prod_Name", "", 30, 200, 25);
+            Item(save, PrintSection.Details, "Field", "Amount", "", 400, 200, 10, 0, 2);
+            Item(save, PrintSection.PaperFooter, "Label", "", "Net Amount", 400, 1030, 12);
+            Item(save, PrintSection.PaperFooter, "Field", "NetAmount", "", 550, 1030, 10, 0, 2);
+            Item(save, PrintSection.PaperHeader, "Box", "IRN", "", 650, 10, 80, 80, 1, "80");
+            Item(save, PrintSection.PageHeader, "Box", "", "", 20, 155, 30, 720, 1, "", -1);
+            Item(save, PrintSection.PageHeader, "Horizontal Line", "", "", 20, 185, 720, 1);
             return save.IntPPH_ProfileID;
         }
 
@@ -74,9 +75,9 @@ namespace PrjPrinter.Tests
         {
             ClsPrintsave save = NewHeader(mark, profileFor, 0, 0, 0);
             for (int i = 0; i < header.Length; i++)
-                Item(save, 1, "Field", header[i], "", 30, 60 + 25 * i, 20);
+                Item(save, PrintSection.PaperHeader, "Field", header[i], "", 30, 60 + 25 * i, 20);
             for (int i = 0; i < detail.Length; i++)
-                Item(save, 2, "Field", detail[i], "", 30 + 200 * i, 200, 20);
+                Item(save, PrintSection.Details, "Field", detail[i], "", 30 + 200 * i, 200, 20);
             return save.IntPPH_ProfileID;
         }
 
@@ -89,12 +90,12 @@ namespace PrjPrinter.Tests
             save.DblPPH_PaperHeader = 40; save.DblPPH_PageHeader = 10; save.DblPPH_PageDetail = 200;
             save.DblPPH_PageFooter = 17; save.DblPPH_PaperFooter = 30;
             save.IntPPH_PaperModel = 1; save.IntPPH_PrinterType = printerType; save.IntPPH_Winprint = winPrint; save.IntPPH_NoOfRows = rows;
-            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.IntPPH_rawkind = 9;
+            save.IntPPH_NoOfCopy = 1; save.IntPPH_Active = 1; save.StrPPH_orientation = "P"; save.IntPPH_rawkind = (int)PaperKind.A4;
             save.StrPPH_Copydesc = "Original,Duplicate"; save.StrPPH_PrinterName = "PDF";
             save.SavePrintHeaderData();
             new DatabaseUtil().ExecuteStatement("update PrePrint_Header set PPH_mailsubjects=@subject, PPH_mailbody=@body, PPH_whatsappcontent=@whatsapp where PPH_ProfileID=@id",
                 Prms("@subject", "Bill <<Billno>> " + mark, "@body", "Dear <<Cus_Name>>, bill <<Billno>> is attached.", "@whatsapp", "Bill <<Billno>> " + mark, "@id", save.IntPPH_ProfileID));
-            Item(save, 1, "Label", "", mark, 30, 20, 20);
+            Item(save, PrintSection.PaperHeader, "Label", "", mark, 30, 20, 20);
             return save;
         }
 
