@@ -34,8 +34,7 @@ namespace PrjPrinter
            dr["pdbs_prefix_suffix"] = "";
            dr["pdbs_character_length"] = 0;
            dr["pdbs_character"] = " ";
-           SetPrintDesignBarcodeSettingVariables setPrintDesignBarcodeSettingVariables = new SetPrintDesignBarcodeSettingVariables(dr, barcodevalue);
-            return setPrintDesignBarcodeSettingVariables.BarcodeImage;
+            return new SetPrintDesignBarcodeSettingVariables(dr, barcodevalue).BarcodeImage;
         }
 
     }

@@ -188,9 +188,9 @@ namespace PrjPrinter
         }
         #endregion
 
-        public void SetpageSize(string IntProfileId)
+        public void SetpageSize(string StrProfileId)
         {
-            DataTable dt = new DatabaseUtil().ExecuteQuery("Select * From PrePrint_Header where PPH_ProfileID='" + SqlText(IntProfileId) + "'");
+            DataTable dt = new DatabaseUtil().ExecuteQuery("Select * From PrePrint_Header where PPH_ProfileID='" + SqlText(StrProfileId) + "'");
             // When the query gives no table, every property keeps the value it had before the
             // call.
             if (dt != null)
@@ -209,36 +209,32 @@ namespace PrjPrinter
                 Ackwidth = Convert.ToInt32(GetPixelValue(double.Parse(dr["PPH_AckWidth"].ToString())));
                 // Line height is fixed at 4.3 mm for every profile and is not read from the row:
                 // 4.3 / 0.2646 ≈ 16.25, so 16 pixels.
-                lineheight = Convert.ToInt32(GetPixelValue(double.Parse("4.3".ToString())));
+                lineheight = Convert.ToInt32(GetPixelValue(double.Parse("4.3")));
                 PrintType = Convert.ToInt32(dr["PPH_printerType"].ToString());
                 Printwin = Convert.ToInt32(dr["PPH_WinPrint"].ToString());
                 PrinterName = dr["PPH_PrinterName"].ToString();
             }
         }
 
-        public void GetProfileDetails(string IntProfileId)
+        public void GetProfileDetails(string StrProfileId)
         {
             // Only top-level fields (parent 0) are read; child rows come from GetSummaryDetails
             // using the parent id. Fields are sorted by name, descending.
-            dtDetails = new DatabaseUtil().ExecuteQuery("Select * from PrePrint_Details where Ppd_ParentId=0 and PPD_ProfileID='" + SqlText(IntProfileId) + "' Order by PPD_fieldname desc");
+            dtDetails = new DatabaseUtil().ExecuteQuery("Select * from PrePrint_Details where Ppd_ParentId=0 and PPD_ProfileID='" + SqlText(StrProfileId) + "' Order by PPD_fieldname desc");
         }
-        public DataTable GetSummaryDetails(string IntProfileId, string Parentid)
+        public DataTable GetSummaryDetails(string StrProfileId, string Parentid)
         {
-            return  new DatabaseUtil().ExecuteQuery("Select * from PrePrint_Details where Ppd_ParentId='" + SqlText(Parentid) + "' and PPD_ProfileID='" + SqlText(IntProfileId) + "' Order by PPD_fieldname desc");
+            return  new DatabaseUtil().ExecuteQuery("Select * from PrePrint_Details where Ppd_ParentId='" + SqlText(Parentid) + "' and PPD_ProfileID='" + SqlText(StrProfileId) + "' Order by PPD_fieldname desc");
         }
 
         public DataTable GetProfileFor()
         {
-            DataTable dt;
-            dt = new DatabaseUtil().ExecuteQuery("select PPF_desc,PPF_sht from PrePrint_ProfileFor");
-            return dt;
+            return new DatabaseUtil().ExecuteQuery("select PPF_desc,PPF_sht from PrePrint_ProfileFor");
         }
 
         public DataTable Getdefaultvalue(string Strdefault)
         {
-            DataTable dt;
-            dt = new DatabaseUtil().ExecuteQuery("Select * from preprint_DefaultVal where PDV_fieldname='" + SqlText(Strdefault) + "'");
-            return dt;
+            return new DatabaseUtil().ExecuteQuery("Select * from preprint_DefaultVal where PDV_fieldname='" + SqlText(Strdefault) + "'");
         }
 
         /// <summary>
@@ -248,7 +244,6 @@ namespace PrjPrinter
         /// </summary>
         public DataTable GetProfileName(string strProfileFor = "", bool chkactive=false)
         {
-            DataTable dt;
             ProfileFor = strProfileFor;
             string strqry = " Where  1=1 ";
             if (strProfileFor != "")
@@ -260,8 +255,7 @@ namespace PrjPrinter
                 strqry += " and isnull(PPH_Active,1)=1  ";
             }
             strqry += " Order by PPH_Default desc,PPH_ProfileID";
-            dt = new DatabaseUtil().ExecuteQuery("select PPH_ProfileID,PPH_ProfileName,PPH_Active From PrePrint_Header " + strqry);
-            return dt;
+            return new DatabaseUtil().ExecuteQuery("select PPH_ProfileID,PPH_ProfileName,PPH_Active From PrePrint_Header " + strqry);
         }
         
 
@@ -300,14 +294,13 @@ namespace PrjPrinter
                 // with "N" passed as the fallback. Font names come back upper-cased.
                 string strPrinterType = new DatabaseUtil().GetValue("select IsStockAffect from Options where optname='DraftFont'", "N").ToString(); 
 
-                DataTable dt =new  DatabaseUtil().ExecuteQuery("Select UPPER([pdf_FontName]) [pdf_FontName], [pdf_OpenFontCmd], [pdf_OpenFontFunc], [pdf_CloseFontCmd], [pdf_CloseFontFunc], [pdf_PrinterType]  from prePrint_DraftFont where [pdf_PrinterType]='" + SqlText(strPrinterType) + "'");
-                return dt;
+                return new  DatabaseUtil().ExecuteQuery("Select UPPER([pdf_FontName]) [pdf_FontName], [pdf_OpenFontCmd], [pdf_OpenFontFunc], [pdf_CloseFontCmd], [pdf_CloseFontFunc], [pdf_PrinterType]  from prePrint_DraftFont where [pdf_PrinterType]='" + SqlText(strPrinterType) + "'");
             }
             catch (Exception Ex)
             {
                 // Any failure is logged under "UpdateDraftFont" and returns null, so callers must
                 // handle null.
-                CommonUtil.WriteErrorLog("UpdateDraftFont", Ex.Message.ToString());
+                CommonUtil.WriteErrorLog("UpdateDraftFont", Ex.Message);
                 return null;
             }
         }
@@ -315,62 +308,52 @@ namespace PrjPrinter
 
         public DataTable GetPrnHeader(int  IntProfile)
         {
-            DataTable dt = new DataTable();
             // The left join returns the profile row even when this machine has no printer row of
             // its own. The machine is matched by Environment.MachineName.
-            dt = new DatabaseUtil().ExecuteQuery("Select * From PrePrint_Header As H left join PrePrint_systemdt As S On H.PPH_ProfileID=S.PPS_ProfileID and PPS_systemName='"+ Environment.MachineName +"' where PPH_ProfileID='" + IntProfile + "'");
-            return dt;
+            return new DatabaseUtil().ExecuteQuery("Select * From PrePrint_Header As H left join PrePrint_systemdt As S On H.PPH_ProfileID=S.PPS_ProfileID and PPS_systemName='"+ Environment.MachineName +"' where PPH_ProfileID='" + IntProfile + "'");
         }
         
          #region Sales Bill PAram
          public string isprinted(string Seqno, int companycode =0)
          {
-             object value;
              // A company code of 0 stands for the current company, so company 0 itself can never
              // be requested.
              if (companycode == 0)
              {
                  companycode = GlobalVariables.companyCode;
              }
-             value = new DatabaseUtil().GetValue("select isnull(sh_isprinted,0) from sales_header where sh_seqno='" + SqlText(Seqno) + "' and sh_companyID='"+ companycode.ToString() +"'", "0");
-             return value.ToString();
+             return new DatabaseUtil().GetValue("select isnull(sh_isprinted,0) from sales_header where sh_seqno='" + SqlText(Seqno) + "' and sh_companyID='"+ companycode.ToString() +"'", "0").ToString();
          }
          public string IsTaxBillvalue(string Seqno, int companycode = 0)
          {
-             object value;
              if (companycode == 0)
              {
                  companycode = GlobalVariables.companyCode;
              }
             // isnull wraps the whole sum, so a null in any one of the three columns gives 0, not a
             // partial total. For example, 10 + null + 2 → 0.
-            value = new DatabaseUtil().GetValue("select isnull((sh_taxamount+sh_CGSTAmt+sh_cessamt),0) from sales_header where sh_seqno='" + SqlText(Seqno) + "'"+
-                 " and sh_companyID='" + companycode.ToString() + "'", "0");
-            return value.ToString();
+            return new DatabaseUtil().GetValue("select isnull((sh_taxamount+sh_CGSTAmt+sh_cessamt),0) from sales_header where sh_seqno='" + SqlText(Seqno) + "'"+
+                 " and sh_companyID='" + companycode.ToString() + "'", "0").ToString();
          }
          public string GetBillSerial(string Seqno, int companycode = 0)
          {
-             object value;
              if (companycode == 0)
              {
                  companycode = GlobalVariables.companyCode;
              }
-             value = new DatabaseUtil().GetValue("select sh_billserial from sales_header where sh_seqno='" + SqlText(Seqno) + "'" + " and sh_companyID='" + companycode.ToString() + "'", "0");
-            return value.ToString();
+             return new DatabaseUtil().GetValue("select sh_billserial from sales_header where sh_seqno='" + SqlText(Seqno) + "'" + " and sh_companyID='" + companycode.ToString() + "'", "0").ToString();
          }
 
          public int IsCustomerNoofCopy(string Seqno, int companycode = 0)
          {
-             object value;
              if (companycode == 0)
              {
                  companycode = GlobalVariables.companyCode;
              }
-             value = new DatabaseUtil().GetValue("Select Isnull(Cusd_NoofBill,0) From Sales_Header Inner Join Customer_Detail on Cusd_Code=sh_custcode "+
-                 " Where sh_seqno='" + SqlText(Seqno) + "'" + " and sh_companyID='" + companycode.ToString() + "'", "0");
+             return CommonUtil.ConvertToInt(new DatabaseUtil().GetValue("Select Isnull(Cusd_NoofBill,0) From Sales_Header Inner Join Customer_Detail on Cusd_Code=sh_custcode "+
+                 " Where sh_seqno='" + SqlText(Seqno) + "'" + " and sh_companyID='" + companycode.ToString() + "'", "0").ToString());
                  
                
-            return CommonUtil.ConvertToInt(value.ToString());
                
          }
          #endregion
@@ -468,7 +451,6 @@ namespace PrjPrinter
 
         public string GetBillno(string Seqno, int companycode, string Tranyear)
         {
-            object value;
             if (companycode == 0)
             {
                 companycode = GlobalVariables.companyCode;
@@ -481,53 +463,42 @@ namespace PrjPrinter
             }
             // Slashes in the serial and number become dashes. For example, serial "SB/" with bill
             // 45 gives "SB-45". The bill number is cast to varchar(10).
-            value = new DatabaseUtil().GetValue("select replace(Replace(sh_billserial+cast(sh_billno as varchar(10)),'','-'),'/','-') BillNo from sales_header where sh_seqno='" + SqlText(Seqno) + "'" +
-                  " and sh_companyID='" + companycode.ToString() + "'   and sh_tranyear='" + SqlText(Tranyear) + "' ", "");
-            return value.ToString();
+            return new DatabaseUtil().GetValue("select replace(Replace(sh_billserial+cast(sh_billno as varchar(10)),'','-'),'/','-') BillNo from sales_header where sh_seqno='" + SqlText(Seqno) + "'" +
+                  " and sh_companyID='" + companycode.ToString() + "'   and sh_tranyear='" + SqlText(Tranyear) + "' ", "").ToString();
         }
         #endregion
 
         #region ProfileFor
         public string GetProfileFor(string ProfileFor)
         {
-            object value;
-            value = new DatabaseUtil().GetValue("select PPF_desc from PrePrint_ProfileFor where PPF_sht='" + SqlText(ProfileFor) + "' ", "");
-            return value.ToString();
+            return new DatabaseUtil().GetValue("select PPF_desc from PrePrint_ProfileFor where PPF_sht='" + SqlText(ProfileFor) + "' ", "").ToString();
         }
 
         
         public string GetAutomailProfile(string ProfileFor)
         {
-            object value;
             // Returns "0" when no profile of this kind has Automail set.
-            value = new DatabaseUtil().GetValue("Select isnull(PPH_ProfileID,0) from PrePrint_Header where PPH_ProfileFor='" + SqlText(ProfileFor) + "' and PPH_Automail=1", "0");
-            return value.ToString();
+            return new DatabaseUtil().GetValue("Select isnull(PPH_ProfileID,0) from PrePrint_Header where PPH_ProfileFor='" + SqlText(ProfileFor) + "' and PPH_Automail=1", "0").ToString();
         }
 
         public string GetMailFileFormat(string ProfileFor)
         {
-            object value;
             // Returns "PDF" when the current company has no mail setting for this profile.
-            value = new DatabaseUtil().GetValue("Select MAS_FileFormat from MailSetting where MAS_ProfileSht='" + SqlText(ProfileFor) + "'" +
-            " and MAS_companyid='" + GlobalVariables.companyCode + "' " , "PDF");
-            return value.ToString();
+            return new DatabaseUtil().GetValue("Select MAS_FileFormat from MailSetting where MAS_ProfileSht='" + SqlText(ProfileFor) + "'" +
+            " and MAS_companyid='" + GlobalVariables.companyCode + "' " , "PDF").ToString();
         }
 
         public int GetMailFromMail(string ProfileFor)
         {
-            object value;
-            value = new DatabaseUtil().GetValue("Select MAS_FromMailId from MailSetting where MAS_ProfileSht='" + SqlText(ProfileFor) + "'" +
-                " and MAS_companyid='" + GlobalVariables.companyCode + "' ", "0");
-            return CommonUtil .ConvertToInt (value.ToString());
+            return CommonUtil .ConvertToInt (new DatabaseUtil().GetValue("Select MAS_FromMailId from MailSetting where MAS_ProfileSht='" + SqlText(ProfileFor) + "'" +
+                " and MAS_companyid='" + GlobalVariables.companyCode + "' ", "0").ToString());
         }
 
         public string GetTitle(string TitleFor, string DefaultValue)
         {
-            object value;
             // Reads only role 1 settings for the current company, falling back to DefaultValue.
-            value = new DatabaseUtil().GetValue("Select  Conf_value  from configuration where conf_name='" + SqlText(TitleFor) + "' and conf_role_id=1 " +
-              " and  conf_company_id='" + GlobalVariables.companyCode + "' " , DefaultValue);
-            return value.ToString();
+            return new DatabaseUtil().GetValue("Select  Conf_value  from configuration where conf_name='" + SqlText(TitleFor) + "' and conf_role_id=1 " +
+              " and  conf_company_id='" + GlobalVariables.companyCode + "' " , DefaultValue).ToString();
         }
         #endregion
 
@@ -557,34 +528,27 @@ namespace PrjPrinter
 
         public DataSet GetDSPrnHeader(int IntProfile)
         {
-            DataSet dsDetails;
-
             List<KeyValuePair> lstParam = new List<KeyValuePair>();
             lstParam.Add(new KeyValuePair("@Profileid", IntProfile));
 
-             dsDetails = new DatabaseUtil().ExecuteDataSetProcedure("GetPrintHeader", lstParam);
-             return dsDetails;
+             return new DatabaseUtil().ExecuteDataSetProcedure("GetPrintHeader", lstParam);
         }
         public DataSet GetDSPrnDetails(int IntProfile, int Getsection)
         {
-            DataSet dsDetails;
             List<KeyValuePair> lstParam = new List<KeyValuePair>();
             lstParam.Add(new KeyValuePair("@Profileid", IntProfile));
             lstParam.Add(new KeyValuePair("@gettype", Getsection));
             lstParam.Add(new KeyValuePair("@fldonly", 0));
             lstParam.Add(new KeyValuePair("@ChildField", 0));
-             dsDetails = new DatabaseUtil().ExecuteDataSetProcedure("GetPrintDetails", lstParam);
-            return dsDetails;
+             return new DatabaseUtil().ExecuteDataSetProcedure("GetPrintDetails", lstParam);
         }
 
         public DataTable Getpapersize()
         {
-            DataTable dt1 = new DataTable();
             List<KeyValuePair> lstParam = new List<KeyValuePair>();
             lstParam.Add(new KeyValuePair("@optname", "PrntRawKind"));
             DataSet dsSize = new DatabaseUtil().ExecuteDataSetProcedure("getoptionList", lstParam);
-            dt1 = dsSize.Tables[0];
-            return dt1;
+            return dsSize.Tables[0];
         }
 
         /// <summary>
@@ -719,13 +683,12 @@ namespace PrjPrinter
             return dsPrint1 == null ? null : dsPrint1.Tables[0];
         }
 
-        public DataTable GetPrintField(int IntType, string Seaction)
+        public DataTable GetPrintField(int IntProfile, string Seaction)
         {
-            DataTable dt1 = new DataTable();
             // Sections 1 to 6 map to display names, and anything else shows as Other. A Label
-            // shows its text in brackets and a Field shows its field name. IntType is the profile
+            // shows its text in brackets and a Field shows its field name. IntProfile is the profile
             // id. Rows are sorted by section, then X, then Y.
-            dt1 = new DatabaseUtil().ExecuteQuery(" Select (Case "+
+            return new DatabaseUtil().ExecuteQuery(" Select (Case "+
                                                     " when PPD_Section=1 then 'Paper Header' when PPD_Section=2 then 'Details' "+
                                                  " when PPD_Section=3 then 'Paper Footer' "+
                                                  " when PPD_Section=4 then 'Page Header' "+
@@ -733,21 +696,18 @@ namespace PrjPrinter
                                               " when PPD_Section=6 then 'Acknowledgement' else 'Other' "+
                                          " End)  HeaderNode, PPD_FieldType + case when PPD_FieldType='Label' then ' ['+ PPD_FieldText +']' "+
                                               " when PPD_FieldType='Field' then ' ['+ PPD_FieldName +']' else '' end DetailNode,PPD_FieldIndex,PPD_Section "+
-                                              " from PrePrint_details where PPD_ProfileID=" + IntType + " and PPD_Section='" + SqlText(Seaction) + "'  Order by PPD_Section,PPD_Xpos,PPD_YPos");
-            return dt1;
+                                              " from PrePrint_details where PPD_ProfileID=" + IntProfile + " and PPD_Section='" + SqlText(Seaction) + "'  Order by PPD_Section,PPD_Xpos,PPD_YPos");
         }
-        public DataTable GetPrintSeaction(int IntType)
+        public DataTable GetPrintSeaction(int IntProfile)
         {
-            DataTable dt1 = new DataTable();
             // Returns one row per section the profile uses, in no set order.
-            dt1 = new DatabaseUtil().ExecuteQuery(" Select distinct (Case "+
+            return new DatabaseUtil().ExecuteQuery(" Select distinct (Case "+
                                                     " when PPD_Section=1 then 'Paper Header' when PPD_Section=2 then 'Details' "+
                                                  " when PPD_Section=3 then 'Paper Footer' "+
                                                  " when PPD_Section=4 then 'Page Header' "+
                                                " when PPD_Section=5 then 'Page Footer' "+
                                               " when PPD_Section=6 then 'Acknowledgement' else 'Other' "+
-                                         " End)  HeaderNode,PPD_Section  from PrePrint_details where PPD_ProfileID=" + IntType +" ");
-            return dt1;
+                                         " End)  HeaderNode,PPD_Section  from PrePrint_details where PPD_ProfileID=" + IntProfile +" ");
         }
  
         public DataTable GetColumnNameReport(int IntType, int Seqno, string ProfileFor,int ReportID)
@@ -786,11 +746,9 @@ namespace PrjPrinter
 
         public DataTable GetQRCodeFields(string ProfileFor)
         {
-            DataTable dt1 = null;
             try
             {
-                dt1 = new DatabaseUtil().ExecuteQuery("Exec PrePrintQRCode '" + SqlText(ProfileFor) + "'");
-                return dt1;
+                return new DatabaseUtil().ExecuteQuery("Exec PrePrintQRCode '" + SqlText(ProfileFor) + "'");
             }
             catch (Exception Ex)
             {
@@ -833,7 +791,7 @@ namespace PrjPrinter
                 foreach (string str_Param in HederParam.Split(','))
                 {
                     SplParam = str_Param.Split('|');
-                    strQty = strQty.Replace("<<" + SplParam[0].ToString () + ">>", SplParam[2].ToString());
+                    strQty = strQty.Replace("<<" + SplParam[0] + ">>", SplParam[2]);
                 }
             }
 
@@ -843,7 +801,7 @@ namespace PrjPrinter
                 foreach (string str_Param in DetailParam.Split(','))
                 {
                     SplParam = str_Param.Split('|');
-                    strQty = strQty.Replace("<<" + SplParam[0].ToString() + ">>", SplParam[2].ToString());
+                    strQty = strQty.Replace("<<" + SplParam[0] + ">>", SplParam[2]);
                 }
             }
             return strQty;
@@ -984,7 +942,7 @@ namespace PrjPrinter
             new DatabaseUtil().ExecuteQuery(strqry);
         }
 
-        public int GetSeqno(int StrBillNo, string ProfileFor)
+        public int GetSeqno(int IntBillNo, string ProfileFor)
         {
             int Seqno = 0;
             string StrStrprcs = "";
@@ -997,12 +955,12 @@ namespace PrjPrinter
             }
             if (StrStrprcs == "")
             {
-                return StrBillNo;
+                return IntBillNo;
             }
 
 
             List<KeyValuePair> lstParam = new List<KeyValuePair>();
-            lstParam.Add(new KeyValuePair("@BillNo", StrBillNo));
+            lstParam.Add(new KeyValuePair("@BillNo", IntBillNo));
             lstParam.Add(new KeyValuePair("@companycode", GlobalVariables.companyCode));
             lstParam.Add(new KeyValuePair("@tranyear", GlobalVariables.TranYear));
             dsPrint1 = new DatabaseUtil().ExecuteDataSetProcedure(StrStrprcs, lstParam);
@@ -1040,8 +998,7 @@ namespace PrjPrinter
                 if (dt != null)
                 {
                     List<KeyValuePair> lstParam = new List<KeyValuePair>();
-                    DataTable dt2 = new DatabaseUtil().ExecuteQuery(GetQuerydataReplace(dt.Rows[0]["PFQ_Qry"].ToString(), dt.Rows[0]["PFQ_HdrClm"].ToString(), dt.Rows[0]["PFQ_DtlClm"].ToString(),dtHeader,Dtdetail,lstParam), lstParam);
-                    dt1 = dt2;
+                    dt1 = new DatabaseUtil().ExecuteQuery(GetQuerydataReplace(dt.Rows[0]["PFQ_Qry"].ToString(), dt.Rows[0]["PFQ_HdrClm"].ToString(), dt.Rows[0]["PFQ_DtlClm"].ToString(),dtHeader,Dtdetail,lstParam), lstParam);
                
                 }
                 if (dt1 == null)
@@ -1068,8 +1025,8 @@ namespace PrjPrinter
                     SplParam = str_Param.Split('|');
                     // A header value goes in as a parameter, in place of the placeholder and its
                     // quotes, so a quote in the value (a name like O'Brien) stays part of it.
-                    strQty = Regex.Replace(strQty, "'?<<" + Regex.Escape(SplParam[0].ToString()) + ">>'?", "@" + SplParam[0].ToString());
-                    lstParam.Add(new KeyValuePair("@" + SplParam[0].ToString(), DtHead.Rows[0][SplParam[1].ToString()].ToString()));
+                    strQty = Regex.Replace(strQty, "'?<<" + Regex.Escape(SplParam[0]) + ">>'?", "@" + SplParam[0]);
+                    lstParam.Add(new KeyValuePair("@" + SplParam[0], DtHead.Rows[0][SplParam[1]].ToString()));
                 }
             }
 
@@ -1079,7 +1036,7 @@ namespace PrjPrinter
                 foreach (string str_Param in DetailParam.Split(','))
                 {
                     SplParam = str_Param.Split('|');
-                    strQty = strQty.Replace("<<" + SplParam[0].ToString() + ">>", SplParam[2].ToString());
+                    strQty = strQty.Replace("<<" + SplParam[0] + ">>", SplParam[2]);
                 }
             }
             return strQty;

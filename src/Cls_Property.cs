@@ -272,8 +272,8 @@ namespace PrjPrinter
         public double GetMMValue(double PixelValue)
         {
             // About 25.4 mm divided by 96 pixels per inch, so 100 pixels is 26.46 mm.
-            double KPP = 0.2646;
-            return PixelValue * KPP;
+            double MmPerPixel = 0.2646;
+            return PixelValue * MmPerPixel;
         }
 
         private PrnLabel _ObjCurrent;
@@ -315,7 +315,7 @@ namespace PrjPrinter
                     {
                         if (value.DotMatrixfnt != null)
                         {
-                            this.FntName = value.DotMatrixfnt.ToString();
+                            this.FntName = value.DotMatrixfnt;
                         }
                         else
                         {
@@ -393,7 +393,8 @@ namespace PrjPrinter
                 var prop = TypeDescriptor.GetProperties(GetType())["Inputtext"];
                 ReadOnlyAttribute attributeToChange = (ReadOnlyAttribute)prop.Attributes[typeof(ReadOnlyAttribute)];
                 // Input is editable only for InputBox types; Field labels show it as read-only.
-                FieldInfo fi = attributeToChange.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic) ?? attributeToChange.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic); if (Cnttype == Controltype.InputBox)
+                FieldInfo fi = attributeToChange.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic) ?? attributeToChange.GetType().GetField("<IsReadOnly>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (Cnttype == Controltype.InputBox)
                 {
                     fi.SetValue(attributeToChange, false);
 
@@ -751,7 +752,7 @@ namespace PrjPrinter
                             value[i] = ((string[])fontLst)[i];
                             if (defaultFnt == "")
                             {
-                                defaultFnt = value[i].ToString();
+                                defaultFnt = value[i];
                             }
                         }
                     }
@@ -765,7 +766,7 @@ namespace PrjPrinter
                     foreach (System.Data.DataRow Row in DraftFont.Rows)
                     {
 
-                        value[i] = (string)Row["pdf_FontName"].ToString();
+                        value[i] = Row["pdf_FontName"].ToString();
                         i++;
                     }
 
@@ -792,7 +793,7 @@ namespace PrjPrinter
                                 value[i] = item.Name;
                                 if (defaultFnt == "")
                                 {
-                                    defaultFnt = value[i].ToString();
+                                    defaultFnt = value[i];
                                 }
                                 // Only non-null families advance the index, so any null entries
                                 // leave nulls at the end of the array.

@@ -41,8 +41,7 @@ namespace PrjPrinter
                 string PrinterType = new DatabaseUtil().GetValue("select IsStockAffect from Options where optname='DraftFont'", "N", false).ToString();
                 // Single quotes are doubled because the printer type is placed straight into the
                 // SQL text.
-                DataTable Ds = new DatabaseUtil().ExecuteQuery(@"Select [pdf_FontName], [pdf_OpenFontCmd], [pdf_OpenFontFunc], [pdf_CloseFontCmd], [pdf_CloseFontFunc], [pdf_PrinterType]  from prePrint_DraftFont where [pdf_PrinterType]='" + PrinterType.Replace("'", "''") + "'", false);
-                return Ds;
+                return new DatabaseUtil().ExecuteQuery(@"Select [pdf_FontName], [pdf_OpenFontCmd], [pdf_OpenFontFunc], [pdf_CloseFontCmd], [pdf_CloseFontFunc], [pdf_PrinterType]  from prePrint_DraftFont where [pdf_PrinterType]='" + PrinterType.Replace("'", "''") + "'", false);
 
 
             }
@@ -85,17 +84,17 @@ namespace PrjPrinter
             {
                 if (CurLabel.DotMatrixfnt != null)
                 {
-                    ObjPrint.StrPPD_FontName = CurLabel.DotMatrixfnt.ToString();
+                    ObjPrint.StrPPD_FontName = CurLabel.DotMatrixfnt;
                 }
                 else
                 {
-                    ObjPrint.StrPPD_FontName = CurLabel.Font.Name.ToString();
+                    ObjPrint.StrPPD_FontName = CurLabel.Font.Name;
                 }
 
             }
             else
             {
-                ObjPrint.StrPPD_FontName = CurLabel.Font.Name.ToString();
+                ObjPrint.StrPPD_FontName = CurLabel.Font.Name;
             }
             ObjPrint.DblPPD_FontSize = float.Parse(CurLabel.Font.Size.ToString());
             ObjPrint.IntPPD_FontBold = CurLabel.Font.Bold == true ? 1 : 0;

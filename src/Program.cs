@@ -20,8 +20,8 @@ namespace PrjPrinter
             // Expects two arguments: an integer company code, then the transaction year.
             if (args.Length > 1)
             {
-                GlobalVariables.companyCode = Int32.Parse(args[0].ToString());
-                GlobalVariables.TranYear = args[1].ToString();
+                GlobalVariables.companyCode = Int32.Parse(args[0]);
+                GlobalVariables.TranYear = args[1];
                 // Fixed here for the session, whatever the machine's culture is.
                 GlobalVariables.DateFormat = "dd/MM/yyyy";
 
