@@ -39,7 +39,7 @@ namespace PrjPrinter
  
  
         string strfontmode = "FontFunc";
-        System.IO.StreamWriter rdr;
+        System.IO.StreamWriter swPrintFile;
         private bool Blndotmatrix;
         /// <summary>
         /// True while a laser page has overflowed and the next PrintPage call must continue instead
@@ -256,7 +256,7 @@ namespace PrjPrinter
             Font fnt = new System.Drawing.Font("Arial", 9);
             Lgraph = g;
             // Text is measured through g even for PDF output, so a valid Graphics is required.
-            mmlaservalue = int.Parse(CurrentY("test", fnt).ToString());
+            mmlaservalue = CurrentY("test", fnt);
             pdfpaperheight = 0;
             // Continuous paper puts the whole bill on one page. Its height is the detail height
             // plus paper header, paper footer, page header and page footer, each converted and
@@ -266,7 +266,7 @@ namespace PrjPrinter
                 pdfpaperheight = Convert.ToInt32(getdetailheight(Lgraph, IntProfile, IntSeqno, strprntfor,intcompanyid,tranyear,FrmDate,Tdate));
  
             
-                pdfpaperheight = Convert.ToInt32(pdfpaperheight) + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PaperHeader"].ToString())))
+                pdfpaperheight = pdfpaperheight + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PaperHeader"].ToString())))
                                                          + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PaperFooter"].ToString())))
                                                          + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PageHeader"].ToString())))
                                                          + Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PageFooter"].ToString())));
@@ -307,8 +307,8 @@ namespace PrjPrinter
             // into a subfolder.
             path = path + "\\" + filename.Replace("\\","-").Replace("/", "-");
             IntpageNo = 1;
-            SubLaserfooter(dtprintheddetails, 1, 0F, 0F, true, 0F);
-            SubLaserfooter(dtprintAckDetails, 6, 0F, 0F, true, 0F);
+            SubLaserfooter(dtprintheddetails, PrintSection.PaperHeader, 0F, 0F, true, 0F);
+            SubLaserfooter(dtprintAckDetails, PrintSection.Ack, 0F, 0F, true, 0F);
             linenochk = 0;
             CutYpos = 0;
             if (dtsalesdetails!=null && dtsalesdetails.Rows.Count > 0)
@@ -357,17 +357,17 @@ namespace PrjPrinter
             // still gets its page header here.
             if (!BlnPrintDtl)
             {
-                SubLaserfooter(dtprintPageheddetails, 4, 0F, 0F, true, 0F);
+                SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, 0F, 0F, true, 0F);
             }
             if (!BlnHasmore)
             {
                 if (IntPaperModel != 2)
                 {
-                    SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, 0F);
+                    SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, 0F);
                 }
                 else
                 {
-                    SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, CutYpos);
+                    SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, CutYpos);
                 }
             }
             // false draws only the footer (section 3) boxes, which the start-of-page call left
@@ -392,14 +392,7 @@ namespace PrjPrinter
            
             try
             {
-                if (Strvalue != null)
-                {
-                    double.Parse(Strvalue);
-                }
-                else
-                {
-                    double.Parse(Strvalue.ToString());
-                }
+                double.Parse(Strvalue);
                 return true;
             }
             catch { }
@@ -476,7 +469,7 @@ namespace PrjPrinter
                         string[] splcopydesc = strCopydesc.Split(new char[] { ',' });
                         if (splcopydesc.Length >= (IntNoofCopy + 1) && IntNoofCopy + 1 > 0)
                         {
-                            StrDrawstring = splcopydesc[(IntNoofCopy + 1) - 1];
+                            StrDrawstring = splcopydesc[IntNoofCopy];
                         }
                     }
                     Lgraph.DrawString(Getformat(StrDrawstring, row, 0), GetFontStyle(row), brush, TextAt(Lgraph, xpos + widthCopyAs, ypos + HeightCopyAs), GetTextalign(row));
@@ -567,7 +560,6 @@ namespace PrjPrinter
  
                 pen.Width = 2;
                 PdfSharp.Drawing.XSolidBrush brush = new XSolidBrush(XColor.FromArgb(intColor));
-                brush.Color = XColor.FromArgb(intColor);
  
                  
                 Pgraph.DrawRectangle(pen, brush, xpos1, ypos1, width, height);
@@ -679,7 +671,7 @@ namespace PrjPrinter
                         foreach (DataRow drdtPrint in dtprintdtdetails.Select("PPD_Total=1"))
                         {
                             string strsum = Dtable.Compute("Sum([" + drdtPrint["PPD_FieldName"] + "])", GroupByColumnName + "='" + dGroup.Key.ToString().Replace("'", "''") + "'").ToString();
-                            dr[drdtPrint["PPD_FieldName"].ToString()] = strsum.ToString();
+                            dr[drdtPrint["PPD_FieldName"].ToString()] = strsum;
                         }
                         OutPutDTable.Rows.Add(dr);
                     }
@@ -707,12 +699,12 @@ namespace PrjPrinter
             // The second argument selects the layout section: 1 to 6 fill the header, detail,
             // footer, page header, page footer and acknowledgement tables, in that order. The
             // summary fields come from the third argument.
-            dtprintheddetails = GetPrnDetails(IntProfile, 1, 0);
-            dtprintdtdetails = GetPrnDetails(IntProfile, 2, 0);
-            dtprintftdetails = GetPrnDetails(IntProfile, 3, 0);
-            dtprintPageheddetails = GetPrnDetails(IntProfile, 4, 0);
-            dtprintPageftdetails = GetPrnDetails(IntProfile, 5, 0);
-            dtprintAckDetails = GetPrnDetails(IntProfile, 6, 0);
+            dtprintheddetails = GetPrnDetails(IntProfile, PrintSection.PaperHeader, 0);
+            dtprintdtdetails = GetPrnDetails(IntProfile, PrintSection.Details, 0);
+            dtprintftdetails = GetPrnDetails(IntProfile, PrintSection.PaperFooter, 0);
+            dtprintPageheddetails = GetPrnDetails(IntProfile, PrintSection.PageHeader, 0);
+            dtprintPageftdetails = GetPrnDetails(IntProfile, PrintSection.PageFooter, 0);
+            dtprintAckDetails = GetPrnDetails(IntProfile, PrintSection.Ack, 0);
             dtprintSummaryDetails = GetPrnDetails(IntProfile, 0, 1);
             // The first argument selects the data set: 0 bill header, 1 sales rows, 2 returns, 3
             // supplied items, 6 replacements, 7 expiry returns.
@@ -991,8 +983,7 @@ namespace PrjPrinter
         {
             int iLineCnt = 0;
             int Inrtn = 0;
-            DataTable dtdpdetails = new System.Data.DataTable();
-            dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
+            DataTable dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
             if (StrHeader != "")
             {
                 linenochk++;
@@ -1019,7 +1010,7 @@ namespace PrjPrinter
                         string[] StrWord = subWordDrop(StrValue, int.Parse(Row1["PPD_textlengh"].ToString()));
                         for (int w = 0; w < StrWord.Length; w++)
                         {
-                            if (StrWord[w] != null && StrWord[w].ToString().Trim() != "")
+                            if (StrWord[w] != null && StrWord[w].Trim() != "")
                             {
                                 if (w != 0)
                                 {
@@ -1091,12 +1082,10 @@ namespace PrjPrinter
             StrTranYear = tranyear;
             Lgraph = g;
             SubDataLoad(IntSeqno, strprntfor, IntProfile,FrmDate,Tdate);
-            float totalheight = 0;
             // Min over an empty layout returns DBNull, which float.Parse rejects, so at least one
             // detail layout row is needed.
             float strYpos = float.Parse(dtprintdtdetails.Compute("min([PPD_YPos])", "").ToString());
-            DataTable dtdpdetails = new System.Data.DataTable();
-            dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
+            DataTable dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
             float detailheight = 0;
             foreach (DataRow dr1 in dtdpdetails.Rows)
             {
@@ -1105,8 +1094,7 @@ namespace PrjPrinter
                 if (drfnt != null)
                 {
                     Font fnt = new Font(drfnt[0]["PPD_FontName"].ToString(), (float.Parse(drfnt[0]["PPD_FontSize"].ToString()) == 0) ? 10 : float.Parse(drfnt[0]["PPD_FontSize"].ToString()));
-                    int  rowdifence = int.Parse(CurrentY("test", fnt).ToString());
-                    detailheight = detailheight + rowdifence;
+                    detailheight = detailheight + CurrentY("test", fnt);
                 }
             }
                 int intLineCnt = (dtsalesdetails == null ? 0 :dtsalesdetails.Rows.Count);
@@ -1127,8 +1115,7 @@ namespace PrjPrinter
                     intLineCnt = intLineCnt + dtExpRtndetails.Rows.Count + 1;
                 }
                 intLineCnt = intLineCnt + IntSalesworddrop + IntRtnworddrop + IntReplaceworddrop + IntDcworddrop + IntExpRtnworddrop;
-                totalheight = detailheight * intLineCnt;
-                return totalheight;
+                return detailheight * intLineCnt;
             
         }
  
@@ -1143,8 +1130,7 @@ namespace PrjPrinter
             if (dtsales == null) { return 0; }
             int iLineCnt = 0;
             int Inrtn = 0;
-            DataTable dtdpdetails = new System.Data.DataTable();
-            dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
+            DataTable dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
             for (int i = introwcnt; i < dtsales.Rows.Count; i++)
             {
                 DataRow dr = dtsales.Rows[i];
@@ -1166,7 +1152,7 @@ namespace PrjPrinter
                         string[] StrWord = subWordDrop(StrValue, int.Parse(Row1["PPD_textlengh"].ToString()));
                         for (int w = 0; w < StrWord.Length; w++)
                         {
-                            if (StrWord[w] != null && StrWord[w].ToString().Trim() != "")
+                            if (StrWord[w] != null && StrWord[w].Trim() != "")
                             {
                                 if (w != 0)
                                 {
@@ -1220,13 +1206,13 @@ namespace PrjPrinter
                 }
                 // Measured before SubDrawbox, which scales the paper header height by it.
                 Font fnt = new Font("Arial", 9);
-                mmlaservalue = int.Parse(CurrentY("test", fnt).ToString());
+                mmlaservalue = CurrentY("test", fnt);
                 IntpageNo = 1;
                 IntlastYpos = 0;
                 SubDrawbox(IntProfile, false);
                 // The paper header and acknowledgement are drawn only in this first-page branch.
-                SubLaserfooter(dtprintheddetails, 1, 0F, 0F, true, 0F);
-                SubLaserfooter(dtprintAckDetails, 6, 0F, 0F, true, 0F);
+                SubLaserfooter(dtprintheddetails, PrintSection.PaperHeader, 0F, 0F, true, 0F);
+                SubLaserfooter(dtprintAckDetails, PrintSection.Ack, 0F, 0F, true, 0F);
                 linenochk = 0;
                 CutYpos = 0;
                 introwcnt = 0;
@@ -1286,17 +1272,17 @@ namespace PrjPrinter
  
                 if (!BlnPrintDtl)
                 {
-                    SubLaserfooter(dtprintPageheddetails, 4, 0F, 0F, true, 0F);
+                    SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, 0F, 0F, true, 0F);
                 }
                 if (!BlnHasmore)
                 {
                     if (IntPaperModel != 2)
                     {
-                        SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, 0F);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, 0F);
                     }
                     else
                     {
-                        SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, CutYpos);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, CutYpos);
                     }
                 }
                 if (!BlnHasmore)
@@ -1349,7 +1335,6 @@ namespace PrjPrinter
                         Strprintsec = "SR";
                         intworddroprowcnt = 0;
                         intPrintedworddrop = 0;
-                        intPrintedworddrop = 0;
                         intPrintedRecord = 0;
                         introwcnt = 0;
                         intSnocnt = 0;
@@ -1401,11 +1386,11 @@ namespace PrjPrinter
                 {
                     if (IntPaperModel != 2)
                     {
-                        SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, 0F);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, 0F);
                     }
                     else
                     {
-                        SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, CutYpos);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, CutYpos);
                     }
                 }
                 if (!BlnHasmore)
@@ -1464,9 +1449,9 @@ namespace PrjPrinter
                     {
                         StrValue = "";
                         string[] splcopydesc = strCopydesc.Split(new char[] { ',' });
-                        if (splcopydesc.Length >= (IntNoofCopy + 0) && IntNoofCopy > 0)
+                        if (splcopydesc.Length >= IntNoofCopy && IntNoofCopy > 0)
                         {
-                            StrValue = splcopydesc[(IntNoofCopy + 0 - 1)];
+                            StrValue = splcopydesc[IntNoofCopy - 1];
                         }
                     }
                     else if (result1["PPD_FieldName"].ToString() == "PageNo")
@@ -1544,7 +1529,7 @@ namespace PrjPrinter
                 // field lands at curypos, the end of the details. Example: a topmost footer Y of
                 // 600 and curypos 450 give a shift of 150, so a field at 640 prints at 490. The
                 // shift is taken once per call.
-                if (IntPaperModel == 2 && PrntSection == 3)
+                if (IntPaperModel == 2 && PrntSection == PrintSection.PaperFooter)
                 {
                     if (lessypos1 == 0)
                     {
@@ -1560,7 +1545,7 @@ namespace PrjPrinter
                 }
                 strYpos = strYpos - lessypos;
                 strYpos = strYpos + addypos;
-                if (IntPaperModel == 0 && PrntSection == 5)
+                if (IntPaperModel == 0 && PrntSection == PrintSection.PageFooter)
                 { strYpos = curypos + 10; }
                 if (result1["PPD_WordDrop"].ToString() == "1")
                 {
@@ -1579,7 +1564,7 @@ namespace PrjPrinter
                     }
                     for (int w = 0; w < StrWord.Length; w++)
                     {
-                        if (StrWord[w] != null && StrWord[w].ToString().Trim() != "")
+                        if (StrWord[w] != null && StrWord[w].Trim() != "")
                         {
                             // Each piece after the first goes one line lower, and blank pieces are
                             // skipped without moving down.
@@ -1587,7 +1572,7 @@ namespace PrjPrinter
                             {
                                 strYpos = strYpos + rowsize;
                             }
-                            DrawString(StrWord[w].ToString(), result1, float.Parse(result1["PPD_Xpos"].ToString()), strYpos);
+                            DrawString(StrWord[w], result1, float.Parse(result1["PPD_Xpos"].ToString()), strYpos);
                         }
                     }
                 }
@@ -1617,7 +1602,7 @@ namespace PrjPrinter
                 if ((linenochk + tobeaddedline) >= Intdtline)
                 {
                     IntlastYpos = CutYpos;
-                    SubLaserfooter(dtprintPageftdetails,5,0F,0F,true,0F);
+                    SubLaserfooter(dtprintPageftdetails,PrintSection.PageFooter,0F,0F,true,0F);
                     // Laser output only flags the next page, and drawing resumes in the next
                     // PrintPage event. WD and PDF output have no event loop, so they open the next
                     // page themselves and call SubLaserPageDetail again to continue the same
@@ -1724,7 +1709,7 @@ namespace PrjPrinter
                     IntlastYpos = CutYpos;
                     // In the fixed model, SubLaserfooter draws the page footer fields 10 px below
                     // this last-row position.
-                    SubLaserfooter(dtprintPageftdetails,5,0F,0F,true,IntlastYpos);
+                    SubLaserfooter(dtprintPageftdetails,PrintSection.PageFooter,0F,0F,true,IntlastYpos);
                     if (StrPrintMode == "L")
                     {
                         e.HasMorePages = true;
@@ -1812,8 +1797,7 @@ namespace PrjPrinter
             // 10 lines, which is 180 px at 18 px per line.
             dtstrpos = Convert.ToInt32(GetSectionLine(dtprintheader.Rows[0]["PPH_PaperHeader"].ToString()) * mmlaservalue);
  
-            DataTable dtdpdetails = new System.Data.DataTable();
-            dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
+            DataTable dtdpdetails = dtprintdtdetails.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
             // A fresh page (linenochk 0) first gets its page header. In the fixed model, a page
             // that continues a section (introwcnt above 0) has no paper header, so the page header
             // and the first row are lifted by dtstrpos.
@@ -1821,21 +1805,21 @@ namespace PrjPrinter
             {
                 if (introwcnt == 0)
                 {
-                    SubLaserfooter(dtprintPageheddetails, 4, 0F, 0F, true, 0);
+                    SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, 0F, 0F, true, 0);
                     // The first distinct PPD_Ypos in layout order is taken as the top detail line,
                     // so the detail layout must list its top line first.
                     CutYpos = int.Parse(dtdpdetails.Rows[0][0].ToString());
                 }
                 else
                 {
-                    SubLaserfooter(dtprintPageheddetails, 4, dtstrpos, 0F, true, 0);
+                    SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, dtstrpos, 0F, true, 0);
                     CutYpos = int.Parse(dtdpdetails.Rows[0][0].ToString()) - dtstrpos;
                 }
                
             }
             else if (linenochk == 0)
             {
-                SubLaserfooter(dtprintPageheddetails, 4, 0F, 0F, true, 0);
+                SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, 0F, 0F, true, 0);
                 CutYpos = int.Parse(dtdpdetails.Rows[0][0].ToString());
             }
             int addlineno = 0;
@@ -1999,7 +1983,7 @@ namespace PrjPrinter
                                 }
                                 else
                                 {
-                                    DrawString(Row1["PPD_FieldText"].ToString(), Row1, float.Parse(Row1["PPD_Xpos"].ToString()), CutYpos); ;
+                                    DrawString(Row1["PPD_FieldText"].ToString(), Row1, float.Parse(Row1["PPD_Xpos"].ToString()), CutYpos);
                                     addlineno = CurrentY("Test", GetFontStyle(Row1));
                                 }
                             }
@@ -2025,7 +2009,7 @@ namespace PrjPrinter
                                 float batlstypos = CutYpos;
                                 for (int w = 0; w < StrWord.Length; w++)
                                 {
-                                    if (StrWord[w] != null && StrWord[w].ToString().Trim() != "")
+                                    if (StrWord[w] != null && StrWord[w].Trim() != "")
                                     {
                                         if (w != 0)
                                         {
@@ -2046,7 +2030,7 @@ namespace PrjPrinter
                                                 dtnewline++;
                                             }
                                         }
-                                        DrawString(StrWord[w].ToString(), Row1, float.Parse(Row1["PPD_Xpos"].ToString()), CutYpos);
+                                        DrawString(StrWord[w], Row1, float.Parse(Row1["PPD_Xpos"].ToString()), CutYpos);
                                         addlineno = CurrentY("Test", GetFontStyle(Row1));
                                     }
                                 }
@@ -2100,8 +2084,7 @@ namespace PrjPrinter
                 Textlenght = int.MaxValue;
             }
             string[] Strspl = new string[1];
-            string cValue = StrValue;
-            string[] words = cValue.TrimStart().TrimEnd().Split(' ');
+            string[] words = StrValue.TrimStart().TrimEnd().Split(' ');
             for (int i = 0; i < words.Length; i++)
             {
                 if (i == 0) //Ist iteration
@@ -2138,12 +2121,12 @@ namespace PrjPrinter
                 {
                     if ((Strspl[Strspl.Length - 1].Length + words[i].Length + 1) <= Textlenght)
                     {
-                        Strspl[Strspl.Length - 1] = Strspl[Strspl.Length - 1].ToString() + " " + words[i].ToString();
+                        Strspl[Strspl.Length - 1] = Strspl[Strspl.Length - 1] + " " + words[i];
                     }
                     else
                     {
                         Array.Resize(ref Strspl, Strspl.Length + 1);
-                        Strspl[Strspl.Length - 1] = words[i].ToString();
+                        Strspl[Strspl.Length - 1] = words[i];
                     }
                 }
             }
@@ -2190,7 +2173,7 @@ namespace PrjPrinter
                     string[] Splexpiry = Strvalue.Split(new char[] { '/' });
                     if (!GlobalVariables.GetConfiguration("ExpiryDateFormat").Equals("2") && Splexpiry.Length == 3)
                     {
-                        Strvalue = Splexpiry[1].ToString() + "/" + Splexpiry[2].ToString();
+                        Strvalue = Splexpiry[1] + "/" + Splexpiry[2];
                     }
 
                 }
@@ -2416,7 +2399,7 @@ namespace PrjPrinter
                             {
                                 int totalheight = int.Parse(dtprintheader.Rows[0]["PPH_PaperHeader"].ToString()) + int.Parse(dtprintheader.Rows[0]["PPH_PageHeader"].ToString()) + int.Parse(dtprintheader.Rows[0]["PPH_PageDetail"].ToString());
                                 totalheight = totalheight + int.Parse(dtprintheader.Rows[0]["PPH_PageFooter"].ToString());
-                                intY = Convert.ToInt32(GetPixelValue(double.Parse(totalheight.ToString())));
+                                intY = Convert.ToInt32(GetPixelValue(totalheight));
                             }
                             DrawLine(int.Parse(Row1["PPD_Xpos"].ToString()), int.Parse(Row1["PPD_YPos"].ToString()) + dynamicypos, int.Parse(Row1["PPD_Xpos"].ToString()), intY, CommonUtil.ConvertToInt(Row1["PPD_ColorCode"].ToString()));
                         }
@@ -2502,7 +2485,7 @@ namespace PrjPrinter
                                 {
                                     int totalheight = int.Parse(dtprintheader.Rows[0]["PPH_PaperHeader"].ToString()) + int.Parse(dtprintheader.Rows[0]["PPH_PageHeader"].ToString()) + int.Parse(dtprintheader.Rows[0]["PPH_PageDetail"].ToString());
                                     totalheight = totalheight + int.Parse(dtprintheader.Rows[0]["PPH_PageFooter"].ToString());
-                                    strpos = Convert.ToInt32(GetPixelValue(double.Parse(totalheight.ToString())));
+                                    strpos = Convert.ToInt32(GetPixelValue(totalheight));
                                 }
                             }
                             else
@@ -2541,8 +2524,7 @@ namespace PrjPrinter
                 DataTable dtsummay = GetSummarydatavale(StrProfileFor, CommonUtil.ConvertToInt(drSummaryparent1["Ppd_QryID"].ToString()), dtsalesHeader, dtsalesdetails);
                 DataRow[] drSummary = dtprintSummaryDetails.Select("Ppd_ParentId='" + drSummaryparent1["PPD_FieldIndex"] + "'");
                 DataTable dtValue = System.Data.DataTableExtensions.CopyToDataTable(drSummary);
-                DataTable dtdpdetails = new System.Data.DataTable();
-                dtdpdetails = dtValue.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
+                DataTable dtdpdetails = dtValue.DefaultView.ToTable(true, new string[] { "PPD_Ypos" });
 
                 foreach (DataRow drtran1 in dtsummay.Rows)
                 {
@@ -2592,7 +2574,7 @@ namespace PrjPrinter
                             }
                             else
                             {
-                                DrawString(result1["PPD_FieldText"].ToString(), result1, float.Parse(result1["PPD_Xpos"].ToString()), strYpos); ;
+                                DrawString(result1["PPD_FieldText"].ToString(), result1, float.Parse(result1["PPD_Xpos"].ToString()), strYpos);
                             }
                         }
                     }
@@ -2890,13 +2872,12 @@ namespace PrjPrinter
             return strspace;
         }
         /// <summary>
-        /// Dot-matrix section heights are counted at 4.3 mm per line, so 43 gives 10. The local
-        /// value hides the field of the same name.
+        /// Dot-matrix section heights are counted at 4.3 mm per line, so 43 gives 10.
         /// </summary>
         public double GetSectionLine(string mmval)
         {
-            double mmlaservalue = 4.3;
-            return (double.Parse(mmval) / mmlaservalue);
+            double dblmmPerLine = 4.3;
+            return (double.Parse(mmval) / dblmmPerLine);
         }
         /// <summary>
         /// Writes the bill as a text file of fixed-width lines and printer control characters, then
@@ -2979,7 +2960,7 @@ namespace PrjPrinter
             // replaced, separates such names unless they fall within the same second.
             fileName = "//billPrint" + IntSeqno + NoofCopy + System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".txt";
             StrPPH_fileName = System.Windows.Forms.Application.StartupPath + spath +  fileName;
-            rdr = new System.IO.StreamWriter(StrPPH_fileName);
+            swPrintFile = new System.IO.StreamWriter(StrPPH_fileName);
  
             int i;
             // pph_Backward reverse feed commands go before the bill. The feed amount comes from
@@ -2988,11 +2969,11 @@ namespace PrjPrinter
             {
                 if (BlnFrontSpcDB && backwardnew == 1)
                 {
-                    rdr.WriteLine(Convert.ToChar(27) + "j" + backwardsize.ToString());
+                    swPrintFile.WriteLine(Convert.ToChar(27) + "j" + backwardsize.ToString());
                 }
                 else
                 {
-                    rdr.WriteLine(Convert.ToChar(27) + "j" + 'Z');
+                    swPrintFile.WriteLine(Convert.ToChar(27) + "j" + 'Z');
                 }
             }
             if (dtRtndetails != null && dtRtndetails.Rows.Count > 0)
@@ -3014,7 +2995,7 @@ namespace PrjPrinter
             linenochk = 0;
             IntpageNo = 1;
             StrDtPrintLine = new String[0];
-            SubDotMatrixHeader(dtprintheddetails, Inthedline,1);
+            SubDotMatrixHeader(dtprintheddetails, Inthedline,PrintSection.PaperHeader);
             if (dtsalesdetails != null && dtsalesdetails.Rows.Count > 0)
             {
                 SubDotMatrixDetails(dtsalesdetails, intRtnrowcnt + intDCrowcnt + intrplrowcnt);
@@ -3038,7 +3019,7 @@ namespace PrjPrinter
             // The paper footer is written only when the last page is within Topage.
             if (ToPageValidate())
             {
-                SubDotMatrixHeader(dtprintftdetails, Intftline,3);
+                SubDotMatrixHeader(dtprintftdetails, Intftline,PrintSection.PaperFooter);
             }
             // FromPageValidate reads IntpageNo, so it is set to 1 to print the acknowledgement
             // only when page one is in range. The real number is restored because Sub_Writefile
@@ -3047,7 +3028,7 @@ namespace PrjPrinter
             IntpageNo = 1;
             if (FromPageValidate())
             {
-                SubDotMatrixHeader(dtprintAckDetails, 0, 6);
+                SubDotMatrixHeader(dtprintAckDetails, 0, PrintSection.Ack);
             }
             IntpageNo = strpage;
             Sub_Writefile(StrDtPrintLine);
@@ -3055,15 +3036,15 @@ namespace PrjPrinter
             {
                 if (BlnFrontSpcDB && backwardnew == 1)
                 {
-                    rdr.WriteLine(Convert.ToChar(27) + "J" + backwardsize.ToString());
+                    swPrintFile.WriteLine(Convert.ToChar(27) + "J" + backwardsize.ToString());
                 }
                 else
                 {
-                    rdr.WriteLine("");
+                    swPrintFile.WriteLine("");
                 }
             }
             // Closing the file flushes it before it is handed to the printer.
-            rdr.Close();
+            swPrintFile.Close();
             if (blnprint)
             {
                 bool blnresult = RawPrinterHelper.SendFileToPrinter(StrPrinterName, System.Windows.Forms.Application.StartupPath + spath + fileName);
@@ -3107,11 +3088,11 @@ namespace PrjPrinter
         private void SubDotMatrixHeader(DataTable Dtprintdetail, int lines, int section)
         {
             DataRow drheader = dtprintheader.Rows[0];
-            int intstart = section == 6 ? 0 : StrDtPrintLine.Length;
+            int intstart = section == PrintSection.Ack ? 0 : StrDtPrintLine.Length;
             Array.Resize(ref StrDtPrintLine, Math.Max(StrDtPrintLine.Length, intstart + lines));
             // Bands lie from the top as paper header, page header, detail, page footer, paper footer.
             double dblfoot = double.Parse(drheader["PPH_PaperHeight"].ToString()) - double.Parse(drheader["PPH_PaperFooter"].ToString());
-            double dbltop = section == 4 ? double.Parse(drheader["PPH_PaperHeader"].ToString()) : section == 3 ? dblfoot : section == 5 ? dblfoot - double.Parse(drheader["PPH_PageFooter"].ToString()) : 0;
+            double dbltop = section == PrintSection.PageHeader ? double.Parse(drheader["PPH_PaperHeader"].ToString()) : section == PrintSection.PaperFooter ? dblfoot : section == PrintSection.PageFooter ? dblfoot - double.Parse(drheader["PPH_PageFooter"].ToString()) : 0;
             foreach (DataRow row in Dtprintdetail.Rows)
             {
                 int intpos = Math.Max(0, Convert.ToInt32(GetSectionLine((GetMMValue(double.Parse(row["PPD_YPos"].ToString())) - dbltop).ToString())));
@@ -3169,10 +3150,7 @@ namespace PrjPrinter
             {
                 if (DefaultText != "")
                 {
-                    if (DefaultText != "")
-                    {
-                        lbdotrow = linenochk + 1;
-                    }
+                    lbdotrow = linenochk + 1;
                     if (IntPaperModel == 1)
                     {
                         if (lbdotrow >= Intdtline)
@@ -3182,11 +3160,11 @@ namespace PrjPrinter
                                 Array.Resize(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
                                 StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                             }
-                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,5);
+                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,PrintSection.PageFooter);
                             SubDotMatrixNextPage(IntPaperModel);
                             linenochk = 0;
                             IntpageNo++;
-                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
  
                         }
                     }
@@ -3209,7 +3187,7 @@ namespace PrjPrinter
                                 Array.Resize(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
                                 StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                             }
-                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, 5);
+                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, PrintSection.PageFooter);
                             SubDotMatrixNextPage(0);
                             linenochk = 0;
                             if (!FromPageValidate())
@@ -3221,7 +3199,7 @@ namespace PrjPrinter
                             {
                                 return;
                             }
-                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                         }
                     }
                 }
@@ -3229,7 +3207,7 @@ namespace PrjPrinter
             // The page header is written only at the start of the untitled (sales) section.
             if (DefaultText == "")
             {
-                SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
             }
             // The title is indented to the Prod_Name column remembered while earlier rows were
             // laid out, so it lines up only after a section with rows has run.
@@ -3267,8 +3245,7 @@ namespace PrjPrinter
                 intline = Inthedline - Convert.ToInt32(Math.Round(GetSectionLine(intmmYpos.ToString())));
                 dtdetails.Rows.Add(intline, Row1["PPD_FieldName"].ToString(), Row1["PPD_FieldIndex"].ToString());
             }
-            DataTable dtdpdetails = new System.Data.DataTable();
-            dtdpdetails = dtdetails.DefaultView.ToTable(true, new string[] { "LineNo" });
+            DataTable dtdpdetails = dtdetails.DefaultView.ToTable(true, new string[] { "LineNo" });
             int strpos = StrDtPrintLine.Length;
             if (strpos < 0)
             {
@@ -3302,14 +3279,14 @@ namespace PrjPrinter
                         {
                             if (StrDtPrintLine[strpos] != null)
                             {
-                                int fxWidthSpace = Convert.ToInt32(Convert.ToDouble(intmmXpos) / intWidthSpacePos);
-                                intSpcace = fxWidthSpace - Convert.ToInt32(StrDtPrintLine[strpos].Replace(Convert.ToChar(27) + "M", "").Length);
+                                int fxWidthSpace = Convert.ToInt32(intmmXpos / intWidthSpacePos);
+                                intSpcace = fxWidthSpace - StrDtPrintLine[strpos].Replace(Convert.ToChar(27) + "M", "").Length;
                                 icurPos = fxWidthSpace - intSpcace;
                             }
                             else
                             {
                                 intWidthSpacePos = Getdivvalue(drrow[0]);
-                                intSpcace = Convert.ToInt32(Convert.ToDouble(intmmXpos) / intWidthSpacePos);
+                                intSpcace = Convert.ToInt32(intmmXpos / intWidthSpacePos);
                                 int glbintdwidth = int.Parse(drrow[0]["PPD_textlengh"].ToString());
                                 icurPos = intSpcace;
                             }
@@ -3327,7 +3304,7 @@ namespace PrjPrinter
                             {
                                 if (StrDtPrintLine[strpos] != null)
                                 {
-                                    IntdotDesSpace = intSpcace + Convert.ToInt32(StrDtPrintLine[strpos].Length) + int.Parse(drrow[0]["PPD_textlengh"].ToString());
+                                    IntdotDesSpace = intSpcace + StrDtPrintLine[strpos].Length + int.Parse(drrow[0]["PPD_textlengh"].ToString());
                                 }
                                 else
                                 {
@@ -3381,7 +3358,7 @@ namespace PrjPrinter
                             icurCnt = icurCnt - int.Parse(drrow[0]["PPD_textlengh"].ToString());
                             for (int w = 0; w < StrWord.Length; w++)
                             {
-                                if (StrWord[w] != null && StrWord[w].ToString().Trim() != "")
+                                if (StrWord[w] != null && StrWord[w].Trim() != "")
                                 {
                                     if (w != 0)
                                     {
@@ -3405,15 +3382,15 @@ namespace PrjPrinter
                                     }
                                     if (StrDtPrintLine[strpos] == null)
                                     {
-                                        StrDtPrintLine[strpos] = StrDtPrintLine[strpos] + strrstspc + GetFont(Fn_Str(Getformat(StrWord[w].ToString(), drrow[0], 0), int.Parse(drrow[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft), drrow[0], true);
+                                        StrDtPrintLine[strpos] = StrDtPrintLine[strpos] + strrstspc + GetFont(Fn_Str(Getformat(StrWord[w], drrow[0], 0), int.Parse(drrow[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft), drrow[0], true);
                                     }
                                     else if (w != 0)
                                     {
-                                        StrDtPrintLine[strpos] = StrDtPrintLine[strpos] + strrstspc + Fn_Str(Getformat(StrWord[w].ToString(), drrow[0], 0), int.Parse(drrow[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
+                                        StrDtPrintLine[strpos] = StrDtPrintLine[strpos] + strrstspc + Fn_Str(Getformat(StrWord[w], drrow[0], 0), int.Parse(drrow[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
                                     }
                                     else
                                     {
-                                        StrDtPrintLine[strpos] = StrDtPrintLine[strpos] + strSpace + Fn_Str(Getformat(StrWord[w].ToString(), drrow[0], 0), int.Parse(drrow[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
+                                        StrDtPrintLine[strpos] = StrDtPrintLine[strpos] + strSpace + Fn_Str(Getformat(StrWord[w], drrow[0], 0), int.Parse(drrow[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
                                     }
  
                                 }
@@ -3442,7 +3419,7 @@ namespace PrjPrinter
                                 {
                                     Array.Resize(ref StrDtPrintLine, 0);
                                 }
-                                SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,5);
+                                SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,PrintSection.PageFooter);
                                 SubDotMatrixNextPage(1);
                                 linenochk = 0;
                                 if (!FromPageValidate())
@@ -3454,7 +3431,7 @@ namespace PrjPrinter
                                 {
                                     return;
                                 }
-                                SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                                SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                                 if (DefaultText != "")
                                 {
                                     Array.Resize(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
@@ -3504,7 +3481,7 @@ namespace PrjPrinter
                                 }
                                 StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                             }
-                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,5);
+                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,PrintSection.PageFooter);
                             SubDotMatrixNextPage(0);
                             linenochk = 0;
                             if (!FromPageValidate())
@@ -3516,7 +3493,7 @@ namespace PrjPrinter
                             {
                                 return;
                             }
-                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                             if (DefaultText != "")
                             {
                                 Array.Resize(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
@@ -3557,7 +3534,7 @@ namespace PrjPrinter
                     }
  
                 }
-                SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,5);
+                SubDotMatrixHeader(dtprintPageftdetails, Intpageftline,PrintSection.PageFooter);
             }
  
         }
@@ -3567,7 +3544,7 @@ namespace PrjPrinter
         /// </summary>
         public string SubDotMatrixDtLine(DataRow result1, DataRow Tranrow)
         {
-            string squery = "";
+            string strfield = "";
             PaddingType PadTyp = PaddingType.PadLeft;
             if (int.Parse(result1["PPD_textalign"].ToString()) == 2)
             {
@@ -3585,36 +3562,34 @@ namespace PrjPrinter
                 {
                     if (decimal.Parse(Tranrow[result1["PPD_FieldName"].ToString()].ToString()) != 0)
                     {
-                        squery = strSpace + Fn_Str(Getformat(Tranrow[result1["PPD_FieldName"].ToString()].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
+                        strfield = strSpace + Fn_Str(Getformat(Tranrow[result1["PPD_FieldName"].ToString()].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
                     }
                     else
                     {
-                       string strfintotal = getspace(int.Parse(result1["PPD_textlengh"].ToString()),true);
-                       squery = strSpace + strfintotal;
+                       strfield = strSpace + getspace(int.Parse(result1["PPD_textlengh"].ToString()),true);
                     }
                 }
                 else
                 {
-                    squery = strSpace + Fn_Str(Getformat(Tranrow[result1["PPD_FieldName"].ToString()].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
+                    strfield = strSpace + Fn_Str(Getformat(Tranrow[result1["PPD_FieldName"].ToString()].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
                 }
             }
             else if (result1["PPD_Skipprnt"].ToString() != "0" && dtsalesHeader.Columns.Contains(result1["PPD_Skipprnt"].ToString()))
             {
                 if (Convert.ToDouble(dtsalesHeader.Rows[0][result1["PPD_Skipprnt"].ToString()].ToString()) != 0)
                 {
-                    squery = strSpace + Fn_Str(Getformat(result1["PPD_FieldText"].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
+                    strfield = strSpace + Fn_Str(Getformat(result1["PPD_FieldText"].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
                 }
                 else
                 {
-                    string strfintotal = getspace(int.Parse(result1["PPD_textlengh"].ToString()),true);
-                    squery = strSpace + strfintotal;
+                    strfield = strSpace + getspace(int.Parse(result1["PPD_textlengh"].ToString()),true);
                 }
             }
             else
             {
-                squery = strSpace+Fn_Str(Getformat(result1["PPD_FieldText"].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
+                strfield = strSpace+Fn_Str(Getformat(result1["PPD_FieldText"].ToString(), result1, 0), int.Parse(result1["PPD_textlengh"].ToString()), PadTyp);
             }
-            return squery;
+            return strfield;
         }
         /// <summary>
         /// Only the auto model feeds Intftline blank lines here; in the fixed model the caller has
@@ -3648,23 +3623,23 @@ namespace PrjPrinter
                 if (StrDtPrintLine[i] != null)
                 {
 
-                    if (StrDtPrintLine[i].ToString() == "~scrollDown~")
+                    if (StrDtPrintLine[i] == "~scrollDown~")
                     {
-                        rdr.WriteLine(Convert.ToChar(27) + "j" + Convert.ToChar(30));
+                        swPrintFile.WriteLine(Convert.ToChar(27) + "j" + Convert.ToChar(30));
                     }
-                    else if (StrDtPrintLine[i].ToString().Contains("<~T~>"))
+                    else if (StrDtPrintLine[i].Contains("<~T~>"))
                     {
-                        rdr.WriteLine(StrDtPrintLine[i].ToString().Replace("<~T~>", IntpageNo.ToString()) + Convert.ToChar(18) + Convert.ToChar(20));
+                        swPrintFile.WriteLine(StrDtPrintLine[i].Replace("<~T~>", IntpageNo.ToString()) + Convert.ToChar(18) + Convert.ToChar(20));
                     }
                     else
                     {
-                        rdr.WriteLine(StrDtPrintLine[i].ToString() + Convert.ToChar(18) + Convert.ToChar(20));
+                        swPrintFile.WriteLine(StrDtPrintLine[i] + Convert.ToChar(18) + Convert.ToChar(20));
                     }
                 }
                 else if(IntPaperModel != 2)
                 {
                    
-                    rdr.WriteLine("");
+                    swPrintFile.WriteLine("");
                 }
             }
         }
@@ -3709,7 +3684,7 @@ namespace PrjPrinter
             {
                 strlength = strlength + "-";
             }
-            rdr.WriteLine(strlength);
+            swPrintFile.WriteLine(strlength);
         }
  
         /// <summary>
@@ -3744,11 +3719,11 @@ namespace PrjPrinter
  
             Font fnt = new Font("Arial", 9);
             Lgraph = g;
-            mmlaservalue = int.Parse(CurrentY("test", fnt).ToString());
+            mmlaservalue = CurrentY("test", fnt);
             DotMatrix.VBWinPrint.setPrinter(ref PrinterName);
             DotMatrix.VBWinPrint.setPaperSetting(ref paperwidth, ref paperheight, ref landscape);
             IntpageNo = 1;
-            SubLaserfooter(dtprintheddetails, 1, 0F, 0F, true, 0F);
+            SubLaserfooter(dtprintheddetails, PrintSection.PaperHeader, 0F, 0F, true, 0F);
             linenochk = 0;
             CutYpos = 0;
             if (dtsalesdetails!=null && dtsalesdetails.Rows.Count > 0)
@@ -3794,24 +3769,24 @@ namespace PrjPrinter
  
             if (!BlnPrintDtl)
             {
-                SubLaserfooter(dtprintPageheddetails, 4, 0F, 0F, true, 0F);
+                SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, 0F, 0F, true, 0F);
             }
             if (IntPaperModel != 2)
             {
                 if (ToPageValidate())
                 {
-                    SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, 0F);
+                    SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, 0F);
                 }
                 // FromPageValidate reads IntpageNo, so it is set to 1 here to test page one.
                 IntpageNo = 1;
                 if (FromPageValidate())
                 {
-                    SubLaserfooter(dtprintAckDetails, 6, 0F, 0F, true, 0F);
+                    SubLaserfooter(dtprintAckDetails, PrintSection.Ack, 0F, 0F, true, 0F);
                 }
             }
             else
             {
-                SubLaserfooter(dtprintftdetails, 3, 0F, 0F, true, CutYpos);
+                SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0F, 0F, true, CutYpos);
             }
             DotMatrix.VBWinPrint.endDoc();
  

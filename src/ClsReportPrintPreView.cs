@@ -33,7 +33,7 @@ namespace PrjPrinter
         static ClsReportPrintPreView instance; 
         private DataTable dtPrinter, dtsalesHeader, dtsalesdetails, dtRtndetails, dtDCdetails,DraftFont,
                 dtReplacementdetails, dtExpRtndetails;
-        StreamWriter rdr;
+        StreamWriter swPrintFile;
         /// <summary>
         /// BlnHasmore is true while a page break is pending and the next page has not started.
         /// </summary>
@@ -127,8 +127,7 @@ namespace PrjPrinter
             PdfPg.Orientation = PdfSharp.PageOrientation.Portrait;
             PdfPg.Height = pdfpaperheight;
             PdfPg.Width = Convert.ToInt32(GetPixelValue(double.Parse(dtprintheader.Rows[0]["PPH_PaperWidth"].ToString())));
-            PdfSharp.Drawing.XGraphics g = PdfSharp.Drawing.XGraphics.FromPdfPage(PdfPg);
-            Pgraph = g;
+            Pgraph = PdfSharp.Drawing.XGraphics.FromPdfPage(PdfPg);
              // Every new PDF page gets the layout's boxes and images, except paper footer ones.
              // Pgraph now points at this page, so later drawing lands on it.
              subdrawbox(true);
@@ -168,7 +167,7 @@ namespace PrjPrinter
             Lgraph = g;
             // Height of one Arial 9 line plus the line spacing. Header pixel offsets use it, so it
             // must be set before the first page is opened.
-            mmlaservalue = int.Parse(CurrentY("test", myFont).ToString());
+            mmlaservalue = CurrentY("test", myFont);
             pdfpaperheight = 0;
             // Page one's boxes (paper header and acknowledgement) are drawn only when IntpageNo is 1.
             IntpageNo = 1;
@@ -202,8 +201,8 @@ namespace PrjPrinter
             IntpageNo = 1;
             // Order on page 1: paper header, acknowledgement, detail, then the page header only if
             // no detail ran, then the paper footer.
-            SubLaserfooter(dtprintheddetails, 1);
-            SubLaserfooter(dtprintAckDetails, 6);
+            SubLaserfooter(dtprintheddetails, PrintSection.PaperHeader);
+            SubLaserfooter(dtprintAckDetails, PrintSection.Ack);
             linenochk = 0;
             CutYpos = 0;
             if (dtsalesdetails != null && dtsalesdetails.Rows.Count > 0)
@@ -212,19 +211,19 @@ namespace PrjPrinter
             }
             if (!BlnPrintDtl)
             {
-                SubLaserfooter(dtprintPageheddetails, 4);
+                SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader);
             }
 
             if (!BlnHasmore)
             {
                 if (IntPaperModel != 2)
                 {
-                    SubLaserfooter(dtprintftdetails, 3);
+                    SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter);
                 }
                 else
                 {
                     // On continuous paper the footer follows the last detail line at CutYpos.
-                    SubLaserfooter(dtprintftdetails, 3, 0, 0, true, CutYpos);
+                    SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0, 0, true, CutYpos);
                 }
 
             }
@@ -246,14 +245,7 @@ namespace PrjPrinter
             // current culture, including leading spaces and thousands separators.
             if (Strvalue == null) return false;
             try {
-            if (Strvalue != null)
-            {
                 double.Parse(Strvalue);
-            }
-            else
-            {
-                double.Parse(Strvalue.ToString());
-            }
               
 
                 return true;
@@ -371,16 +363,16 @@ namespace PrjPrinter
                 // while its outline uses the float offsets.
                 int intwidth = Convert.ToInt32(Math.Ceiling(widthCopyAs));
                 int intheight = Convert.ToInt32(Math.Ceiling(HeightCopyAs));
-                System.Drawing.Rectangle RectBrush = new System.Drawing.Rectangle(xpos1, ypos1, width, height);
+                System.Drawing.Rectangle rect = new System.Drawing.Rectangle(xpos1, ypos1, width, height);
                 // Fill first, then outline, so the border stays visible. The colour int carries
                 // alpha in its top byte, so a value without alpha, such as 0x00FF0000, fills
                 // transparently.
-                Lgraph.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(intColor)), RectBrush);
+                Lgraph.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(intColor)), rect);
                 Lgraph.DrawRectangle(myPen, xpos1, ypos1, width, height);
                 if (IntCopyAs != 0)
                 {
-                    System.Drawing.Rectangle RectBrush1 = new System.Drawing.Rectangle(xpos1 + intwidth, ypos1 + intheight, width, height);
-                    Lgraph.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(intColor)), RectBrush1);
+                    System.Drawing.Rectangle rectCopy = new System.Drawing.Rectangle(xpos1 + intwidth, ypos1 + intheight, width, height);
+                    Lgraph.FillRectangle(new SolidBrush(System.Drawing.Color.FromArgb(intColor)), rectCopy);
                     Lgraph.DrawRectangle(myPen, xpos1 + widthCopyAs, ypos1 + HeightCopyAs, width, height);
                 }
             }
@@ -389,7 +381,6 @@ namespace PrjPrinter
                 PdfSharp.Drawing.XPen myPen = new PdfSharp.Drawing.XPen(XColors.Black);
                 myPen.Width = 2;
                 PdfSharp.Drawing.XSolidBrush RectBrush = new PdfSharp.Drawing.XSolidBrush(XColor.FromArgb(intColor));
-                RectBrush.Color = XColor.FromArgb(intColor);
                 Pgraph.DrawRectangle(myPen, RectBrush, xpos1, ypos1, width, height);
             }
         }
@@ -461,8 +452,7 @@ namespace PrjPrinter
                             // Sums every layout field flagged PPD_Total=1 over the group's rows.
                             // Quotes in the key are doubled for the filter, so the key Ann's
                             // becomes Col='Ann''s'.
-                            string StrGroupTotal = Dtable.Compute("Sum([" + grtotrows["PPD_FieldName"] + "])", GroupByColumnName + "='" + grp.Key.ToString().Replace("'", "''") + "'").ToString();
-                            NewGrpToalRow[grtotrows["PPD_FieldName"].ToString()] = StrGroupTotal.ToString();
+                            NewGrpToalRow[grtotrows["PPD_FieldName"].ToString()] = Dtable.Compute("Sum([" + grtotrows["PPD_FieldName"] + "])", GroupByColumnName + "='" + grp.Key.ToString().Replace("'", "''") + "'").ToString();
                         }
                         // The total row is added only after every sum succeeds. Any failure drops
                         // the whole total row for that group.
@@ -484,15 +474,13 @@ namespace PrjPrinter
             IntCopyAs = 0; widthCopyAs = 0; HeightCopyAs = 0;
             GolProfileID = IntProfile;
             dtprintheader = GetPrnHeader(IntProfile);
-            // Sections by number: 1 is printed as the paper header, 2 as the detail rows, 3 as the
-            // paper footer, 4 as the page header, 5 as the page footer and 6 as the
-            // acknowledgement.
-            dtprintheddetails = GetPrnDetails(IntProfile, 1);
-            dtprintdtdetails = GetPrnDetails(IntProfile, 2);
-            dtprintftdetails = GetPrnDetails(IntProfile, 3);
-            dtprintPageheddetails = GetPrnDetails(IntProfile, 4);
-            dtprintPageftdetails = GetPrnDetails(IntProfile, 5);
-            dtprintAckDetails = GetPrnDetails(IntProfile, 6);
+            // The layout fields of each print section.
+            dtprintheddetails = GetPrnDetails(IntProfile, PrintSection.PaperHeader);
+            dtprintdtdetails = GetPrnDetails(IntProfile, PrintSection.Details);
+            dtprintftdetails = GetPrnDetails(IntProfile, PrintSection.PaperFooter);
+            dtprintPageheddetails = GetPrnDetails(IntProfile, PrintSection.PageHeader);
+            dtprintPageftdetails = GetPrnDetails(IntProfile, PrintSection.PageFooter);
+            dtprintAckDetails = GetPrnDetails(IntProfile, PrintSection.Ack);
 
                     dtsalesHeader = dtheader;
                     dtsalesdetails = dtdetail;
@@ -660,9 +648,8 @@ namespace PrjPrinter
                     // Total lines are the rows plus one title line per extra section plus all
                     // word-drop lines.
                     InttotRowcnt=InttotRowcnt + IntSalesworddrop+IntDcworddrop+IntRtnworddrop+IntReplaceworddrop+IntExpRtnworddrop;
-                    int mkline =Intdtline;
                     // Page counting runs only when the lines do not fit on one page.
-                    if (InttotRowcnt > mkline)
+                    if (InttotRowcnt > Intdtline)
                     {
                         if (IntPaperModel == 0)
                         {
@@ -715,20 +702,20 @@ namespace PrjPrinter
                         }
                         catch
                         {
-                            // Fallback when the simulation throws: full pages of mkline+Intftline
+                            // Fallback when the simulation throws: full pages of Intdtline+Intftline
                             // lines, then the remainder. Example: 60 lines with 20 + 5 gives 2
                             // pages plus 1 for the remaining 10, so 3 pages.
-                            IntTotalPage = InttotRowcnt / (mkline + Intftline);
-                            IntTotalPage += InttotRowcnt % (mkline + Intftline) / mkline;
-                            IntTotalPage += (InttotRowcnt % (mkline + Intftline)) % mkline == 0 ? 0 : 1;
+                            IntTotalPage = InttotRowcnt / (Intdtline + Intftline);
+                            IntTotalPage += InttotRowcnt % (Intdtline + Intftline) / Intdtline;
+                            IntTotalPage += (InttotRowcnt % (Intdtline + Intftline)) % Intdtline == 0 ? 0 : 1;
                         }
                         }
                         else
                         {
                             // Other paper models round lines / rows per page up. Example: 45 lines
                             // at 20 per page gives 2 + 1 = 3 pages.
-                            IntTotalPage = InttotRowcnt / mkline;
-                            IntTotalPage += InttotRowcnt % mkline == 0 ? 0 : 1;
+                            IntTotalPage = InttotRowcnt / Intdtline;
+                            IntTotalPage += InttotRowcnt % Intdtline == 0 ? 0 : 1;
                         }
                     }
                     else
@@ -749,8 +736,7 @@ namespace PrjPrinter
             // before real printing starts. Each page break recurses once, starting from the row
             // after the break.
             int ladeddline = 0; int wordadddrop = 0;
-            DataTable dtpagedrow = new DataTable();
-            dtpagedrow = dtprintdtdetails.DefaultView.ToTable(true, "PPD_Ypos");
+            DataTable dtpagedrow = dtprintdtdetails.DefaultView.ToTable(true, "PPD_Ypos");
             if (StrHeader != "")
             {
                 linenochk++;
@@ -779,7 +765,7 @@ namespace PrjPrinter
                         string[] Strarr = subWordDrop(strfiledvalue, int.Parse(drItem["PPD_textlengh"].ToString()));
                         for (int i = 0; i < Strarr.Length; i++)
                         {
-                            if (Strarr[i] != null && Strarr[i].ToString().Trim() != "")
+                            if (Strarr[i] != null && Strarr[i].Trim() != "")
                             {
                                 if (i != 0)
                                 {
@@ -856,8 +842,7 @@ namespace PrjPrinter
                 return 0;
             }
             int worddrop = 0;int ladeddline=0;
-            DataTable dtpagedrow = new DataTable();
-            dtpagedrow = dtprintdtdetails.DefaultView.ToTable(true, "PPD_Ypos");
+            DataTable dtpagedrow = dtprintdtdetails.DefaultView.ToTable(true, "PPD_Ypos");
             // Counts from introwcnt, so it gives a whole-table count only while that field is 0.
             for (int inti = introwcnt; inti < dtsales.Rows.Count; inti++)
             {
@@ -884,7 +869,7 @@ namespace PrjPrinter
                         string[] Strarr = subWordDrop(strfiledvalue, int.Parse(drItem["PPD_textlengh"].ToString()));
                         for (int i = 0; i < Strarr.Length; i++)
                         {
-                            if (Strarr[i] != null && Strarr[i].ToString().Trim() != "")
+                            if (Strarr[i] != null && Strarr[i].Trim() != "")
                             {
                                 if (i != 0)
                                 {
@@ -939,12 +924,12 @@ namespace PrjPrinter
                     return;
                 }
                 System.Drawing.Font myFont = new System.Drawing.Font("Arial", 9);
-                mmlaservalue = int.Parse(CurrentY("test", myFont).ToString());
+                mmlaservalue = CurrentY("test", myFont);
                 IntpageNo = 1;
                 IntlastYpos = 0;
                 SubDrawbox(IntProfile, false);
-                SubLaserfooter(dtprintheddetails, 1);
-                SubLaserfooter(dtprintAckDetails, 6);
+                SubLaserfooter(dtprintheddetails, PrintSection.PaperHeader);
+                SubLaserfooter(dtprintAckDetails, PrintSection.Ack);
                 linenochk = 0;
                 // Row, line and serial counters must be zero before the first detail row, whatever
                 // a previous run left.
@@ -957,17 +942,17 @@ namespace PrjPrinter
                 }
                 if (!BlnPrintDtl)
                 {
-                    SubLaserfooter(dtprintPageheddetails, 4);
+                    SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader);
                 }
                 if (!BlnHasmore)
                 {
                     if (IntPaperModel != 2)
                     {
-                        SubLaserfooter(dtprintftdetails, 3);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter);
                     }
                     else
                     {
-                        SubLaserfooter(dtprintftdetails, 3, 0, 0, true, CutYpos);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0, 0, true, CutYpos);
                     }
                 }
                 // Paper footer boxes are drawn only when no further page is pending, so they
@@ -1007,11 +992,11 @@ namespace PrjPrinter
                 {
                     if (IntPaperModel != 2)
                     {
-                        SubLaserfooter(dtprintftdetails, 3);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter);
                     }
                     else
                     {
-                        SubLaserfooter(dtprintftdetails, 3, 0, 0, true, CutYpos);
+                        SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0, 0, true, CutYpos);
                     }
                 }
                 if (!BlnHasmore)
@@ -1147,7 +1132,7 @@ namespace PrjPrinter
                     // Continuous paper (model 2) moves the whole footer so that its topmost field
                     // lands at curypos. Example: top footer Y 600 with curypos 420 gives an offset
                     // of 180, so a field stored at 640 prints at 460.
-                    if (IntPaperModel == 2 && PrntSection == 3)
+                    if (IntPaperModel == 2 && PrntSection == PrintSection.PaperFooter)
                     {
                         if (MMCovertYPixel == 0)
                         {
@@ -1159,7 +1144,7 @@ namespace PrjPrinter
                     // than 3 the offset is 0, so this restores the stored Y.
                     if (IntPaperModel == 2)
                     {
-                        defaultypos = float.Parse(result1["PPD_YPos"].ToString()) - MMCovertYPixel; ;
+                        defaultypos = float.Parse(result1["PPD_YPos"].ToString()) - MMCovertYPixel;
                     }
                     // lessypos moves the section up (page header on continuation pages). addypos
                     // moves it down (page footer over the lines it took).
@@ -1183,13 +1168,13 @@ namespace PrjPrinter
                         for (int i = 0; i < Strarr.Length; i++)
                         {
                             // Blank pieces are skipped without moving down a line.
-                            if (Strarr[i] != null && Strarr[i].ToString().Trim() != "")
+                            if (Strarr[i] != null && Strarr[i].Trim() != "")
                             {
                                 if (i != 0)
                                 {
                                     defaultypos += IntTextheigt;
                                 }
-                                DrawString(Strarr[i].ToString(), result1, float.Parse(result1["PPD_Xpos"].ToString()), defaultypos);
+                                DrawString(Strarr[i], result1, float.Parse(result1["PPD_Xpos"].ToString()), defaultypos);
                             }
                         }
                     }
@@ -1234,7 +1219,7 @@ namespace PrjPrinter
                 if (linenochk + tobeaddedline >= Intdtline)
                 {
                     IntlastYpos = CutYpos;
-                    SubLaserfooter(dtprintPageftdetails, 5);
+                    SubLaserfooter(dtprintPageftdetails, PrintSection.PageFooter);
                     if (StrPrintMode == "L" && intPrintedRecord != dtsales.Rows.Count + Nextdetailcnt)
                     {
                         e.HasMorePages = true;
@@ -1314,7 +1299,7 @@ namespace PrjPrinter
                     IntlastYpos = CutYpos;
                     // The model 0 page footer is pushed down by the footer lines this page has
                     // taken over. Example: Intftline 5 × mmlaservalue 16 = 80.
-                    SubLaserfooter(dtprintPageftdetails, 5, 0, Intftline * mmlaservalue);
+                    SubLaserfooter(dtprintPageftdetails, PrintSection.PageFooter, 0, Intftline * mmlaservalue);
                     if (StrPrintMode == "L")
                     {
                         e.HasMorePages = true;
@@ -1383,10 +1368,10 @@ namespace PrjPrinter
             // writes Sno and, for report 3109, dr_name, sh_billNo and Sno back into dtsales, so
             // those columns must exist and the caller's table is changed.
             int inthedline = 0;
-            float defaultypos = 0;
+            float layoutlineno = 0;
             float dremovepageheight = 0;int intlastaddint=0;
             float dsavecutypos = 0;
-            int intbackward = 0;
+            int intlineheight = 0;
             bool blnbold = false;
 
             int ladeddline = 0;
@@ -1417,7 +1402,7 @@ namespace PrjPrinter
                     {
                         strRpttitle = dtsalesHeader.Rows[0]["Report_Title"].ToString();
                     }
-                    else if (!string.IsNullOrEmpty(strRpttitle) && strRpttitle.Length > 0)
+                    else if (!string.IsNullOrEmpty(strRpttitle))
                     {
                         strRpttitle = strRpttitle + " Register";
                     }
@@ -1434,11 +1419,10 @@ namespace PrjPrinter
                 DateTime frmdate = CommonUtil.ParseDate(strfrmdate);
                 dtsalesHeader.Rows[0]["SubTilte1"] = "Report Date : " + frmdate.ToString(GlobalVariables.DateFormat);
             }
-            DataTable dtpagedrow = new DataTable();
             // Each distinct PPD_Ypos value is one printed line per item, taken in the order the
             // layout rows first appear. Detail fields are drawn at CutYpos, not at their stored Y,
             // so the stored value only groups fields into a line and orders the lines.
-            dtpagedrow = dtprintdtdetails.DefaultView.ToTable(true, "PPD_Ypos");
+            DataTable dtpagedrow = dtprintdtdetails.DefaultView.ToTable(true, "PPD_Ypos");
             //if line space add
             if (IntPaperModel == 0)
             {
@@ -1446,7 +1430,7 @@ namespace PrjPrinter
                 {
                     if (introwcnt == 0)
                     {
-                        SubLaserfooter(dtprintPageheddetails, 4);
+                        SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader);
                         // The first detail line starts at the first distinct layout Y. Each later
                         // line is placed one measured text height below the previous one.
                         CutYpos = int.Parse(dtpagedrow.Rows[0][0].ToString());
@@ -1456,7 +1440,7 @@ namespace PrjPrinter
                         // On continuation pages the page header and the detail start both move up
                         // by the paper header height, filling the space the paper header used on
                         // page 1.
-                        SubLaserfooter(dtprintPageheddetails, 4, inthedline);
+                        SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader, inthedline);
                         CutYpos = int.Parse(dtpagedrow.Rows[0][0].ToString()) - inthedline;
                     }
                 }
@@ -1465,7 +1449,7 @@ namespace PrjPrinter
             {
                 if (linenochk == 0)
                 {
-                    SubLaserfooter(dtprintPageheddetails, 4);
+                    SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader);
                     CutYpos = int.Parse(dtpagedrow.Rows[0][0].ToString());
                 }
             }
@@ -1500,9 +1484,9 @@ namespace PrjPrinter
                     }
                     // Uses the second detail layout row's font for the title advance, so the
                     // layout needs at least two detail rows.
-                    intbackward = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
+                    intlineheight = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
                 }
-                CutYpos += intbackward;
+                CutYpos += intlineheight;
                 linenochk ++;
             }
             DataRow drTemp = null;
@@ -1523,46 +1507,46 @@ namespace PrjPrinter
                             // bill. Empty address and place values are skipped.
                             if (BillRowNo == 1 || BillRowNo == 2 || BillRowNo == 3)
                             {
-                                int curdtnextdtdiff = inti - 1;
-                                if (curdtnextdtdiff < 0)
+                                int intprevrow = inti - 1;
+                                if (intprevrow < 0)
                                 {
-                                    curdtnextdtdiff = 0;
+                                    intprevrow = 0;
                                 }
                                 // This is the previous row, the last row of the bill that just
                                 // ended. Its customer lines are still owed.
-                                DataRow drnexttemp = dtsales.Rows[curdtnextdtdiff];
+                                DataRow drprevrow = dtsales.Rows[intprevrow];
                                  if (BillRowNo == 1)
                                 {
                                     DataRow[] drHdItemArr1 = dtprintdtdetails.Select("PPD_fieldName='dr_name'");
                                     foreach (DataRow drItem in drHdItemArr1)
                                     {
-                                        DrawString(drnexttemp["cus_name"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                                        intbackward = CurrentY("Test", GetFontStyle(drItem));
-                                        CutYpos += intbackward;
+                                        DrawString(drprevrow["cus_name"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
+                                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
+                                        CutYpos += intlineheight;
                                         linenochk++;
                                     }
                                     BillRowNo++;
                                 }
-                                if (BillRowNo == 2 && !string.IsNullOrEmpty(drnexttemp["cus_address"].ToString()))
+                                if (BillRowNo == 2 && !string.IsNullOrEmpty(drprevrow["cus_address"].ToString()))
                                 {
                                     DataRow[] drHdItemArr1 = dtprintdtdetails.Select("PPD_fieldName='dr_name'");
                                     foreach (DataRow drItem in drHdItemArr1)
                                     {
-                                        DrawString(drnexttemp["cus_address"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                                        intbackward = CurrentY("Test", GetFontStyle(drItem));
-                                        CutYpos += intbackward;
+                                        DrawString(drprevrow["cus_address"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
+                                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
+                                        CutYpos += intlineheight;
                                         linenochk++;
                                     }
                                     BillRowNo++;
                                 }
-                                if (BillRowNo == 3 && !string.IsNullOrEmpty(drnexttemp["cus_place"].ToString()))
+                                if (BillRowNo == 3 && !string.IsNullOrEmpty(drprevrow["cus_place"].ToString()))
                                 {
                                     DataRow[] drHdItemArr1 = dtprintdtdetails.Select("PPD_fieldName='dr_name'");
                                     foreach (DataRow drItem in drHdItemArr1)
                                     {
-                                        DrawString(drnexttemp["cus_place"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                                        intbackward = CurrentY("Test", GetFontStyle(drItem));
-                                        CutYpos += intbackward;
+                                        DrawString(drprevrow["cus_place"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
+                                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
+                                        CutYpos += intlineheight;
                                         linenochk++;
                                     }
                                 }
@@ -1571,7 +1555,7 @@ namespace PrjPrinter
                                 // Y.
                                 if (strfrmdate != dr["sd_billdate"].ToString())
                                 {
-                                    CutYpos = CutYpos + Convert.ToSingle(dremovepageheight) + intbackward;
+                                    CutYpos = CutYpos + dremovepageheight + intlineheight;
                                     strfrmdate = dr["sd_billdate"].ToString();
                                     if (e != null)
                                     {
@@ -1595,8 +1579,8 @@ namespace PrjPrinter
                                     }
                                     return;
                                 }
-                                intbackward = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
-                                CutYpos += intbackward;
+                                intlineheight = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
+                                CutYpos += intlineheight;
                                 linenochk++;
                                 BillRowNo = 1;
                                 StrBillNo = dr["sh_billNo"].ToString();
@@ -1608,7 +1592,7 @@ namespace PrjPrinter
                             {
                                 if (strfrmdate != dr["sd_billdate"].ToString())
                                 {
-                                    CutYpos = CutYpos + Convert.ToSingle(dremovepageheight) + intbackward;
+                                    CutYpos = CutYpos + dremovepageheight + intlineheight;
                                     strfrmdate = dr["sd_billdate"].ToString();
                                     if (e != null)
                                     {
@@ -1634,8 +1618,8 @@ namespace PrjPrinter
                                 }
                                 if (IntpageNo != 1)
                                 {
-                                    intbackward = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
-                                    CutYpos += intbackward;
+                                    intlineheight = CurrentY("Test", GetFontStyle(dtprintdtdetails.Rows[1]));
+                                    CutYpos += intlineheight;
                                     linenochk++;
                                 }
                                 BillRowNo = 1;
@@ -1704,12 +1688,12 @@ namespace PrjPrinter
                     }
 
                    
-                    defaultypos = 0;
+                    layoutlineno = 0;
                     foreach (DataRow ditemrow in dtpagedrow.Rows)
                     {
-                        defaultypos++;
+                        layoutlineno++;
                         // The lines a break inside this row left on the last page are not printed again.
-                        if (inti == introwcnt && defaultypos <= intresumeline)
+                        if (inti == introwcnt && layoutlineno <= intresumeline)
                         {
                             continue;
                         }
@@ -1770,13 +1754,13 @@ namespace PrjPrinter
                                         DrawString(dr[drItem["PPD_FieldName"].ToString()].ToString(), drItem,
                                         float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
                                     }
-                                    intbackward = CurrentY("Test", GetFontStyle(drItem));
+                                    intlineheight = CurrentY("Test", GetFontStyle(drItem));
                                 }
                                 else
                                 {
                                     DrawString(drItem["PPD_FieldText"].ToString(), drItem,
                                     float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                                    intbackward = CurrentY("Test", GetFontStyle(drItem));
+                                    intlineheight = CurrentY("Test", GetFontStyle(drItem));
                                 }
                             }
                             else
@@ -1795,7 +1779,7 @@ namespace PrjPrinter
                                 dsavecutypos = CutYpos;
                                 for (int i = 0; i < Strarr.Length; i++)
                                 {
-                                    if (Strarr[i] != null && Strarr[i].ToString().Trim() != "")
+                                    if (Strarr[i] != null && Strarr[i].Trim() != "")
                                     {
                                         if (i != 0)
                                         {
@@ -1806,25 +1790,25 @@ namespace PrjPrinter
                                             // and are not counted again.
                                             if (i > ladeddline)
                                             {
-                                                CutYpos = CutYpos + intbackward;
-                                                dremovepageheight += intbackward;
+                                                CutYpos = CutYpos + intlineheight;
+                                                dremovepageheight += intlineheight;
                                                 linenochk++;
                                                 intlastaddint++;
                                                 intPrintedworddrop++;
                                             }
                                             else
                                             {
-                                                CutYpos = CutYpos + intbackward;
+                                                CutYpos = CutYpos + intlineheight;
                                             }
                                             if (ladeddline == 0)
                                             {
                                                 ladeddline++;
                                             }
                                         }
-                                        DrawString(Strarr[i].ToString(), drItem,
+                                        DrawString(Strarr[i], drItem,
                                             float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
 
-                                        intbackward = CurrentY("Test", GetFontStyle(drItem));
+                                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
                                     }
                                 }
                                 // The pen goes back to the line's own Y after each wrapped field,
@@ -1835,18 +1819,18 @@ namespace PrjPrinter
                         }
                         if (dremovepageheight == 0)
                         {
-                            CutYpos = CutYpos + intbackward;
+                            CutYpos = CutYpos + intlineheight;
                             linenochk++;
                         }
                         else
                         {
-                            CutYpos = CutYpos + Convert.ToSingle(dremovepageheight) + intbackward;
+                            CutYpos = CutYpos + dremovepageheight + intlineheight;
                             dremovepageheight = 0;
                             linenochk++;
                         }
                         // A row counts as printed once its last layout line is; a break before that
                         // resumes the row at its next layout line.
-                        intresumeline = defaultypos < dtpagedrow.Rows.Count ? (int)defaultypos : 0;
+                        intresumeline = layoutlineno < dtpagedrow.Rows.Count ? (int)layoutlineno : 0;
                         intPrintedRecord = intresumeline > 0 ? inti : inti + 1;
                         // The page break check runs after every layout line, not only after each
                         // item. intPrintedRecord is set first because the check compares it with
@@ -1870,8 +1854,8 @@ namespace PrjPrinter
                     foreach (DataRow drItem in drHdItemArr1)
                     {
                         DrawString(drTemp["cus_name"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                        intbackward = CurrentY("Test", GetFontStyle(drItem));
-                        CutYpos += intbackward;
+                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
+                        CutYpos += intlineheight;
                         linenochk++;
                     }
                     BillRowNo++;
@@ -1883,8 +1867,8 @@ namespace PrjPrinter
                     foreach (DataRow drItem in drHdItemArr1)
                     {
                         DrawString(drTemp["cus_address"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                        intbackward = CurrentY("Test", GetFontStyle(drItem));
-                        CutYpos += intbackward;
+                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
+                        CutYpos += intlineheight;
                         linenochk++;
                     }
                     BillRowNo++;
@@ -1896,8 +1880,8 @@ namespace PrjPrinter
                     foreach (DataRow drItem in drHdItemArr1)
                     {
                         DrawString(drTemp["cus_place"].ToString(), drItem, float.Parse(drItem["PPD_Xpos"].ToString()), CutYpos);
-                        intbackward = CurrentY("Test", GetFontStyle(drItem));
-                        CutYpos += intbackward;
+                        intlineheight = CurrentY("Test", GetFontStyle(drItem));
+                        CutYpos += intlineheight;
                         linenochk++;
                     }
                     IntlastYpos = CutYpos;
@@ -1916,8 +1900,7 @@ namespace PrjPrinter
             }
             string[] Strarr = new string[1];
 
-            string orgtextval = StrValue;
-            string[] wordarr = orgtextval.TrimStart().TrimEnd().Split(' ');
+            string[] wordarr = StrValue.TrimStart().TrimEnd().Split(' ');
             for (int i = 0; i < wordarr.Length; i++)
             {
                 if (i == 0)
@@ -1945,7 +1928,7 @@ namespace PrjPrinter
                             }
                             else
                             {
-                                Strarr[Strarr.Length - 1] = wordarr[i].Substring(j); ;
+                                Strarr[Strarr.Length - 1] = wordarr[i].Substring(j);
                             }
                         }
                     }
@@ -1956,12 +1939,12 @@ namespace PrjPrinter
                     // Textlenght.
                     if ((Strarr[Strarr.Length - 1].Length + wordarr[i].Length) + 1 <= Textlenght)
                     {
-                        Strarr[Strarr.Length - 1] = Strarr[Strarr.Length - 1].ToString() + " " + wordarr[i].ToString();
+                        Strarr[Strarr.Length - 1] = Strarr[Strarr.Length - 1] + " " + wordarr[i];
                     }
                     else
                     {
                         Array.Resize<string>(ref Strarr, Strarr.Length + 1);
-                        Strarr[Strarr.Length - 1] = wordarr[i].ToString();
+                        Strarr[Strarr.Length - 1] = wordarr[i];
                     }
                 }
             }
@@ -1993,11 +1976,11 @@ namespace PrjPrinter
         /// <returns></returns>
         public string Getformat(string Strvalue, DataRow Row, int intrw=0)
         {
-            int intlength = 0; string strSpace = "";
+            int intlength = 0; string strresult = "";
             // An empty value returns an empty string before any layout value is parsed.
             if (Strvalue == "")
             {
-                return strSpace;
+                return strresult;
             }
             // Numbers are reformatted with the invariant culture when decimals are set. Example:
             // "12345.678" with 2 decimals gives "12345.68".
@@ -2020,8 +2003,8 @@ namespace PrjPrinter
             {
                 intlength = Strvalue.Length;
             }
-            strSpace = Strvalue.Substring(0, intlength);
-            return strSpace;
+            strresult = Strvalue.Substring(0, intlength);
+            return strresult;
         }
         /// <summary>
         /// get Text align
@@ -2160,7 +2143,7 @@ namespace PrjPrinter
         {
             // Line height comes from the largest font used in the detail layout. If no row has
             // that size, the 5 mm default remains.
-            int Astart = 5;
+            int intLineHeightMM = 5;
             int MaxFontSize = CommonUtil.ConvertToInt(Dt.Compute("max(PPD_FontSize)", string.Empty).ToString());
             DataRow[] MaxFontrow = Dt.Select("PPD_FontSize=" + MaxFontSize.ToString(), "");
             if (MaxFontrow .Length>0)
@@ -2168,16 +2151,15 @@ namespace PrjPrinter
             System.Drawing.Font fnt = GetFontStyle(MaxFontrow[0]);
             double singleLineHeight = fnt.Height+IntLineSpace;
             // Pixels to mm at 96 dpi, rounded. A result of 0 falls back to 5 mm.
-            Astart = Convert.ToInt32(singleLineHeight * 25.4 / 96);
-                if (Astart == 0)
+            intLineHeightMM = Convert.ToInt32(singleLineHeight * 25.4 / 96);
+                if (intLineHeightMM == 0)
                 {
-                    Astart = 5;
+                    intLineHeightMM = 5;
                 }
             }
             // One line is held back. Example: 15 px font + 4 spacing gives 19 px, about 5 mm, so
             // 120 mm gives 24 − 1 = 23 lines.
-            double constheight = Math.Floor(double.Parse(mmval) / Astart) -1;
-            return constheight;
+            return Math.Floor(double.Parse(mmval) / intLineHeightMM) -1;
         }
         /// <summary>
         /// print min line in paper
@@ -2203,8 +2185,6 @@ namespace PrjPrinter
             }
             // Lines are read again from GetPrnLine on every call.
             dtprintLines = GetPrnLine(IntProfile);
-            System.Drawing.Pen myPen = new System.Drawing.Pen(System.Drawing.Color.Black);
-            myPen.Width = 2;
             foreach (DataRow result1 in dtprintLines.Rows)
             {
                 if (result1["PPD_FieldType"].ToString() == "Vertical Line")
@@ -2418,8 +2398,6 @@ namespace PrjPrinter
             }
 
             dtprintLines = GetPrnLine(IntProfile);
-            System.Drawing.Pen myPen = new System.Drawing.Pen(System.Drawing.Color.Black);
-            myPen.Width = 1;
             DataRow[] drBoxArr = dtprintLines.Select("PPD_FieldType='Box'");
             foreach (DataRow drBox in drBoxArr)
             {
@@ -2579,9 +2557,9 @@ namespace PrjPrinter
                         if (openonly)
                         {
                             string[] straryesc = drArr[0]["pdf_OpenFontCmd"].ToString().Split(',');
-                            foreach (string yr in straryesc)
+                            foreach (string strCode in straryesc)
                             {
-                                int drchar = Convert.ToInt32(yr);
+                                int drchar = Convert.ToInt32(strCode);
                                 Strvalue1 = Strvalue1 + (char)drchar;
                             }
                             Strvalue1 = Strvalue1 + Strvalue;
@@ -2699,7 +2677,6 @@ namespace PrjPrinter
             // sends the file raw to the printer when blnprint is true. Keeping all lines in memory
             // lets pages skipped for Frompage be dropped before writing.
             Blndotmatrix = true;
-           int reldefid = IntSeqno;
            companyid = intcompanyid;
            StrTranYear = tranyear;
            Frompage = frompage; Topage = topage;
@@ -2766,13 +2743,13 @@ namespace PrjPrinter
 
             // DateTime.Now.ToString() depends on the culture, and only '/', ' ' and ':' are
             // replaced.
-            string strfilename = @"//billPrint" + reldefid.ToString() + "1" + DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".txt";
+            string strfilename = @"//billPrint" + IntSeqno.ToString() + "1" + DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "_") + ".txt";
 
 
             // If the folder could not be created, strfoldername stays empty and the file is
             // written straight into StartupPath.
             StrPPH_fileName = System.Windows.Forms.Application.StartupPath + strfoldername + strfilename;
-                rdr = new StreamWriter(System.Windows.Forms.Application.StartupPath + strfoldername + strfilename);
+                swPrintFile = new StreamWriter(System.Windows.Forms.Application.StartupPath + strfoldername + strfilename);
                 
 
             // One feed command per backward step. With manual spacing and feed mode 1, the
@@ -2781,11 +2758,11 @@ namespace PrjPrinter
             {
                 if (BlnFrontSpcDB && backwardnew == 1)
                 {
-                    rdr.WriteLine((char)27 + "j" + backwardsize.ToString());
+                    swPrintFile.WriteLine((char)27 + "j" + backwardsize.ToString());
                 }
                 else
                 {
-                rdr.WriteLine((char)27 + "j"+(char)90);
+                swPrintFile.WriteLine((char)27 + "j"+(char)90);
                 }
             }
             // Each non-empty extra section counts its rows plus a title line, passed on so earlier
@@ -2809,7 +2786,7 @@ namespace PrjPrinter
             linenochk = 0;
             IntpageNo = 1;
             StrDtPrintLine = new string[0];
-            SubDotMatrixHeader(dtprintheddetails, Inthedline, 1);
+            SubDotMatrixHeader(dtprintheddetails, Inthedline, PrintSection.PaperHeader);
             // Sections in fixed order. Each is given the line count of the sections after it.
             if (dtsalesdetails != null && dtsalesdetails.Rows.Count > 0)
             {
@@ -2834,7 +2811,7 @@ namespace PrjPrinter
             // The paper footer is written only if the last page is within Topage.
             if (ToPageValidate())
             {
-                SubDotMatrixHeader(dtprintftdetails, Intftline, 3);
+                SubDotMatrixHeader(dtprintftdetails, Intftline, PrintSection.PaperFooter);
             }
             // The acknowledgement is written with the page number forced to 1 so that page range
             // and first-page rules treat it as page 1. The real page number is then restored for
@@ -2842,7 +2819,7 @@ namespace PrjPrinter
             int IntPageNoti = IntpageNo; IntpageNo = 1;
             if (FromPageValidate())
             {
-                SubDotMatrixHeader(dtprintAckDetails, 0, 6);
+                SubDotMatrixHeader(dtprintAckDetails, 0, PrintSection.Ack);
             }
             IntpageNo = IntPageNoti;
             Sub_Writefile(StrDtPrintLine);
@@ -2850,15 +2827,15 @@ namespace PrjPrinter
             {
                 if (BlnFrontSpcDB && backwardnew == 1)
                 {
-                    rdr.WriteLine((char)27 + "J" + backwardsize.ToString());
+                    swPrintFile.WriteLine((char)27 + "J" + backwardsize.ToString());
                 }
                 else
                 {
-                rdr.WriteLine("");
+                swPrintFile.WriteLine("");
                 }
             }
             // The writer is closed before sending so that all text is flushed to the file.
-            rdr.Close();
+            swPrintFile.Close();
             if (blnprint)
             {
                 bool blnsend;
@@ -2907,11 +2884,11 @@ namespace PrjPrinter
         private void SubDotMatrixHeader(DataTable Dtprintdetail, int lines, int section)
         {
             DataRow drheader = dtprintheader.Rows[0];
-            int intstart = section == 6 ? 0 : StrDtPrintLine.Length;
+            int intstart = section == PrintSection.Ack ? 0 : StrDtPrintLine.Length;
             Array.Resize(ref StrDtPrintLine, Math.Max(StrDtPrintLine.Length, intstart + lines));
             // Bands lie from the top as paper header, page header, detail, page footer, paper footer.
             double dblfoot = double.Parse(drheader["PPH_PaperHeight"].ToString()) - double.Parse(drheader["PPH_PaperFooter"].ToString());
-            double dbltop = section == 4 ? double.Parse(drheader["PPH_PaperHeader"].ToString()) : section == 3 ? dblfoot : section == 5 ? dblfoot - double.Parse(drheader["PPH_PageFooter"].ToString()) : 0;
+            double dbltop = section == PrintSection.PageHeader ? double.Parse(drheader["PPH_PaperHeader"].ToString()) : section == PrintSection.PaperFooter ? dblfoot : section == PrintSection.PageFooter ? dblfoot - double.Parse(drheader["PPH_PageFooter"].ToString()) : 0;
             foreach (DataRow row in Dtprintdetail.Rows)
             {
                 int intpos = Math.Max(0, Convert.ToInt32(GetSectionLine((GetMMValue(double.Parse(row["PPD_YPos"].ToString())) - dbltop).ToString())));
@@ -2974,11 +2951,11 @@ namespace PrjPrinter
                             Array.Resize<string>(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
                             StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                         }
-                        SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, 5);
+                        SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, PrintSection.PageFooter);
                         SubDotMatrixNextPage(IntPaperModel);
                         linenochk = 0;
                         IntpageNo++;
-                        SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                        SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                     }
                 }
                 else
@@ -3002,7 +2979,7 @@ namespace PrjPrinter
                             Array.Resize<string>(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
                             StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                         }
-                        SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, 5);
+                        SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, PrintSection.PageFooter);
                         SubDotMatrixNextPage(0);
                         linenochk = 0;
                         if (!FromPageValidate())
@@ -3013,13 +2990,13 @@ namespace PrjPrinter
                         }
                         IntpageNo++;
                         if (!ToPageValidate()) { return; }
-                        SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                        SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                     }
                 }
             }
             else if (DefaultText == "")
             {
-                SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
             }
             // The title is indented to the Prod_Name column measured while the previous section
             // was printed.
@@ -3050,24 +3027,23 @@ namespace PrjPrinter
             dtLinePrinter.Columns.Add("LineNo", typeof(int));
             dtLinePrinter.Columns.Add("FieldNmae", typeof(string));
             dtLinePrinter.Columns.Add("FieldId", typeof(int));
-            foreach (DataRow ITemy in dtprintdtdetails.Rows)
+            foreach (DataRow drLayoutField in dtprintdtdetails.Rows)
             {
-                intmmYpos = Convert.ToInt32(GetMMValue(double.Parse(ITemy["PPD_Ypos"].ToString())));
+                intmmYpos = Convert.ToInt32(GetMMValue(double.Parse(drLayoutField["PPD_Ypos"].ToString())));
                 intSpcace = 0;
                 // Maps each field to a text line: header lines minus round(Y mm / 4.3), rounding
                 // half to even. Example: header 10 lines with Y 47 mm gives 10 − 11 = −1.
                 intline = Inthedline - Convert.ToInt32(Math.Round(GetSectionLine(intmmYpos.ToString()), MidpointRounding.ToEven));
-                dtLinePrinter.Rows.Add(new object[] { intline, ITemy["PPD_FieldName"].ToString(), ITemy["PPD_FieldIndex"].ToString() });
+                dtLinePrinter.Rows.Add(new object[] { intline, drLayoutField["PPD_FieldName"].ToString(), drLayoutField["PPD_FieldIndex"].ToString() });
             }
 
             
-            DataTable dtrow = new DataTable();
-            dtrow = dtLinePrinter.DefaultView.ToTable(true, "LineNo");
+            DataTable dtrow = dtLinePrinter.DefaultView.ToTable(true, "LineNo");
             DataRow[] Rowdtarr;DataRow[] Rowdtarr1;
-            int introwcnt = StrDtPrintLine.Length;
-            if (introwcnt < 0)
+            int intcurline = StrDtPrintLine.Length;
+            if (intcurline < 0)
             {
-                introwcnt = 0;
+                intcurline = 0;
             }
             Introwcnt = dtsales.Rows.Count;
             bool blnprodname = false;
@@ -3078,14 +3054,14 @@ namespace PrjPrinter
 
                 // Serial numbers restart at 1 for each table.
                 drICol["Sno"] = Introw;
-                foreach (DataRow gtliner in dtrow.Rows)
+                foreach (DataRow drLine in dtrow.Rows)
                 {
                     blnprodname = false;
                     Array.Resize<string>(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
-                    Rowdtarr = dtLinePrinter.Select("LineNo=" + gtliner[0]);
-                    foreach (DataRow Query1 in Rowdtarr)
+                    Rowdtarr = dtLinePrinter.Select("LineNo=" + drLine[0]);
+                    foreach (DataRow drLineField in Rowdtarr)
                     {
-                        Rowdtarr1 = dtprintdtdetails.Select("PPD_FieldIndex=" + Query1["FieldId"]);
+                        Rowdtarr1 = dtprintdtdetails.Select("PPD_FieldIndex=" + drLineField["FieldId"]);
 
                         intmmXpos = Convert.ToInt32(GetMMValue(double.Parse(Rowdtarr1[0]["PPD_Xpos"].ToString())));
                         if (!BlnFrontSpcDB)
@@ -3093,17 +3069,17 @@ namespace PrjPrinter
                             // Later fields on a line are padded from the current line length to
                             // their target column. The first field on a line pads from column 0
                             // and sets the divisor for the rest of the line.
-                            if (StrDtPrintLine[introwcnt] != null)
+                            if (StrDtPrintLine[intcurline] != null)
                             {
-                                int intvalue = Convert.ToInt32(Convert.ToDouble(intmmXpos) / divval);
+                                int intvalue = Convert.ToInt32(intmmXpos / divval);
                                 // This two-character sequence is left out of the line length.
-                                intSpcace = intvalue - Convert.ToInt32(StrDtPrintLine[introwcnt].Replace((char)27 + "M", "").Length);
+                                intSpcace = intvalue - StrDtPrintLine[intcurline].Replace((char)27 + "M", "").Length;
                                 intaddspace = intvalue - intSpcace;
                             }
                             else
                             {
                                 divval = Getdivvalue(Rowdtarr1[0]);
-                                intSpcace = Convert.ToInt32(Convert.ToDouble(intmmXpos) / divval);
+                                intSpcace = Convert.ToInt32(intmmXpos / divval);
                                 int intcheklength = int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString());
                                 intaddspace = intSpcace;
                             }
@@ -3123,10 +3099,10 @@ namespace PrjPrinter
                             blnprodname = true;
                             if (!BlnFrontSpcDB)
                             {
-                                if (StrDtPrintLine[introwcnt] != null)
+                                if (StrDtPrintLine[intcurline] != null)
                                 {
                                     //DesHeader
-                                    IntdotDesSpace = intSpcace + Convert.ToInt32(StrDtPrintLine[introwcnt].Length) + int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString());
+                                    IntdotDesSpace = intSpcace + StrDtPrintLine[intcurline].Length + int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString());
                                 }
                                 else
                                 {
@@ -3143,13 +3119,13 @@ namespace PrjPrinter
                         strSpace = getspace(intSpcace,true);
                         if (Rowdtarr1[0]["PPD_WordDrop"].ToString() == "0")
                         {
-                            if (StrDtPrintLine[introwcnt] == null)
+                            if (StrDtPrintLine[intcurline] == null)
                             {
-                                StrDtPrintLine[introwcnt] = StrDtPrintLine[introwcnt] + GetFont(SubDotMatrixDtLine(Rowdtarr1[0], drICol), Rowdtarr1[0], true);
+                                StrDtPrintLine[intcurline] = StrDtPrintLine[intcurline] + GetFont(SubDotMatrixDtLine(Rowdtarr1[0], drICol), Rowdtarr1[0], true);
                             }
                             else
                             {
-                                StrDtPrintLine[introwcnt] = StrDtPrintLine[introwcnt] + SubDotMatrixDtLine(Rowdtarr1[0], drICol);
+                                StrDtPrintLine[intcurline] = StrDtPrintLine[intcurline] + SubDotMatrixDtLine(Rowdtarr1[0], drICol);
                             }
                         }
                         else
@@ -3166,56 +3142,56 @@ namespace PrjPrinter
                             }
 
                             string[] Strarr = subWordDrop(strfiledvalue, int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()));
-                            string ardfisrt = "";
+                            string strWrapIndent = "";
                             // The line advances by the piece count of the last word-drop field on
                             // it, or by 1 when there is none.
                             Intline = Strarr.Length;
-                            int saveint = introwcnt;
+                            int saveint = intcurline;
                             intaddspace = intaddspace - 10;
                             introwwithworddrop = introwwithworddrop - int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString());
                             for (int j = 0; j < Strarr.Length; j++)
                             {
-                                if (Strarr[j] != null && Strarr[j].ToString().Trim() != "")
+                                if (Strarr[j] != null && Strarr[j].Trim() != "")
                                 {
                                     if (j != 0)
                                     {
                                         Array.Resize<string>(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
-                                        introwcnt++;
+                                        intcurline++;
 
                                         if (BlnFrontSpcDB)
                                         {
-                                            ardfisrt = getspace(introwwithworddrop, false);
+                                            strWrapIndent = getspace(introwwithworddrop, false);
                                         }
                                         else if (intaddspace > 0)
                                         {
-                                            ardfisrt = Microsoft.VisualBasic.Strings.Space(intaddspace + 1);
+                                            strWrapIndent = Microsoft.VisualBasic.Strings.Space(intaddspace + 1);
                                         }
                                         else
                                         {
                                             strSpace = Microsoft.VisualBasic.Strings.Space(0);
                                         }
                                     }
-                                    if (StrDtPrintLine[introwcnt] == null)
+                                    if (StrDtPrintLine[intcurline] == null)
                                     {
-                                        StrDtPrintLine[introwcnt] = StrDtPrintLine[introwcnt] + ardfisrt + GetFont(Fn_Str(Getformat(Strarr[j].ToString(), Rowdtarr1[0]), int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft), Rowdtarr1[0], true);
+                                        StrDtPrintLine[intcurline] = StrDtPrintLine[intcurline] + strWrapIndent + GetFont(Fn_Str(Getformat(Strarr[j], Rowdtarr1[0]), int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft), Rowdtarr1[0], true);
                                     }
                                     else if (j != 0)
                                     {
-                                        StrDtPrintLine[introwcnt] = StrDtPrintLine[introwcnt] + ardfisrt + Fn_Str(Getformat(Strarr[j].ToString(), Rowdtarr1[0]), int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
+                                        StrDtPrintLine[intcurline] = StrDtPrintLine[intcurline] + strWrapIndent + Fn_Str(Getformat(Strarr[j], Rowdtarr1[0]), int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
                                     }
                                     else
                                     {
-                                        StrDtPrintLine[introwcnt] = StrDtPrintLine[introwcnt] + strSpace + Fn_Str(Getformat(Strarr[j].ToString(), Rowdtarr1[0]), int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
+                                        StrDtPrintLine[intcurline] = StrDtPrintLine[intcurline] + strSpace + Fn_Str(Getformat(Strarr[j], Rowdtarr1[0]), int.Parse(Rowdtarr1[0]["PPD_textlengh"].ToString()), PaddingType.PadLeft);
                                     }
                                 }
                             }
                             introwwithworddrop = 0;
                             // Back to the first row of this line, so the next field continues
                             // beside the first piece.
-                            introwcnt = saveint;
+                            intcurline = saveint;
                         }
                     }
-                    introwcnt+=Intline;
+                    intcurline+=Intline;
                     linenochk+=Intline;
 
                     Intline = 1;
@@ -3229,7 +3205,7 @@ namespace PrjPrinter
                             {
                                 Array.Resize<string>(ref StrDtPrintLine, 0);
                             }
-                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, 5);
+                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, PrintSection.PageFooter);
                             SubDotMatrixNextPage(1);
                             linenochk = 0;
                             if (!FromPageValidate())
@@ -3238,7 +3214,7 @@ namespace PrjPrinter
                             }
                             IntpageNo++;
                             if (!ToPageValidate()) { return; }
-                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                             if (DefaultText != "")
                             {
                                 Array.Resize<string>(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
@@ -3253,7 +3229,7 @@ namespace PrjPrinter
                                 StrDtPrintLine[StrDtPrintLine.Length - 1] = strSpace + DefaultText;
                                 linenochk++;
                             }
-                            introwcnt = StrDtPrintLine.Length;
+                            intcurline = StrDtPrintLine.Length;
                         }
                     }
                     else if (IntPaperModel == 0)
@@ -3284,7 +3260,7 @@ namespace PrjPrinter
                                 }
                                 StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                             }
-                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, 5);
+                            SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, PrintSection.PageFooter);
                             SubDotMatrixNextPage(0);
                             linenochk = 0;
                             if (!FromPageValidate())
@@ -3294,7 +3270,7 @@ namespace PrjPrinter
                             IntpageNo++;
                             if (!ToPageValidate()) { return; }
                          
-                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, 4);
+                            SubDotMatrixHeader(dtprintPageheddetails, Intpagehedline, PrintSection.PageHeader);
                             if (DefaultText != "")
                             {
                                 Array.Resize<string>(ref StrDtPrintLine, StrDtPrintLine.Length + 1);
@@ -3310,7 +3286,7 @@ namespace PrjPrinter
                                 linenochk++;
                             }
                             
-                            introwcnt = StrDtPrintLine.Length;
+                            intcurline = StrDtPrintLine.Length;
                         }
                     }
                    
@@ -3339,7 +3315,7 @@ namespace PrjPrinter
                             StrDtPrintLine[StrDtPrintLine.Length - 1] = "";
                         }
                     }
-                    SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, 5);
+                    SubDotMatrixHeader(dtprintPageftdetails, Intpageftline, PrintSection.PageFooter);
                 }
             }
         }
@@ -3370,8 +3346,7 @@ namespace PrjPrinter
                     }
                     else
                     {
-                        string strblankspace = getspace(int.Parse(result1["PPD_textlengh"].ToString()), true);
-                        strval = strSpace + strblankspace;
+                        strval = strSpace + getspace(int.Parse(result1["PPD_textlengh"].ToString()), true);
                     }
                 }
                 else
@@ -3391,8 +3366,7 @@ namespace PrjPrinter
                     }
                     else
                     {
-                        string strblankspace = getspace(int.Parse(result1["PPD_textlengh"].ToString()), true);
-                        strval = strSpace + strblankspace;
+                        strval = strSpace + getspace(int.Parse(result1["PPD_textlengh"].ToString()), true);
                     }
                 }
                 else
@@ -3436,19 +3410,19 @@ namespace PrjPrinter
             {
                 if (StrDtPrintLine[intj] != null)
                 {
-                    if (StrDtPrintLine[intj].ToString() == "~scrollDown~")
+                    if (StrDtPrintLine[intj] == "~scrollDown~")
                     {
-                        rdr.WriteLine((char)27 + "j" + (char)30);
+                        swPrintFile.WriteLine((char)27 + "j" + (char)30);
                     }
-                    else if (StrDtPrintLine[intj].ToString().Contains("<~T~>"))
+                    else if (StrDtPrintLine[intj].Contains("<~T~>"))
                     {
                         // "<~T~>" is replaced at write time, when IntpageNo holds the last page
                         // number, so it shows the page total.
-                        rdr.WriteLine(StrDtPrintLine[intj].ToString().Replace("<~T~>", IntpageNo.ToString()) + (char)18 + (char)20);
+                        swPrintFile.WriteLine(StrDtPrintLine[intj].Replace("<~T~>", IntpageNo.ToString()) + (char)18 + (char)20);
                     }
                     else
                     {
-                        rdr.WriteLine(StrDtPrintLine[intj].ToString() + (char)18 + (char)20);
+                        swPrintFile.WriteLine(StrDtPrintLine[intj] + (char)18 + (char)20);
                     }
                 }
                 else
@@ -3457,7 +3431,7 @@ namespace PrjPrinter
                     // dropped.
                     if (IntPaperModel != 2)
                     {
-                        rdr.WriteLine("");
+                        swPrintFile.WriteLine("");
                     }
                 }
             }
@@ -3509,7 +3483,7 @@ namespace PrjPrinter
             {
                 strlne = strlne + "-";
             }
-            rdr.WriteLine(strlne);
+            swPrintFile.WriteLine(strlne);
         }
 
         /// <summary>
@@ -3538,12 +3512,12 @@ namespace PrjPrinter
             System.Drawing.Font myFont = new System.Drawing.Font("Arial", 9); 
             // Used only to measure text heights for line spacing.
             Lgraph = g; 
-            mmlaservalue = int.Parse(CurrentY("test", myFont).ToString());
+            mmlaservalue = CurrentY("test", myFont);
             // Printer and paper must be set before any text is sent.
             DotMatrix.VBWinPrint.setPrinter(ref PrinterName);
             DotMatrix.VBWinPrint.setPaperSetting(ref paperwidth, ref paperheight, ref landscape);
             IntpageNo = 1;
-            SubLaserfooter(dtprintheddetails, 1);
+            SubLaserfooter(dtprintheddetails, PrintSection.PaperHeader);
             linenochk = 0;
 
             CutYpos = 0;
@@ -3581,24 +3555,24 @@ namespace PrjPrinter
 
             if (!BlnPrintDtl)
             {
-                SubLaserfooter(dtprintPageheddetails, 4);
+                SubLaserfooter(dtprintPageheddetails, PrintSection.PageHeader);
             }
             if (IntPaperModel != 2)
             {
                 if (ToPageValidate())
                 {
-                    SubLaserfooter(dtprintftdetails, 3);
+                    SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter);
                 }
                 // The acknowledgement is drawn with the page number forced to 1.
                 IntpageNo = 1;
                 if (FromPageValidate())
                 {
-                    SubLaserfooter(dtprintAckDetails, 6);
+                    SubLaserfooter(dtprintAckDetails, PrintSection.Ack);
                 }
             }
             else
             {
-                SubLaserfooter(dtprintftdetails, 3, 0, 0, true, CutYpos);
+                SubLaserfooter(dtprintftdetails, PrintSection.PaperFooter, 0, 0, true, CutYpos);
             }
             DotMatrix.VBWinPrint.endDoc();
         }
