@@ -121,8 +121,7 @@ namespace PrjPrinter
             if (temp.FieldType != "Horizontal Line" && temp.FieldType != "Vertical Line")
                 temp.BorderStyle = BorderStyle.FixedSingle;
             temp.ID = 0;
-            Font fnt = new Font("Arial", 9);
-            temp.Font = fnt;
+            temp.Font = new Font("Arial", 9);
             
             temp.MouseDown += ctrlToMove_MouseDown;
             temp.MouseUp += ctrlToMove_MouseUp;
@@ -148,7 +147,7 @@ namespace PrjPrinter
             if (dtControl.Rows[0][0].ToString() == "Field")
             {
                 ObjProperty.Cnttype = Controltype.Label;
-                temp.Width = (int)(temp.Length * 10);
+                temp.Width = temp.Length * 10;
             }
             else if (dtControl.Rows[0][0].ToString() == "Vertical Line")
             {
@@ -173,14 +172,13 @@ namespace PrjPrinter
             else
             {
                 ObjProperty.Cnttype = Controltype.InputBox;
-                temp.Width = (int)(temp.Length * 10);
+                temp.Width = temp.Length * 10;
             }
 
 
-            DataTable dtdefault = new DataTable();
             // Defaults are looked up by the control's text. A Summary is looked up with an empty
             // text.
-            dtdefault = objprint.Getdefaultvalue(temp.Text.ToString());
+            DataTable dtdefault = objprint.Getdefaultvalue(temp.Text.ToString());
             if (dtdefault != null && dtdefault.Rows.Count > 0)
             {
                 DataRow drdflt = dtdefault.Rows[0];
@@ -250,27 +248,27 @@ namespace PrjPrinter
                         if ((((float)objprint.pagewidth) - objprint.Ackwidth) <= e.X + 16)
                         {
                             //ACKNOWLEDGE
-                            PastControl(e.X, e.Y, 6);
+                            PastControl(e.X, e.Y, PrintSection.Ack);
                         }
                         else if (objprint.Header >= e.Y + 16)
                         {
                             //PAPER HEADER
-                            PastControl(e.X, e.Y, 1);
+                            PastControl(e.X, e.Y, PrintSection.PaperHeader);
                         }
                         else if (PicMain.Height - objprint.footer <= e.Y)
                         {
                             //PAPER FOOTER
-                            PastControl(e.X, e.Y, 3);
+                            PastControl(e.X, e.Y, PrintSection.PaperFooter);
                         }
                         else if ((((float)objprint.pageHeader) + objprint.Header) >= e.Y + 16)
                         {
                             //PAGE HEADER
-                            PastControl(e.X, e.Y, 4);
+                            PastControl(e.X, e.Y, PrintSection.PageHeader);
                         }
                         else if (PicMain.Height - (((float)objprint.pagefooter) + objprint.footer) <= e.Y)
                         {
                             //PAGE FOOTER
-                            PastControl(e.X, e.Y, 5);
+                            PastControl(e.X, e.Y, PrintSection.PageFooter);
                         }
                     }
                     else if (Int16.Parse(dtControl.Rows[0][2].ToString()) == 2)
@@ -282,7 +280,7 @@ namespace PrjPrinter
                         if (objprint.Header <= e.Y + 16 && PicMain.Height - objprint.footer >= e.Y + 16)
                         {
                             //DETAIL
-                            PastControl(e.X, e.Y, 2);
+                            PastControl(e.X, e.Y, PrintSection.Details);
                         }
                     }
                     else
@@ -291,32 +289,32 @@ namespace PrjPrinter
                         if ((((float)objprint.pagewidth) - objprint.Ackwidth) <= e.X + 16)
                         {
                             //ACKNOWLEDGE
-                            PastControl(e.X, e.Y, 6);
+                            PastControl(e.X, e.Y, PrintSection.Ack);
                         }
                         else if (objprint.Header >= e.Y + 16)
                         {
                             //PAPER HEADER
-                            PastControl(e.X, e.Y, 1);
+                            PastControl(e.X, e.Y, PrintSection.PaperHeader);
                         }
                         else if (PicMain.Height - objprint.footer <= e.Y)
                         {
                             //PAPER FOOTER
-                            PastControl(e.X, e.Y, 3);
+                            PastControl(e.X, e.Y, PrintSection.PaperFooter);
                         }
                         else if ((((float)objprint.pageHeader) + objprint.Header) >= e.Y + 16)
                         {
                             //PAGE HEADER
-                            PastControl(e.X, e.Y, 4);
+                            PastControl(e.X, e.Y, PrintSection.PageHeader);
                         }
                         else if (PicMain.Height - (((float)objprint.pagefooter) + objprint.footer) <= e.Y)
                         {
                             //PAGE FOOTER
-                            PastControl(e.X, e.Y, 5);
+                            PastControl(e.X, e.Y, PrintSection.PageFooter);
                         }
                         else if (objprint.Header <= e.Y + 16 && PicMain.Height - objprint.footer >= e.Y + 16)
                         {
                             //DETAIL
-                            PastControl(e.X, e.Y, 2);
+                            PastControl(e.X, e.Y, PrintSection.Details);
                         }
                     }
                 }
@@ -333,26 +331,26 @@ namespace PrjPrinter
             this.ActiveControl = null;
             // Mono keeps the focus where it was, even in a hidden list, so the canvas takes it.
             PicMain.Focus();
-            int maxlabel = -1;
+            int IntIndex = -1;
 
             // ModifierKeys must equal Control exactly, so Ctrl+Shift or Ctrl+Alt falls through to
             // the plain-click branch.
             if (e.Button == MouseButtons.Left && Control.ModifierKeys == Keys.Control && objCurrent.FieldType != "Summary")
             {
                 //add to group
-                int attempt = _Labels.Length;
-                for (int i = 0; i < attempt; i++)
+                int intlength = _Labels.Length;
+                for (int i = 0; i < intlength; i++)
                 {
                     if (_Labels[i] == objCurrent)
                     {
-                        maxlabel = i;
+                        IntIndex = i;
                         break;
                     }
                 }
 
                 // Not yet in the group, so it is appended and the alignment buttons become usable.
                 // Boxes keep their colour so their image stays visible.
-                if (maxlabel == -1)
+                if (IntIndex == -1)
                 {
                     TSBLeft.Enabled = true;
                     TSBRight.Enabled = true;
@@ -371,35 +369,35 @@ namespace PrjPrinter
                 else
                 {
                     //remove from group
-                    if (_Labels[maxlabel].FieldType == "Label")
+                    if (_Labels[IntIndex].FieldType == "Label")
                     {
-                        _Labels[maxlabel].BackColor = Color.LightBlue;
+                        _Labels[IntIndex].BackColor = Color.LightBlue;
                     }
-                    else if (_Labels[maxlabel].FieldType == "Summary")
+                    else if (_Labels[IntIndex].FieldType == "Summary")
                     {
-                        _Labels[maxlabel].BackColor = Color.LightYellow;
+                        _Labels[IntIndex].BackColor = Color.LightYellow;
                     }
-                    else if (_Labels[maxlabel].ParentID > 0)
+                    else if (_Labels[IntIndex].ParentID > 0)
                     {
-                        _Labels[maxlabel].BackColor = Color.LightSkyBlue;
+                        _Labels[IntIndex].BackColor = Color.LightSkyBlue;
                     }
                     else
                     {
-                        _Labels[maxlabel].BackColor = Color.White;
+                        _Labels[IntIndex].BackColor = Color.White;
                     }
                     // Removal leaves a null slot and does not shrink the array. Every loop over
                     // _Labels must therefore skip nulls.
-                    _Labels[maxlabel] = null;
+                    _Labels[IntIndex] = null;
 
                 }
             }
             else if (e.Button == MouseButtons.Left && Control.ModifierKeys == Keys.Control && objCurrent.FieldType == "Summary")
             {
                 //add to group if the fieldtype is summary
-                int attempt = _Labels.Length;
+                int intlength = _Labels.Length;
                 // A Summary click discards the current group first, so a summary is never grouped
                 // with unrelated controls.
-                for (int i = 0; i < attempt; i++)
+                for (int i = 0; i < intlength; i++)
                 {
                     if (_Labels[i] != null)
                     {
@@ -453,8 +451,8 @@ namespace PrjPrinter
                 TSBTop.Enabled = false;
                 TSBBottom.Enabled = false;
 
-                int attempt = _Labels.Length;
-                for (int i = 0; i < attempt; i++)
+                int intlength = _Labels.Length;
+                for (int i = 0; i < intlength; i++)
                 {
                     if (_Labels[i] != null)
                     {
@@ -559,7 +557,7 @@ namespace PrjPrinter
                 FrmSummaryColumns objsumcols = new FrmSummaryColumns(IntProfileID.ToString(), ObjPrntSave.StrPPH_ProfileFor, ObjPrntSave.StrPPH_ProfileName, objCurrent.QryID.ToString(), objCurrent.ID.ToString(), "3");
                 objsumcols.ShowDialog();
                 DataTable dt = objsumcols.dtControl;
-                int att = 0;
+                int IntXOffset = 0;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)
@@ -568,8 +566,8 @@ namespace PrjPrinter
                         // Each chosen column is queued and pasted at once as a child in section 3.
                         // The paste consumes the row again, so the queue never holds more than
                         // one. Each child is shifted 5 px right so they do not stack exactly.
-                        PastControl(objCurrent.Left + att, objCurrent.Top, 3, 0, 0, objCurrent.ID, objCurrent);
-                        att += 5;
+                        PastControl(objCurrent.Left + IntXOffset, objCurrent.Top, PrintSection.PaperFooter, 0, 0, objCurrent.ID, objCurrent);
+                        IntXOffset += 5;
                     }
                 }
 
@@ -597,20 +595,20 @@ namespace PrjPrinter
 
             if ((((float)objprint.pagewidth) - objprint.Ackwidth) <= e.X)
             {
-                CurrentSeaction = 6;
+                CurrentSeaction = PrintSection.Ack;
                 LabSelSection.Text = "Acknowledge Section";
                 CntPageheader.Visible = true;
             }
             else if (objprint.Header >= e.Y)
             {
-                CurrentSeaction = 1;
+                CurrentSeaction = PrintSection.PaperHeader;
                 LabSelSection.Text = "Paper Header Section";
                 CntPageheader.Visible = true;
             }
             
             else if (PicMain.Height - objprint.footer <= e.Y)
             {
-                CurrentSeaction = 3;
+                CurrentSeaction = PrintSection.PaperFooter;
                 LabSelSection.Text = "Paper Footer Section";
                 CntPagefooter.Visible = true;
                 // Summaries are offered only in the paper footer, and only for printer type 0 or
@@ -622,19 +620,19 @@ namespace PrjPrinter
             }
             else if ((((float)objprint.pageHeader) + objprint.Header) >= e.Y)
             {
-                CurrentSeaction = 4;
+                CurrentSeaction = PrintSection.PageHeader;
                 LabSelSection.Text = "Page Header Section";
                 CntPaperheader.Visible = true;
             }
             else if (PicMain.Height - (((float)objprint.pagefooter) + objprint.footer) <= e.Y)
             {
-                CurrentSeaction = 5;
+                CurrentSeaction = PrintSection.PageFooter;
                 LabSelSection.Text = "Page Footer Section";
                 CntPaperfooter.Visible = true;
             }
             else
             {
-                CurrentSeaction = 2;
+                CurrentSeaction = PrintSection.Details;
                 LabSelSection.Text = "Page Detail Section";
             }
         }
@@ -672,10 +670,10 @@ namespace PrjPrinter
 
         private void CntPageheader_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem seaction = sender as ToolStripMenuItem;
+            ToolStripMenuItem objMenuItem = sender as ToolStripMenuItem;
             // The clicked menu item's text tells ConvertSection which conversion to apply. The
             // page is then reloaded from the saved profile.
-            objprint.ConvertSection(seaction.Text, IntProfileID);
+            objprint.ConvertSection(objMenuItem.Text, IntProfileID);
             SubReSetPage(IntProfileID.ToString());
             PanFieldSelection.Visible = true;
             PanHeaderDetails.Visible = false;
@@ -690,7 +688,7 @@ namespace PrjPrinter
             }
             else
             {
-                ObjprintView.SubLaserprint(e.Graphics, IntProfileID, int.Parse(IntPrintSeqno.ToString()), e, strPrintFor, NoofCopy, Gcompanyid, Gtranyear, Gfrmdate, Gtodate, Dataload, GFrmPage, GToPage);
+                ObjprintView.SubLaserprint(e.Graphics, IntProfileID, IntPrintSeqno, e, strPrintFor, NoofCopy, Gcompanyid, Gtranyear, Gfrmdate, Gtodate, Dataload, GFrmPage, GToPage);
             }
         }
 
@@ -750,10 +748,9 @@ namespace PrjPrinter
             strPrintFor = strprntfor;
             string StrPPH_PrinterName = "";
             // Nothing happens unless there is a sequence number or both dates are given.
-            if (Convert.ToInt32(IntPrintSeqno.ToString()) != 0 || (frmdate != "" && todate != ""))
+            if (IntPrintSeqno != 0 || (frmdate != "" && todate != ""))
             {
-                DataTable dt = new DataTable();
-                dt = objprint.GetPrnHeader(profileid);
+                DataTable dt = objprint.GetPrnHeader(profileid);
 
                 IntProfileID = profileid;
                 Gcompanyid = companyid;
@@ -853,7 +850,7 @@ namespace PrjPrinter
                     if (dt.Rows[0]["PPH_PaperModel"].ToString() == "2")
                     {
                         Graphics g = this.CreateGraphics();
-                        float IntHeight = ObjprintView.getdetailheight(g, IntProfileID, int.Parse(IntPrintSeqno.ToString()), strPrintFor, Gcompanyid, Gtranyear, Gfrmdate, Gtodate);
+                        float IntHeight = ObjprintView.getdetailheight(g, IntProfileID, IntPrintSeqno, strPrintFor, Gcompanyid, Gtranyear, Gfrmdate, Gtodate);
                         ps.Height = (Convert.ToInt32(IntHeight) + Convert.ToInt32(objprint.GetPixelValue(double.Parse(dt.Rows[0]["PPH_PaperHeader"].ToString())))
                             + Convert.ToInt32(objprint.GetPixelValue(double.Parse(dt.Rows[0]["PPH_PaperFooter"].ToString()))) +
                             Convert.ToInt32(objprint.GetPixelValue(double.Parse(dt.Rows[0]["PPH_PageHeader"].ToString()))) +
@@ -929,7 +926,7 @@ namespace PrjPrinter
                     int attempt = 0;
                     if (selectedcopy != 0)
                     {
-                        ObjprintView.SubDotMatrix(StrPPH_PrinterName, profileid, int.Parse(IntPrintSeqno.ToString()),
+                        ObjprintView.SubDotMatrix(StrPPH_PrinterName, profileid, IntPrintSeqno,
                             strprntfor, companyid, tranyear, frmdate, todate, BlnPrint, selectedcopy, frompage, topage);
                     }
                     else
@@ -937,7 +934,7 @@ namespace PrjPrinter
                         for (attempt = 0; attempt < NoOfCopy; attempt++)
                         {
                             NoofCopy = attempt + 1;
-                            ObjprintView.SubDotMatrix(StrPPH_PrinterName, profileid, int.Parse(IntPrintSeqno.ToString()),
+                            ObjprintView.SubDotMatrix(StrPPH_PrinterName, profileid, IntPrintSeqno,
                                 strprntfor, companyid, tranyear, frmdate, todate, BlnPrint, NoofCopy, frompage, topage);
                         }
                     }
@@ -983,7 +980,7 @@ namespace PrjPrinter
                     if (dt.Rows[0]["PPH_PaperModel"].ToString() == "2")
                     {
                         Graphics g1 = this.CreateGraphics();
-                        float IntHeight = ObjprintView.getdetailheight(g1, IntProfileID, int.Parse(IntPrintSeqno.ToString()), strPrintFor, Gcompanyid, Gtranyear, Gfrmdate, Gtodate);
+                        float IntHeight = ObjprintView.getdetailheight(g1, IntProfileID, IntPrintSeqno, strPrintFor, Gcompanyid, Gtranyear, Gfrmdate, Gtodate);
                         // The measured detail height is converted from pixels to millimetres
                         // before the bands are added.
                         PaperHeight = Convert.ToInt32(objprint.GetMMValue(IntHeight)) + Convert.ToInt32(dt.Rows[0]["PPH_PaperHeader"].ToString()) + Convert.ToInt32(dt.Rows[0]["PPH_PaperFooter"].ToString()) +
@@ -1001,7 +998,7 @@ namespace PrjPrinter
 
                     if (selectedcopy != 0)
                     {
-                        ObjprintView.WinDotMatrix(profileid, int.Parse(IntPrintSeqno.ToString()), strprntfor, g, companyid, tranyear, frmdate, todate,
+                        ObjprintView.WinDotMatrix(profileid, IntPrintSeqno, strprntfor, g, companyid, tranyear, frmdate, todate,
                   StrPPH_PrinterName, PaperHeight, float.Parse(dt.Rows[0]["PPH_PaperWidth"].ToString()), dt.Rows[0]["PPH_orientation"].ToString() == "L" ? true : false, selectedcopy, frompage, topage);
                     }
                     else
@@ -1010,7 +1007,7 @@ namespace PrjPrinter
                         for (int attempt = 0; attempt < NoOfCopy; attempt++)
                         {
                             NoofCopy = attempt + 1;
-                            ObjprintView.WinDotMatrix(profileid, int.Parse(IntPrintSeqno.ToString()), strprntfor, g, companyid, tranyear, frmdate, todate,
+                            ObjprintView.WinDotMatrix(profileid, IntPrintSeqno, strprntfor, g, companyid, tranyear, frmdate, todate,
                             StrPPH_PrinterName, PaperHeight, float.Parse(dt.Rows[0]["PPH_PaperWidth"].ToString()), dt.Rows[0]["PPH_orientation"].ToString() == "L" ? true : false, NoofCopy, frompage, topage);
                         }
                     }

@@ -17,7 +17,7 @@ namespace PrjPrinter
         /// </summary>
         private void SubLoadProfile(string StrProfileID)
         {
-            objprint.GetProfileDetails((StrProfileID).ToString());
+            objprint.GetProfileDetails(StrProfileID);
             if (objprint.dtDetails != null)
             {
                 PrnLabel prnLabel;
@@ -280,7 +280,7 @@ namespace PrjPrinter
         /// </summary>
         private void LoadSummaryColumns(string StrProfileID, PrnLabel ObjParent)
         {
-            DataTable SumColumns = this.objprint.GetSummaryDetails((StrProfileID).ToString(), ObjParent.ID.ToString());
+            DataTable SumColumns = this.objprint.GetSummaryDetails(StrProfileID, ObjParent.ID.ToString());
             if (SumColumns != null)
             {
                 PrnLabel prnLabel;
@@ -428,25 +428,24 @@ namespace PrjPrinter
             Pen mypen1 = new Pen(Color.FromArgb(255, 0, 0, 0), 1);
             mypen.Width = 2;
             mypen1.Width = 2;
-            int w = 0;
             // Horizontal zone lines stop at the right-hand strip that is Ackwidth wide.
-            w = PicMain.Width - objprint.Ackwidth;
+            int w = PicMain.Width - objprint.Ackwidth;
             if (objprint.Header != 0)
             {
                 mypen.Color = Color.Red;
-                g.DrawLine(mypen, 0, Convert.ToInt32(objprint.Header), w, Convert.ToInt32(objprint.Header));
+                g.DrawLine(mypen, 0, objprint.Header, w, objprint.Header);
             }
 
             if (objprint.pageHeader != 0)
             {
                 mypen.Color = Color.Blue;
-                g.DrawLine(mypen, 0, Convert.ToInt32(objprint.Header + objprint.pageHeader), w, Convert.ToInt32(objprint.Header + objprint.pageHeader));
+                g.DrawLine(mypen, 0, objprint.Header + objprint.pageHeader, w, objprint.Header + objprint.pageHeader);
             }
 
             if (objprint.footer != 0)
             {
                 mypen1.Color = Color.Red;
-                g.DrawLine(mypen1, 0, PicMain.Height - Convert.ToInt32(objprint.footer), w, PicMain.Height - Convert.ToInt32(objprint.footer));
+                g.DrawLine(mypen1, 0, PicMain.Height - objprint.footer, w, PicMain.Height - objprint.footer);
             }
 
             if (objprint.pagefooter != 0)
@@ -454,7 +453,7 @@ namespace PrjPrinter
                 mypen1.Color = Color.Blue;
                 // For example, with height 1100, footer 50 and pagefooter 80, the red footer line
                 // is at 1050 and the blue page-footer line at 970.
-                g.DrawLine(mypen1, 0, PicMain.Height - Convert.ToInt32(objprint.pagefooter + objprint.footer), w, PicMain.Height - Convert.ToInt32(objprint.pagefooter + objprint.footer));
+                g.DrawLine(mypen1, 0, PicMain.Height - (objprint.pagefooter + objprint.footer), w, PicMain.Height - (objprint.pagefooter + objprint.footer));
             }
 
             if (objprint.Ackwidth != 0)
@@ -468,7 +467,7 @@ namespace PrjPrinter
             {
                 // This is an integer quotient, for example 1100 / 20 gives 55 rows at y = 20, 40,
                 // and so on up to 1100. A lineheight of 0 throws DivideByZeroException.
-                int lineno = int.Parse((objprint.pageheight / objprint.lineheight).ToString());
+                int lineno = objprint.pageheight / objprint.lineheight;
                 int Ytop = objprint.lineheight;
 
                 Pen numpen = new Pen(Color.FromArgb(255,0,0,0), 0.5f);
@@ -501,8 +500,8 @@ namespace PrjPrinter
             PrnLabel m_boxctrl = Objsender as PrnLabel;
             // The millimetre position shown in the grid is taken before the move, so it reflects
             // the location the drag started from.
-            ObjProperty.IntXpos = objprint.GetMMValue((float)m_boxctrl.Location.X);
-            ObjProperty.IntYpos = objprint.GetMMValue((float)m_boxctrl.Location.Y);
+            ObjProperty.IntXpos = objprint.GetMMValue(m_boxctrl.Location.X);
+            ObjProperty.IntYpos = objprint.GetMMValue(m_boxctrl.Location.Y);
             // Summary columns are checked only against their parent box, with no section rules.
             // All four edges must stay inside the parent after the move, otherwise false is
             // returned and the column does not move.
@@ -600,7 +599,7 @@ namespace PrjPrinter
             // Each expression (Top + Ypos) + (Height - starty) is the item's new bottom edge. The
             // sections are 1 header, 4 page header, 2 body, 5 page footer and 3 footer. Any
             // section number not listed only gets the canvas clamp.
-            if (m_boxctrl.Section == 1)
+            if (m_boxctrl.Section == PrintSection.PaperHeader)
             {
                 if (objprint.Header >= (m_boxctrl.Top + Ypos) + (m_boxctrl.Height - starty))
                 {
@@ -616,7 +615,7 @@ namespace PrjPrinter
                     return true;
                 }
             }
-            else if (m_boxctrl.Section == 3)
+            else if (m_boxctrl.Section == PrintSection.PaperFooter)
             {
 
                 // Only the top edge is tested here, so a footer item may extend past the page
@@ -637,7 +636,7 @@ namespace PrjPrinter
 
             }
 
-            else if (m_boxctrl.Section == 4)
+            else if (m_boxctrl.Section == PrintSection.PageHeader)
             {
 
 
@@ -664,7 +663,7 @@ namespace PrjPrinter
 
 
             }
-            else if (m_boxctrl.Section == 5)
+            else if (m_boxctrl.Section == PrintSection.PageFooter)
             {
                 // The new top must be at or below the page-footer line, and it must be no lower
                 // than PicMain.Height - footer - Height, so the bottom edge stays above the footer
@@ -683,7 +682,7 @@ namespace PrjPrinter
                     return true;
                 }
             }
-            else if (m_boxctrl.Section == 2)
+            else if (m_boxctrl.Section == PrintSection.Details)
             {
                 // The body must fit fully between the two zones. With Header 40 and pageHeader 60,
                 // the top must be at least 100. With height 1100, footer 50 and pagefooter 80, the

@@ -134,16 +134,16 @@ namespace PrjPrinter
             ObjPrntSave.StrPPH_Copydesc = TxtCopyDesc.Text;
 
             ObjPrntSave.IntPPH_Scape = 0;
-            float intpageptintable = 0;
+            float SectionsHeight = 0;
             // The five section heights must add up to the paper height, within the tolerance read
             // from the AllowDiffht option. Example: paper 11, sections 1 + 1 + 7 + 1 + 0.5 = 10.5,
             // difference 0.5. That is rejected when the tolerance is 0 and accepted when it is
             // 0.5. Math.Abs makes sections taller than the paper fail the same way.
-            intpageptintable = ObjPrntSave.DblPPH_PaperHeader + ObjPrntSave.DblPPH_PageHeader + ObjPrntSave.DblPPH_PageDetail + ObjPrntSave.DblPPH_PageFooter + ObjPrntSave.DblPPH_PaperFooter;
-            float intrthfar = Math.Abs(ObjPrntSave.DblPPH_PaperHeight - intpageptintable);
-            float intpaperheight = CommonUtil.ConvertTofloat(new DatabaseUtil().GetValue("Select ISNULL(optid,0) from Options where  optname='AllowDiffht'", 0, false).ToString());
+            SectionsHeight = ObjPrntSave.DblPPH_PaperHeader + ObjPrntSave.DblPPH_PageHeader + ObjPrntSave.DblPPH_PageDetail + ObjPrntSave.DblPPH_PageFooter + ObjPrntSave.DblPPH_PaperFooter;
+            float HeightDiff = Math.Abs(ObjPrntSave.DblPPH_PaperHeight - SectionsHeight);
+            float AllowedDiff = CommonUtil.ConvertTofloat(new DatabaseUtil().GetValue("Select ISNULL(optid,0) from Options where  optname='AllowDiffht'", 0, false).ToString());
 
-            if (intrthfar > intpaperheight)
+            if (HeightDiff > AllowedDiff)
             {
                 MessageBox.Show("Paper Height and Session Height mismatch...");
                 txtpaperHeight.Focus();
@@ -223,20 +223,18 @@ namespace PrjPrinter
         {
             try
             {
-                Directory.GetCurrentDirectory();
                 // Before editing starts, a backup XML is exported to ../Export/PrintProfile,
                 // relative to the current directory. The folder is created if it is missing.
-                string file = Path.Combine(Environment.CurrentDirectory, "../Export/PrintProfile");
-                if (!Directory.Exists(file))
+                string StrBackupFolder = Path.Combine(Environment.CurrentDirectory, "../Export/PrintProfile");
+                if (!Directory.Exists(StrBackupFolder))
                 {
-                    Directory.CreateDirectory(file);
+                    Directory.CreateDirectory(StrBackupFolder);
                 }
-                string path = "";
                 // File name is ID, name and timestamp. Spaces become underscores and slashes are
                 // dropped so the name stays a valid file name. Example: ID 12, "Sales Bill/A"
                 // gives "12_Sales_BillA_" followed by the 14-digit timestamp.
-                path = CmbProfile.SelectedValue.ToString() + "_" + CmbProfile.Text.Replace(' ', '_').Replace("/", "") + "_" + DateTime.Now.ToString("ddMMyyyyHHmmss");
-                exportprofile(this.IntProfileID, file, path);
+                string StrBackupName = CmbProfile.SelectedValue.ToString() + "_" + CmbProfile.Text.Replace(' ', '_').Replace("/", "") + "_" + DateTime.Now.ToString("ddMMyyyyHHmmss");
+                exportprofile(this.IntProfileID, StrBackupFolder, StrBackupName);
                 // Editing is enabled only after the backup succeeds. If the export throws, the
                 // catch shows the message and the canvas stays disabled.
                 PicMain.Enabled = true;
@@ -257,8 +255,8 @@ namespace PrjPrinter
 
         private void exportprofile(int profileid, string Strpath = "", string StrfName = "")
         {
-            bool jump = false;
-            // With no path given, the user picks a folder. Cancelling leaves jump false, so
+            bool BlnExport = false;
+            // With no path given, the user picks a folder. Cancelling leaves BlnExport false, so
             // nothing is written.
             if (string.IsNullOrEmpty(Strpath))
             {
@@ -266,42 +264,40 @@ namespace PrjPrinter
                 Strpath = folderBrowserDialog1.SelectedPath.ToString();
                 if (Dr == DialogResult.OK)
                 {
-                    jump = true;
+                    BlnExport = true;
                 }
             }
             else
             {
-                jump = true;
+                BlnExport = true;
             }
 
-            if (jump == true && Strpath != "")
+            if (BlnExport == true && Strpath != "")
             {
-                DataSet ds = new DataSet(), dt = new DataSet();
-                ds = objprint.GetDSPrnHeader(profileid);
+                DataSet ds = objprint.GetDSPrnHeader(profileid);
                 // Fixed table names keep the element names in the exported XML stable. The header
                 // and details are merged into one DataSet so they land in a single file.
                 ds.Tables[0].TableName = "Prnt_Header";
 
-                dt = objprint.GetDSPrnDetails(profileid, 0);
+                DataSet dt = objprint.GetDSPrnDetails(profileid, 0);
                 dt.Tables[0].TableName = "Prnt_Details";
                 ds.Merge(dt);
                 string strfilepath;
 
-                string xmlPath = Strpath;
                 // Slashes are dropped from the profile's name, as for the backup, so the file stays in
                 // the chosen folder.
                 if (string.IsNullOrEmpty(StrfName))
                 {
-                    strfilepath = xmlPath + "//" + CmbProfile.Text.Replace("/", "") + ".xml";
+                    strfilepath = Strpath + "//" + CmbProfile.Text.Replace("/", "") + ".xml";
                 }
                 else
                 {
-                    strfilepath = xmlPath + "//" + StrfName + ".xml";
+                    strfilepath = Strpath + "//" + StrfName + ".xml";
                 }
                 // An existing file with the same name is replaced.
-                if (File.Exists(strfilepath.ToString()))
+                if (File.Exists(strfilepath))
                 {
-                    File.Delete(strfilepath.ToString());
+                    File.Delete(strfilepath);
                 }
                 ds.WriteXml(strfilepath);
                 // The confirmation appears only for the interactive export. The automatic backup
@@ -615,8 +611,7 @@ namespace PrjPrinter
                 TSBRight.Enabled = false;
                 TSBTop.Enabled = false;
                 TSBBottom.Enabled = false;
-                int s1 = _Labels.Length;
-                for (int i = 0; i < s1; i++)
+                for (int i = 0; i < _Labels.Length; i++)
                 {
                     if (_Labels[i] != null)
                     {
@@ -771,8 +766,7 @@ namespace PrjPrinter
             else if (e.Control && e.KeyCode == Keys.A)
             {
                 ObjProperty.ObjCurrent = null;
-                int s1 = _Labels.Length;
-                for (int i = 0; i < s1; i++)
+                for (int i = 0; i < _Labels.Length; i++)
                 {
                     if (_Labels[i] != null)
                     {
@@ -821,7 +815,7 @@ namespace PrjPrinter
             {
                 #region All Control
 
-                bool cnt = true;
+                bool BlnMoved = true;
                 this.ActiveControl = null;
                 System.Windows.Forms.Keys keyback = Keys.Left;
                 for (int i = 0; i < legnth; i++)
@@ -831,21 +825,21 @@ namespace PrjPrinter
                     {
                         if (e.Control && e.KeyCode == Keys.Left)
                         {
-                            cnt = SectionValidate(_Labels[i], -1, 0);
+                            BlnMoved = SectionValidate(_Labels[i], -1, 0);
                         }
                         else if (e.Control && e.KeyCode == Keys.Right)
                         {
-                            cnt = SectionValidate(_Labels[i], 1, 0);
+                            BlnMoved = SectionValidate(_Labels[i], 1, 0);
                         }
                         else if (e.Control && e.KeyCode == Keys.Up)
                         {
-                            cnt = SectionValidate(_Labels[i], 0, -1);
+                            BlnMoved = SectionValidate(_Labels[i], 0, -1);
                         }
                         else if (e.Control && e.KeyCode == Keys.Down)
                         {
-                            cnt = SectionValidate(_Labels[i], 0, 1);
+                            BlnMoved = SectionValidate(_Labels[i], 0, 1);
                         }
-                        if (cnt == false)
+                        if (BlnMoved == false)
                         {
                             MessageBox.Show("Unable to move.. Section validate faild..");
 
@@ -856,19 +850,19 @@ namespace PrjPrinter
                             {
                                 if (e.Control && keyback == Keys.Right)
                                 {
-                                    cnt = SectionValidate(_Labels[j], -1, 0);
+                                    BlnMoved = SectionValidate(_Labels[j], -1, 0);
                                 }
                                 else if (e.Control && keyback == Keys.Left)
                                 {
-                                    cnt = SectionValidate(_Labels[j], 1, 0);
+                                    BlnMoved = SectionValidate(_Labels[j], 1, 0);
                                 }
                                 else if (e.Control && keyback == Keys.Down)
                                 {
-                                    cnt = SectionValidate(_Labels[j], 0, -1);
+                                    BlnMoved = SectionValidate(_Labels[j], 0, -1);
                                 }
                                 else if (e.Control && keyback == Keys.Up)
                                 {
-                                    cnt = SectionValidate(_Labels[j], 0, 1);
+                                    BlnMoved = SectionValidate(_Labels[j], 0, 1);
                                 }
                             }
                             return;
@@ -934,7 +928,7 @@ namespace PrjPrinter
             TextBox tx = sender as TextBox;
             if (string.IsNullOrEmpty(tx.Text))
             {
-                tx.Text = 0.ToString();
+                tx.Text = "0";
             }
             return tx;
         }

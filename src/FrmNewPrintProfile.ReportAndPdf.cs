@@ -12,12 +12,11 @@ namespace PrjPrinter
 {
     public partial class FrmNewPrintProfile : System.Windows.Forms.Form
     {
-        #region declation
+        #region Print status and PDF
 
         private void UpdatePrintStatus(string strprntfor, long Seqno, int companyid,string tranyear)
         {
-            SaveData datasave = new SaveData(0);
-            datasave.UpdatePrintStatus(strprntfor, Seqno, companyid, tranyear);
+            new SaveData(0).UpdatePrintStatus(strprntfor, Seqno, companyid, tranyear);
 
         }
         #region Pdf Export
@@ -27,8 +26,7 @@ namespace PrjPrinter
         /// </summary>
         public string Savepdf(int intprofileid, int Seqno, string strprintfor, int companyid, string strtranyear, bool Blnview, string frmdate, string todate)
         {
-            DataTable dt = new DataTable();
-            dt = objprint.GetPrnHeader(intprofileid);
+            DataTable dt = objprint.GetPrnHeader(intprofileid);
             string finfilename = "";
             if (int.Parse(dt.Rows[0]["PPH_PrinterType"].ToString()) == 0)
             {
@@ -105,7 +103,7 @@ namespace PrjPrinter
 
         #endregion
 
-        #region WindProint
+        #region Windows print
         private void ChkwinPrint_CheckedChanged(object sender, EventArgs e)
         {
             // Manual spacing can be changed only while Windows printing is off.
@@ -140,12 +138,11 @@ namespace PrjPrinter
             string printername = "";
             // A report id of zero skips all printing and returns an empty string, the same result
             // as a successful print.
-            if (Convert.ToInt32(IntPrintReportId.ToString()) != 0)
+            if (IntPrintReportId != 0)
             {
-                DataTable dt = new DataTable();
                 // Every read of dt.Rows[0] assumes the profile has a header row; a missing profile
                 // throws instead of returning a message.
-                dt = objprint.GetPrnHeader(profileid);
+                DataTable dt = objprint.GetPrnHeader(profileid);
                 IntProfileID = profileid;
                 Gcompanyid = companyid;
                 Gtranyear = tranyear;
@@ -286,9 +283,9 @@ namespace PrjPrinter
                 {
 
                     System.Drawing.Graphics graphics = this.CreateGraphics();
-                    // papeerwidth takes the stored height; the stored width goes in the argument
+                    // PaperHeight takes the stored height; the stored width goes in the argument
                     // after it.
-                    float papeerwidth = float.Parse(dt.Rows[0]["PPH_PaperHeight"].ToString());
+                    float PaperHeight = float.Parse(dt.Rows[0]["PPH_PaperHeight"].ToString());
                     if (NoOfCopy == 0)
                     {
                         NoOfCopy = 1;                        
@@ -303,7 +300,7 @@ namespace PrjPrinter
                     {
                         ObjReportprintView = ClsReportPrintPreView.Instance();
                         ObjReportprintView.WinDotMatrix(profileid, IntReportID, strprntfor, graphics, companyid, tranyear, GDtHeader, GDtDetail,
-                            printername, papeerwidth, float.Parse(dt.Rows[0]["PPH_PaperWidth"].ToString()),
+                            printername, PaperHeight, float.Parse(dt.Rows[0]["PPH_PaperWidth"].ToString()),
                             dt.Rows[0]["PPH_orientation"].ToString() == "L" ? true : false, attempt + 1, frompage, topage);
                     }
                 }
@@ -358,10 +355,10 @@ namespace PrjPrinter
             {
                 // New summary fields start at x 50, just above the footer, with the footer height
                 // and the picture width minus Ackwidth passed as the footer size.
-                LoadSummaryData(dt, 3, 50, PicMain.Height - Convert.ToInt32(objprint.footer), objprint.footer, (PicMain.Width - objprint.Ackwidth));
+                LoadSummaryData(dt, PrintSection.PaperFooter, 50, PicMain.Height - objprint.footer, objprint.footer, (PicMain.Width - objprint.Ackwidth));
             }
         }
-        private void LoadSummaryData(DataTable Dt, int section = 3, int defaultxpos = 0, int defaultypos = 0, int footerhight = 0, int footerwidth = 0)
+        private void LoadSummaryData(DataTable Dt, int section = PrintSection.PaperFooter, int defaultxpos = 0, int defaultypos = 0, int footerhight = 0, int footerwidth = 0)
         {
 
             // Each summary row adds one dtControl entry in section 3 and pastes one control at the
@@ -369,7 +366,7 @@ namespace PrjPrinter
             foreach (DataRow dr in Dt.Rows)
             {
                 dtControl.Rows.Add(new object[] { "Summary", dr["PFQ_ID"].ToString(), 3 });
-                this.PastControl(defaultxpos, defaultypos, 3, 130, 100);
+                this.PastControl(defaultxpos, defaultypos, PrintSection.PaperFooter, 130, 100);
             }
         }
         private void PBSumClose_Click(object sender, EventArgs e)
@@ -403,8 +400,7 @@ namespace PrjPrinter
                     {
                         cntrl.Text = fieldname;
                         cntrl.Image = PrjPrinter.Properties.Resources.QRCodesample;
-                        string FieldAlaingMent = new DatabaseUtil().GetValue("Select PPD_FieldAlaingMent from  PrePrint_Details where PPD_ProfileID='" + IntProfileID.ToString() + "'   and PPD_FieldIndex=" + cntrl.ID.ToString()).ToString();
-                        cntrl.FieldAlaingMent = FieldAlaingMent;
+                        cntrl.FieldAlaingMent = new DatabaseUtil().GetValue("Select PPD_FieldAlaingMent from  PrePrint_Details where PPD_ProfileID='" + IntProfileID.ToString() + "'   and PPD_FieldIndex=" + cntrl.ID.ToString()).ToString();
                         // "13" is passed as the default when the QRxdimension option is not found.
                         var qrdiamension = CommonUtil.ConvertTofloat(new DatabaseUtil().GetValue("select optid from Options where optname='QRxdimension'", "13").ToString());
                         var qrsample = new DatabaseUtil().GetValue("select optdesc from Options where optname='QRSampleIRN'", "").ToString();

@@ -288,8 +288,7 @@ namespace PrjPrinter
         /// </summary>
         private void PopulateTreeView(int parentId, TreeNode parentNode)
         {
-            DataTable dtTreeFieldValues = new DataTable();
-            dtTreeFieldValues = objprint.GetPrintField(IntProfileID, parentId.ToString());
+            DataTable dtTreeFieldValues = objprint.GetPrintField(IntProfileID, parentId.ToString());
             foreach (DataRow drTreeNode in dtTreeFieldValues.Rows)
             {
                 if (parentNode == null)
@@ -366,8 +365,7 @@ namespace PrjPrinter
             {
                 cbogroupby.SelectedValue = ObjPrntSave.StrPPH_GroupbyName.ToString();
             }
-            int IntRowKind = ObjPrntSave.IntPPH_rawkind;
-            if (!string.IsNullOrEmpty(IntRowKind.ToString()))
+            if (!string.IsNullOrEmpty(ObjPrntSave.IntPPH_rawkind.ToString()))
             {
                 CboSize.SelectedValue = ObjPrntSave.IntPPH_rawkind;
             }
@@ -470,8 +468,7 @@ namespace PrjPrinter
             ObjProperty.ObjCurrent = null;
             Array.Resize(ref _Labels, 0);
             // A blank bitmap the size of PicMain replaces the previous profile's drawing.
-            System.Drawing.Bitmap flag = new Bitmap(PicMain.Width, PicMain.Height);
-            PicMain.Image = (Image)flag;
+            PicMain.Image = new Bitmap(PicMain.Width, PicMain.Height);
 
             // ProfileFor is cleared so ControlValueUpdate falls back to "S". An ID of 0 marks the
             // profile as new, and ControlValueUpdate copies it into ObjPrntSave.
@@ -487,10 +484,10 @@ namespace PrjPrinter
         /// </summary>
         private void TSBprint_Click(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(TSTSeqno.Text) && CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()) != 0)
+            if (!string.IsNullOrEmpty(TSTSeqno.Text) && CommonUtil.ConvertToInt(TSTSeqno.Text) != 0)
             {
                 int intseqno;
-                intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()), strPrintFor);
+                intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text), strPrintFor);
                 if (intseqno != 0)
                 { DisplayInvoice(IntProfileID, intseqno, strPrintFor, GlobalVariables.companyCode, GlobalVariables.TranYear, 1, "", "", true, "", 0, 0, 0); }
                 else
@@ -551,15 +548,14 @@ namespace PrjPrinter
                 foreach (Control ctl in PicMain.Controls)
                 { PicMain.Controls.Remove(ctl); }
             } while (PicMain.Controls.Count != 0);
-            System.Drawing.Bitmap flag = new Bitmap(PicMain.Width, PicMain.Height);
-            PicMain.Image = (Image)flag;
+            PicMain.Image = new Bitmap(PicMain.Width, PicMain.Height);
             ObjPrntSave.ClearData();
             openFileDialog1.DefaultExt = "xml";
             openFileDialog1.Filter = "Profile Files|*.xml";
             DialogResult dr = openFileDialog1.ShowDialog();
             if (dr == DialogResult.OK)
             {
-                string xmlPath = openFileDialog1.FileName.ToString();
+                string xmlPath = openFileDialog1.FileName;
 
                 DataSet dsImport = new DataSet();
                 dsImport.ReadXml(xmlPath);
@@ -605,7 +601,7 @@ namespace PrjPrinter
         private void tspdf_Click(object sender, EventArgs e)
         {
             int intseqno;
-            intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()), strPrintFor);
+            intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text), strPrintFor);
             // As for Print: a bill number that is no number, or names no bill, is refused.
             if (intseqno != 0)
             {
@@ -624,8 +620,7 @@ namespace PrjPrinter
         /// </summary>
         private void TSBFields_Click(object sender, EventArgs e)
         {
-            DataTable dtPrintSelection = new DataTable();
-            dtPrintSelection = objprint.GetPrintSeaction(IntProfileID);
+            DataTable dtPrintSelection = objprint.GetPrintSeaction(IntProfileID);
             TVPrintField.Nodes.Clear();
 
             foreach (DataRow drprintTree in dtPrintSelection.Rows)
@@ -638,10 +633,10 @@ namespace PrjPrinter
 
         private void TSBPreView_Click(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(TSTSeqno.Text) && CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()) != 0)
+            if (!string.IsNullOrEmpty(TSTSeqno.Text) && CommonUtil.ConvertToInt(TSTSeqno.Text) != 0)
             {
                 int intseqno;
-                intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text.ToString()), strPrintFor);
+                intseqno = objprint.GetSeqno(CommonUtil.ConvertToInt(TSTSeqno.Text), strPrintFor);
                 if (intseqno != 0)
                 { DisplayInvoice(IntProfileID, intseqno, strPrintFor, GlobalVariables.companyCode, GlobalVariables.TranYear, 1, "", "", false, "", 0, 0, 0); }
                 else
