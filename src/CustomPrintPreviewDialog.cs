@@ -19,11 +19,11 @@ namespace PrjPrinter
             if (this.Controls.ContainsKey("toolstrip1"))
             {
                 ToolStrip toolstrip = (ToolStrip)this.Controls["toolstrip1"];
-                System.Windows.Forms.ToolStripButton btsave = new System.Windows.Forms.ToolStripButton();
-                btsave.Text = "Edit";
-                btsave.Click += new System.EventHandler(this.SaveDocument);
-                btsave.Visible = true;
-                toolstrip.Items.Add(btsave);
+                System.Windows.Forms.ToolStripButton btedit = new System.Windows.Forms.ToolStripButton();
+                btedit.Text = "Edit";
+                btedit.Click += new System.EventHandler(this.EditDocument);
+                btedit.Visible = true;
+                toolstrip.Items.Add(btedit);
                 // The Edit button was appended last, so index 0 is the first button the stock
                 // toolstrip held.
                 toolstrip.Items.RemoveAt(0);
@@ -37,7 +37,7 @@ namespace PrjPrinter
                 ToolBarButton btedit = new ToolBarButton("Edit");
                 toolbar.Buttons[0] = btedit;
                 toolbar.TextAlign = ToolBarTextAlign.Right;
-                toolbar.ButtonClick += (s, e) => { if (e.Button == btedit) this.SaveDocument(s, e); };
+                toolbar.ButtonClick += (s, e) => { if (e.Button == btedit) this.EditDocument(s, e); };
             }
         }
 
@@ -46,7 +46,7 @@ namespace PrjPrinter
             System.Windows.MessageBox.Show("OK");
         }
 
-        protected void SaveDocument(object sender, EventArgs e)
+        protected void EditDocument(object sender, EventArgs e)
         {
             // Shown modally, so preview stays blocked until the editor closes.
             FrmNewPrintProfile frm = new FrmNewPrintProfile();

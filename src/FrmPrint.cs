@@ -179,8 +179,7 @@ namespace PrjPrinter
                         string StrCompanyWise = new DatabaseUtil().GetValue("Select  Conf_value  from configuration where conf_name='CompanywiseProfile' and conf_role_id=1", "0").ToString();
                         if (StrCompanyWise == "1")
                         {
-                            DataTable DtProfileCompany = new DataTable();
-                            DtProfileCompany = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Multcompanyconfig", false);
+                            DataTable DtProfileCompany = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Multcompanyconfig", false);
                             DataRow[] foundRows = DtProfileCompany.Select("PPM_Companyid='" + GlobalVariables.companyCode + "'");
                             // Every matching row is assigned in turn, so the last row for the
                             // company decides the profile.
@@ -242,8 +241,7 @@ namespace PrjPrinter
                         string StrTaxWise = new DatabaseUtil().GetValue("Select  Conf_value  from configuration where conf_name='TaxwiseProfile' and conf_role_id=1", "0").ToString();
                         if (StrTaxWise == "1")
                         {
-                            DataTable DtProfileTax = new DataTable();
-                            DtProfileTax = new DatabaseUtil().ExecuteQuery("select * from PrePrint_TaxWiseconfig", false);
+                            DataTable DtProfileTax = new DatabaseUtil().ExecuteQuery("select * from PrePrint_TaxWiseconfig", false);
                             DataRow[] foundRows = DtProfileTax.Select("PTW_Companyid='" + GlobalVariables.companyCode + "'");
                             foreach (var item in foundRows)
                             {
@@ -348,9 +346,7 @@ namespace PrjPrinter
                         {
                             // Returns without closing, so the user can correct the range.
                             MessageBox.Show("To Page be Greater than From Page");
-                            {
-                                return;
-                            }
+                            return;
                         }
                     }
                     catch
@@ -415,8 +411,7 @@ namespace PrjPrinter
                             for (int i = 0; i < StrSeqno.Length; i++)
                             {
                                 boolprofileList = false;
-                                DataTable DtProfileCompany = new DataTable();
-                                DtProfileCompany = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Multcompanyconfig", false);
+                                DataTable DtProfileCompany = new DatabaseUtil().ExecuteQuery("select * from PrePrint_Multcompanyconfig", false);
                                 DataRow[] foundRows = DtProfileCompany.Select("PPM_Companyid='" + CommonUtil.ConvertToInt(Strcompanyid[i]) + "'");
                                 foreach (DataRow item in foundRows)
                                 {
@@ -482,7 +477,7 @@ namespace PrjPrinter
                                 {
                                     for (int k = 0; k < StrprofileList.Length; k++)
                                     {
-                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k].ToString()), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
+                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k]), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
                                     }
                                 }
                             }
@@ -498,8 +493,7 @@ namespace PrjPrinter
                             for (int i = 0; i < StrSeqno.Length; i++)
                             {
                                 boolprofileList = false;
-                                DataTable DtProfileTax = new DataTable();
-                                DtProfileTax = new DatabaseUtil().ExecuteQuery("select * from PrePrint_TaxWiseconfig", false);
+                                DataTable DtProfileTax = new DatabaseUtil().ExecuteQuery("select * from PrePrint_TaxWiseconfig", false);
                                 DataRow[] foundRows = DtProfileTax.Select("PTW_Companyid='" + CommonUtil.ConvertToInt(Strcompanyid[i]) + "'");
                                 string StrIstax = objprint.IsTaxBillvalue(StrSeqno[i].ToString(), CommonUtil.ConvertToInt(Strcompanyid[i].ToString()));
                                 foreach (DataRow item in foundRows)
@@ -558,7 +552,7 @@ namespace PrjPrinter
                                 {
                                     for (int k = 0; k < StrprofileList.Length; k++)
                                     {
-                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k].ToString()), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
+                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k]), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
                                     }
                                 }
                             }
@@ -622,7 +616,7 @@ namespace PrjPrinter
                                 {
                                     for (int k = 0; k < StrprofileList.Length; k++)
                                     {
-                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k].ToString()), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
+                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k]), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
                                     }
                                 }
                             }
@@ -686,7 +680,7 @@ namespace PrjPrinter
                                 {
                                     for (int k = 0; k < StrprofileList.Length; k++)
                                     {
-                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k].ToString()), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
+                                        FrmNew.DisplayInvoice(int.Parse(StrprofileList[k]), int.Parse(StrSeqno[i]), strPrintFor, short.Parse(Strcompanyid[i]), Strtranyear[i].ToString(), NoofCopy, "", "", true, "", 0, 0, 0);
                                     }
                                 }
                             }
@@ -762,7 +756,7 @@ namespace PrjPrinter
                             // Index 0 is the "All" entry added in BtnMoreSetting_Click, and
                             // description i sits at index i + 1. A missing selection (-1) becomes
                             // 0.
-                            I_CopyDesc = CommonUtil.ConvertToInt(Cbocopydesc.SelectedIndex.ToString());
+                            I_CopyDesc = Cbocopydesc.SelectedIndex;
                             if (I_CopyDesc < 0)
                             {
                                 I_CopyDesc = 0;
@@ -782,9 +776,7 @@ namespace PrjPrinter
                             if (intTopage != 0 && intfrmpage > intTopage)
                             {
                                 MessageBox.Show("To Page be Greater than From Page");
-                                {
-                                    return;
-                                }
+                                return;
                             }
                         }
                         catch
@@ -834,7 +826,7 @@ namespace PrjPrinter
                     {
                         for (int k = 0; k < StrprofileList.Length; k++)
                         {
-                            FrmNew.DisplayInvoice(int.Parse(StrprofileList[k].ToString()), intseqno, strPrintFor, GlobalVariables.companyCode, Tranyear, NoofCopy, "", "", true, printername, I_CopyDesc, intfrmpage, intTopage);
+                            FrmNew.DisplayInvoice(int.Parse(StrprofileList[k]), intseqno, strPrintFor, GlobalVariables.companyCode, Tranyear, NoofCopy, "", "", true, printername, I_CopyDesc, intfrmpage, intTopage);
                         }
                     }
                     if (strPrintFor == "S")
@@ -885,9 +877,7 @@ namespace PrjPrinter
                             if (intTopage != 0 && intfrmpage > intTopage)
                             {
                                 MessageBox.Show("To Page be Greater than From Page");
-                                {
-                                    return;
-                                }
+                                return;
                             }
                         }
                         catch
@@ -897,7 +887,7 @@ namespace PrjPrinter
                         }
                     }
                     strDtDisplayReport = FrmNew.DisplayReport(int.Parse(CmbProfile.SelectedValue.ToString()), Reportid, strPrintFor, GlobalVariables.companyCode, Tranyear, CommonUtil.ConvertToInt(txtNoOfcopy.Text), dtheader, dtdetail, false, "", intfrmpage, intTopage);
-                    if (strDtDisplayReport.ToString() == "Please select the default printer")
+                    if (strDtDisplayReport == "Please select the default printer")
                     {
                         this.OpenPrinterselection();
                     }
@@ -948,7 +938,7 @@ namespace PrjPrinter
                     {
                         // The stored printer is overwritten only when "Save Default" is hidden or
                         // ticked. The default-profile update above has already run by this point.
-                        if (this.chkdefault.Visible == true && chkdefault.Checked == false)
+                        if (this.chkdefault.Visible && !chkdefault.Checked)
                         {
                             return;
                         }
@@ -1187,10 +1177,6 @@ namespace PrjPrinter
                 intprofileId = CommonUtil.ConvertToInt(CmbProfile.SelectedValue.ToString());
             }
 
-            Strcsvexportpath = "";
-            Strcsvfilename = "";
-            Strexportpath = "";
-            Strpdfoutput = "";
             // Files are generated only when no attachments are carried over from a mail sent in
             // the same run. Otherwise the existing list is sent as is.
             if (this.AutoAttachment.Count == 0)
@@ -1303,11 +1289,10 @@ namespace PrjPrinter
                         catch
                         {
                             strMessageBody = "";
-                            strMessageBody = "";
                         }
                         // The fallback body is the MailSubject column when present. Otherwise it
                         // is "Doc.No- <Billno>  <company name>", which needs a Billno column.
-                        if (string.IsNullOrWhiteSpace(strMessageBody) || string.IsNullOrEmpty(strMessageBody))
+                        if (string.IsNullOrWhiteSpace(strMessageBody))
                         {
 
                             string CompanyName = new DatabaseUtil().GetValue("Select  Cmp_name  from company_master where cmp_id='" + companyid.ToString() + "'", "").ToString();
@@ -1357,7 +1342,7 @@ namespace PrjPrinter
                             {
                                 keyvalues.Add(new KeyValues("<<" + dc.ColumnName + ">>", dtall.Rows[0][dc.ColumnName].ToString()));
                             }
-                            WhatsappComposer objMail = new WhatsappComposer(false, KyAttached, 0, keyvalues, true, intprofileId, mobilenumber);
+                            new WhatsappComposer(false, KyAttached, 0, keyvalues, true, intprofileId, mobilenumber);
                         }
                         else
                         {
@@ -1365,8 +1350,7 @@ namespace PrjPrinter
                             // number is reported only for automatic sends.
                             if (!string.IsNullOrEmpty(mobilenumber))
                             {
-                                SaveData sdnew = new SaveData(0);
-                                sdnew.SaveWhatsappMessage(mobilenumber, strMessageBody + StrMessageFooter, KyAttached, "Bill Print");
+                                new SaveData(0).SaveWhatsappMessage(mobilenumber, strMessageBody + StrMessageFooter, KyAttached, "Bill Print");
                             }
                             else if (Automail)
                             {
@@ -1424,10 +1408,6 @@ namespace PrjPrinter
                 intprofileId = CommonUtil.ConvertToInt(CmbProfile.SelectedValue.ToString());
             }
 
-            Strcsvexportpath = "";
-            Strcsvfilename = "";
-            Strexportpath = "";
-            Strpdfoutput = "";
             if (StrAutoFileFormat.Equals("All") || StrAutoFileFormat.Contains("PDF"))
             {
                 Strpdfoutput = FrmNew.Savepdf(intprofileId, Intseqno, strPrintFor, companyid, Tranyear, false, "", "");
@@ -1498,7 +1478,7 @@ namespace PrjPrinter
                 string strpdffilename = "";
                 for (int i = 0; i < StrStrpdfoutput.Length; i++)
                 {
-                    strpdffilename = StrStrpdfoutput[i].ToString();
+                    strpdffilename = StrStrpdfoutput[i];
                 }
 
                 try
@@ -1552,10 +1532,9 @@ namespace PrjPrinter
                     catch
                     {
                         strMessageBody = "";
-                        strMessageBody = "";
                     }
                     // An empty template falls back to the MailBody column or a fixed line.
-                    if (string.IsNullOrWhiteSpace(strMessageBody) || string.IsNullOrEmpty(strMessageBody))
+                    if (string.IsNullOrWhiteSpace(strMessageBody))
                     {
                         if (dr.Table.Columns.Contains("MailBody"))
                         {
@@ -1569,7 +1548,7 @@ namespace PrjPrinter
 
                     // An empty subject falls back to the MailSubject column, or to "Doc.No-
                     // <Billno>  <company name>".
-                    if (string.IsNullOrWhiteSpace(strMessageSubject) || string.IsNullOrEmpty(strMessageSubject))
+                    if (string.IsNullOrWhiteSpace(strMessageSubject))
                     {
                         string CompanyName = new DatabaseUtil().GetValue("Select  Cmp_name  from company_master where cmp_id='" + companyid.ToString() + "'", "").ToString();
                         if (dr.Table.Columns.Contains("MailSubject"))
@@ -1610,13 +1589,13 @@ namespace PrjPrinter
                         {
                             keyvalues.Add(new KeyValues("<<" + dc.ColumnName + ">>", dtall.Rows[0][dc.ColumnName].ToString()));
                         }
-                        MailComposer objMail = new MailComposer(mail, KyAttached, keyvalues, intprofileId, true);
+                        new MailComposer(mail, KyAttached, keyvalues, intprofileId, true);
                     }
                     else
                     {
                         // The address must contain "@" after its first character. "a@b" passes,
                         // while "@b" and "" do not.
-                        if (mail != "" && mail.ToString().IndexOf("@") > 0)
+                        if (mail != "" && mail.IndexOf("@") > 0)
                         {
                             // The document is marked as sent only when SendMail reports success.
                             if (MailUtil.SendMail(intMailserverId, mail, strMessageSubject, strMessageBody, KyAttached, "", companyid))
@@ -1754,7 +1733,7 @@ namespace PrjPrinter
             {
 
                 int intexportcount = 0;
-                string strPdfOutput = "";
+                string strExportPath = "";
                 for (int i = 0; i < StrSeqno.Length; i++)
                 {
                     if (CommonUtil.ConvertTolong(StrSeqno[i]) > 0)
@@ -1779,21 +1758,21 @@ namespace PrjPrinter
                             }
                             // Same export folder as the PDF export, relative to the working
                             // directory.
-                            strPdfOutput = Path.Combine(Environment.CurrentDirectory, "../Export");
+                            strExportPath = Path.Combine(Environment.CurrentDirectory, "../Export");
                             // The file name is "<profile-for>_<bill no>.xls", falling back to the
                             // seqno when no bill number comes back.
                             string excelfilename = Profilefor + "_" + StrBillno + ".xls";
-                            ExportUtil.ExportToExcel(dttotexp, Profilefor, Profilefor, strPdfOutput, excelfilename);
+                            ExportUtil.ExportToExcel(dttotexp, Profilefor, Profilefor, strExportPath, excelfilename);
                             intexportcount++;
                         }
                     }
                 }
                 if (intexportcount > 0)
                 {
-                    DialogResult result3 = MessageBox.Show(this, "Excel  exported Successfully on following path \n" + strPdfOutput + "\n Do you Want Open Location", "Excel export", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
+                    DialogResult result3 = MessageBox.Show(this, "Excel  exported Successfully on following path \n" + strExportPath + "\n Do you Want Open Location", "Excel export", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
                     if (result3 == DialogResult.Yes)
                     {
-                        string strpath = "\"" + strPdfOutput + "\"";
+                        string strpath = "\"" + strExportPath + "\"";
                         Cls_Print.OpenFile(strpath);
                     }
                 }
@@ -1866,27 +1845,26 @@ namespace PrjPrinter
                 string StrCopyDesc = "";
                 string StrprintA4name = "";
 
-                DataTable dttotexpexcel = new DataTable();
                 // The left join on the current machine name supplies a printer stored for this
                 // computer. With no such row, PPS_printerName is DBNull, and ToString gives an
                 // empty string.
-                dttotexpexcel = new DatabaseUtil().ExecuteQuery("Select * From PrePrint_Header As H left join PrePrint_systemdt As S On H.PPH_ProfileID=S.PPS_ProfileID and PPS_systemName='" + System.Environment.MachineName.Replace("'", "''") + "' where PPH_ProfileID='" + int.Parse(CmbProfile.SelectedValue.ToString()) + "'", false);
-                if (dttotexpexcel != null && dttotexpexcel.Rows.Count > 0)
+                DataTable dtProfileHeader = new DatabaseUtil().ExecuteQuery("Select * From PrePrint_Header As H left join PrePrint_systemdt As S On H.PPH_ProfileID=S.PPS_ProfileID and PPS_systemName='" + System.Environment.MachineName.Replace("'", "''") + "' where PPH_ProfileID='" + int.Parse(CmbProfile.SelectedValue.ToString()) + "'", false);
+                if (dtProfileHeader != null && dtProfileHeader.Rows.Count > 0)
                 {
-                    StrCopyDesc = dttotexpexcel.Rows[0]["PPH_CopyDesc"].ToString();
-                    StrprintA4name = dttotexpexcel.Rows[0]["PPS_printerName"].ToString();
+                    StrCopyDesc = dtProfileHeader.Rows[0]["PPH_CopyDesc"].ToString();
+                    StrprintA4name = dtProfileHeader.Rows[0]["PPS_printerName"].ToString();
                     // Paper model 2 makes the page range read-only, so the range keeps the "0"
                     // values set above.
-                    if (CommonUtil.ConvertToInt(dttotexpexcel.Rows[0]["PPH_PaperModel"].ToString()) == 2)
+                    if (CommonUtil.ConvertToInt(dtProfileHeader.Rows[0]["PPH_PaperModel"].ToString()) == 2)
                     {
                         txtfrmpage.ReadOnly = true;
                         txttopage.ReadOnly = true;
                     }
                     // The checkbox starts from the stored PPH_Default flag. UpdatePrinter writes
                     // the default only while this panel is visible and the box is ticked.
-                    ChkDefaultprofile.Checked = CommonUtil.ConvertToInt(dttotexpexcel.Rows[0]["PPH_Default"].ToString()) == 1 ? true : false;
+                    ChkDefaultprofile.Checked = CommonUtil.ConvertToInt(dtProfileHeader.Rows[0]["PPH_Default"].ToString()) == 1;
                 }
-                if (!string.IsNullOrEmpty(StrCopyDesc) || !string.IsNullOrWhiteSpace(StrCopyDesc))
+                if (!string.IsNullOrEmpty(StrCopyDesc))
                 {
                     PanCopyDesc.Location = new System.Drawing.Point(PanButton.Location.X, intpos);
                     PanCopyDesc.Visible = true;
@@ -1900,7 +1878,7 @@ namespace PrjPrinter
                     string[] StrCopyDescList = StrCopyDesc.Split(',');
                     for (int i = 0; i < StrCopyDescList.Length; i++)
                     {
-                        Cbocopydesc.Items.Add(new ComboItem<string, int>(StrCopyDescList[i].ToString(), i + 1));
+                        Cbocopydesc.Items.Add(new ComboItem<string, int>(StrCopyDescList[i], i + 1));
                     }
                     Cbocopydesc.SelectedIndex = 0;
                     Cbocopydesc.SelectedValue = 0;
@@ -1925,7 +1903,7 @@ namespace PrjPrinter
                 chkdefault.Visible = false;
                 // A stored printer that still validates is preselected, and "Save Default" is
                 // offered unchecked, so the stored printer is left alone unless the user ticks it.
-                if (!string.IsNullOrEmpty(StrprintA4name) || !string.IsNullOrWhiteSpace(StrprintA4name))
+                if (!string.IsNullOrEmpty(StrprintA4name))
                 {
                     if (objprint.validatePrinterName(StrprintA4name))
                     {
@@ -1974,10 +1952,10 @@ namespace PrjPrinter
             {
                 string Profilefor = objprint.GetProfileFor(strPrintFor);
 
-                DataTable dttotexpexcel = objprint.GetSalesValue(5, intseqno, strPrintFor, GlobalVariables.companyCode, Tranyear, StrFrmdate, StrTodate);
-                if (dttotexpexcel != null)
+                DataTable dttotexp = objprint.GetSalesValue(5, intseqno, strPrintFor, GlobalVariables.companyCode, Tranyear, StrFrmdate, StrTodate);
+                if (dttotexp != null)
                 {
-                    ExportUtil.ExportToCsv(dttotexpexcel, Profilefor, "", "",true);
+                    ExportUtil.ExportToCsv(dttotexp, Profilefor, "", "",true);
                 }
                 else
                 {
@@ -1988,15 +1966,15 @@ namespace PrjPrinter
             {
 
                 int intexportcount = 0;
-                string strPdfOutput = "";
+                string strExportPath = "";
                 for (int i = 0; i < StrSeqno.Length; i++)
                 {
                     if (CommonUtil.ConvertTolong(StrSeqno[i]) > 0)
                     {
                         string Profilefor = objprint.GetProfileFor(strPrintFor);
 
-                        DataTable dttotexpexcel = objprint.GetSalesValue(5, CommonUtil.ConvertToInt(StrSeqno[i]), strPrintFor, CommonUtil.ConvertToInt(Strcompanyid[i]), Strtranyear[i].ToString(), StrFrmdate, StrTodate);
-                        if (dttotexpexcel != null)
+                        DataTable dttotexp = objprint.GetSalesValue(5, CommonUtil.ConvertToInt(StrSeqno[i]), strPrintFor, CommonUtil.ConvertToInt(Strcompanyid[i]), Strtranyear[i].ToString(), StrFrmdate, StrTodate);
+                        if (dttotexp != null)
                         {
                             string StrBillno = StrSeqno[i].ToString();
                             try
@@ -2011,21 +1989,21 @@ namespace PrjPrinter
                             {
                                 StrBillno = StrSeqno[i].ToString();
                             }
-                            strPdfOutput = Path.Combine(Environment.CurrentDirectory, "../Export");
+                            strExportPath = Path.Combine(Environment.CurrentDirectory, "../Export");
                             // The file name is "<profile-for>_<bill no>.csv", falling back to the
                             // seqno.
-                            string excelfilename = Profilefor + "_" + StrBillno + ".csv";
-                            ExportUtil.ExportToCsv(dttotexpexcel, Profilefor, excelfilename, strPdfOutput,false);
+                            string csvfilename = Profilefor + "_" + StrBillno + ".csv";
+                            ExportUtil.ExportToCsv(dttotexp, Profilefor, csvfilename, strExportPath,false);
                             intexportcount++;
                         }
                     }
                 }
                 if (intexportcount > 0)
                 {
-                    DialogResult result3 = MessageBox.Show(this, "CSV  exported Successfully on following path \n" + strPdfOutput + "\n Do you Want Open Location", "CSV export", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
+                    DialogResult result3 = MessageBox.Show(this, "CSV  exported Successfully on following path \n" + strExportPath + "\n Do you Want Open Location", "CSV export", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2);
                     if (result3 == DialogResult.Yes)
                     {
-                        string strpath = "\"" + strPdfOutput + "\"";
+                        string strpath = "\"" + strExportPath + "\"";
                         Cls_Print.OpenFile(strpath);
                     }
                 }
